@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
 
 namespace XLua.CSObjectWrap
 {
@@ -69,7 +71,7 @@ namespace XLua.CSObjectWrap
 			
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if(LuaDLL.lua_gettop(L) == 1)
+                if(LuaAPI.lua_gettop(L) == 1)
                 {
                     
                     IapManager gen_ret = new IapManager();
@@ -81,9 +83,9 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
-            return LuaDLL.luaL_error(L, "invalid arguments to IapManager constructor!");
+            return LuaAPI.luaL_error(L, "invalid arguments to IapManager constructor!");
             
         }
         
@@ -117,7 +119,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -159,9 +161,9 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
-            return LuaDLL.luaL_error(L, "invalid arguments to IapManager.Init!");
+            return LuaAPI.luaL_error(L, "invalid arguments to IapManager.Init!");
         }
         
         
@@ -189,7 +191,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -219,7 +221,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -251,7 +253,7 @@ namespace XLua.CSObjectWrap
                 return 1;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -277,7 +279,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -307,7 +309,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -334,7 +336,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -362,7 +364,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -392,7 +394,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -420,7 +422,7 @@ namespace XLua.CSObjectWrap
                 return 1;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -439,7 +441,7 @@ namespace XLua.CSObjectWrap
                 if (translator != null) translator.PushAny(L, IapManager.purchaseFinishDelegate);
                 else translator.Push(L, IapManager.purchaseFinishDelegate);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -457,7 +459,7 @@ namespace XLua.CSObjectWrap
                 if (translator != null) translator.PushAny(L, IapManager.restoreFinishDelegate);
                 else translator.Push(L, IapManager.restoreFinishDelegate);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -475,7 +477,7 @@ namespace XLua.CSObjectWrap
                 if (translator != null) translator.PushAny(L, IapManager.instance);
                 else translator.Push(L, IapManager.instance);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -493,7 +495,7 @@ namespace XLua.CSObjectWrap
                 if (translator != null) translator.PushAny(L, IapManager.employedSdkType);
                 else translator.Push(L, IapManager.employedSdkType);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -511,7 +513,7 @@ namespace XLua.CSObjectWrap
                 if (translator != null) translator.PushAny(L, IapManager.skuInfoDict);
                 else translator.Push(L, IapManager.skuInfoDict);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -527,7 +529,7 @@ namespace XLua.CSObjectWrap
             try {
                 LuaAPI.lua_pushstring(L, IapManager.curSkuId);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -543,7 +545,7 @@ namespace XLua.CSObjectWrap
             try {
                 LuaAPI.lua_pushstring(L, IapManager.curTransactionId);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -559,7 +561,7 @@ namespace XLua.CSObjectWrap
             try {
                 LuaAPI.lua_pushboolean(L, IapManager.restoreAction);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -582,7 +584,7 @@ namespace XLua.CSObjectWrap
 				
                 IapManager.purchaseFinishDelegate = translator.GetDelegate<IapManager.PurchaseFinishDelegate>(L, 1);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -600,7 +602,7 @@ namespace XLua.CSObjectWrap
 				
                 IapManager.restoreFinishDelegate = translator.GetDelegate<IapManager.PurchaseFinishDelegate>(L, 1);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -618,7 +620,7 @@ namespace XLua.CSObjectWrap
 				
                 IapManager.instance = (IapManager)translator.GetObject(L, 1, typeof(IapManager));
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -636,7 +638,7 @@ namespace XLua.CSObjectWrap
 				
                 translator.Get(L, 1, out IapManager.employedSdkType);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -654,7 +656,7 @@ namespace XLua.CSObjectWrap
 				
                 IapManager.skuInfoDict = (System.Collections.Generic.Dictionary<string, IapManager.SkuInfo>)translator.GetObject(L, 1, typeof(System.Collections.Generic.Dictionary<string, IapManager.SkuInfo>));
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -673,7 +675,7 @@ namespace XLua.CSObjectWrap
                 
                 IapManager.curSkuId = LuaAPI.lua_tostring(L, 1);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -692,7 +694,7 @@ namespace XLua.CSObjectWrap
                 
                 IapManager.curTransactionId = LuaAPI.lua_tostring(L, 1);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -711,7 +713,7 @@ namespace XLua.CSObjectWrap
                 
                 IapManager.restoreAction = LuaAPI.lua_toboolean(L, 1);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }

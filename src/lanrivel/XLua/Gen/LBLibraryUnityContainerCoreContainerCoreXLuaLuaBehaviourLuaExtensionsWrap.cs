@@ -1,6 +1,8 @@
 using System;
 using UnityEngine;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
 
 namespace XLua.CSObjectWrap
 {
@@ -35,7 +37,7 @@ namespace XLua.CSObjectWrap
         static int __CreateInstance(RealStatePtr L)
         {
 			
-            return LuaDLL.luaL_error(L, "LBLibraryUnityContainerCore.ContainerCoreXLua.LuaBehaviour.LuaExtensions does not have a constructor!");
+            return LuaAPI.luaL_error(L, "LBLibraryUnityContainerCore.ContainerCoreXLua.LuaBehaviour.LuaExtensions does not have a constructor!");
         }
 		
 		

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
 
 namespace XLua.CSObjectWrap
 {
@@ -48,7 +50,7 @@ namespace XLua.CSObjectWrap
 			
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if(LuaDLL.lua_gettop(L) == 1)
+                if(LuaAPI.lua_gettop(L) == 1)
                 {
                     
                     TORVILOR.CoroutineManager gen_ret = new TORVILOR.CoroutineManager();
@@ -60,9 +62,9 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
-            return LuaDLL.luaL_error(L, "invalid arguments to TORVILOR.CoroutineManager constructor!");
+            return LuaAPI.luaL_error(L, "invalid arguments to TORVILOR.CoroutineManager constructor!");
             
         }
         
@@ -109,9 +111,9 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
-            return LuaDLL.luaL_error(L, "invalid arguments to TORVILOR.CoroutineManager.DoAction!");
+            return LuaAPI.luaL_error(L, "invalid arguments to TORVILOR.CoroutineManager.DoAction!");
         }
         
         
@@ -140,7 +142,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -170,7 +172,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -199,7 +201,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -228,7 +230,7 @@ namespace XLua.CSObjectWrap
                 return 0;
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -260,7 +262,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
