@@ -563,6 +563,21 @@ namespace XLua
             return __gen_ret;
         }
         
+        public System.Collections.Generic.Dictionary<string, ScrollItemInfo> __Gen_Delegate_Imp43(System.Object p0,System.Object p1)
+        {
+            RealStatePtr L = luaEnv.rawL;
+            int errFunc = Lua.pcall_prepare(L, errorFuncRef, luaReference);
+            ObjectTranslator translator = luaEnv.translator;
+            translator.PushAny(L, p0);
+            translator.PushAny(L, p1);
+                
+            PCall(L, 2, 1, errFunc);
+                
+            System.Collections.Generic.Dictionary<string, ScrollItemInfo> __gen_ret = (System.Collections.Generic.Dictionary<string, ScrollItemInfo>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.Dictionary<string, ScrollItemInfo>));
+            Lua.lua_settop(L, errFunc - 1);
+            return __gen_ret;
+        }
+        
         static DelegateBridgeExtensions()
         {
             Gen_Flag = true;
@@ -585,6 +600,11 @@ namespace XLua
             if (type == typeof(ScrollItemTemplate.Tem))
             {
                 return new ScrollItemTemplate.Tem(__Gen_Delegate_Imp2);
+            }
+            
+            if (type == typeof(ScrollItemTemplate.Dic))
+            {
+                return new ScrollItemTemplate.Dic(__Gen_Delegate_Imp43);
             }
             
             

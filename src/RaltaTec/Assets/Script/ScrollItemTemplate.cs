@@ -6,6 +6,7 @@ public class ScrollItemTemplate : MonoBehaviour
 {
     [CSharpCallLua]
     public delegate ScrollItemInfo Tem(object o,object key);
+    [CSharpCallLua]
     public delegate Dictionary<string, ScrollItemInfo> Dic(object o, object type);
 
     public TextAsset scrollItemTem;

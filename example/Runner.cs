@@ -1,0 +1,151 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using XLua;
+
+// The host loop shared by every scene: frames, the game's LuaEnv, and the standard-input actions.
+public static class Runner
+{
+    public const float FrameTime = 1f / 30f;
+    public const float IdleCapSeconds = 300f;
+    public const string ActionHelp = "lua CODE | wait SECONDS | key KEY | mouse X Y | click NAME | slider NAME VALUE | drag DX";
+
+    public static LuaEnv Lua => XLuaManager.Instance.GetLuaEnv();
+
+    public static void RunFile(string path)
+    {
+        try { Lua.DoString(File.ReadAllText(path), "@" + path); }
+        catch (LuaException e) { Console.WriteLine("Lua error: " + e.Message); }
+    }
+
+    // Runs one line of Lua; a Lua error is printed and the host goes on.
+    public static bool RunLua(string code)
+    {
+        try
+        {
+            Lua.DoString(code, "lua");
+            return true;
+        }
+        catch (LuaException e)
+        {
+            Console.WriteLine("Lua error: " + e.Message);
+            return false;
+        }
+    }
+
+    public static void RunFrames(int count)
+    {
+        for (int i = 0; i < count; i++) Host.Step(FrameTime);
+    }
+
+    public static void RunFor(float seconds)
+    {
+        RunFrames(Math.Max(1, (int)Math.Ceiling(seconds / FrameTime - 1e-4)));
+    }
+
+    // Frames until no coroutine, delayed destroy or playing tween is left (at least a few frames, at most IdleCapSeconds of game time).
+    public static void RunUntilIdle()
+    {
+        float end = Time.time + IdleCapSeconds;
+        RunFrames(5);
+        while (Busy() && Time.time < end) RunFrames(1);
+    }
+
+    static bool Busy()
+    {
+        return DG.Tweening.DOTween.TotalPlayingTweens() > 0 || PendingInScene("coroutines") || PendingInScene("destroyQueue");
+    }
+
+    // The engine stand-in keeps its running coroutines and delayed destroys in internal lists of UnityEngine.Scene.
+    static bool PendingInScene(string field)
+    {
+        Type scene = typeof(GameObject).Assembly.GetType("UnityEngine.Scene");
+        FieldInfo f = scene?.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+        return f?.GetValue(null) is ICollection c && c.Count > 0;
+    }
+
+    public static void ReadActions(TextReader input)
+    {
+        string line;
+        while ((line = input.ReadLine()) != null) RunLine(line);
+    }
+
+    public static void RunLine(string line)
+    {
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#")) return;
+        int sp = line.IndexOf(' ');
+        string verb = sp < 0 ? line : line.Substring(0, sp);
+        string rest = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+        string[] parts = rest.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        try
+        {
+            switch (verb)
+            {
+                case "lua":
+                    RunLua(rest);
+                    RunFrames(1);
+                    break;
+                case "wait":
+                    RunFor(Number(parts, 0));
+                    break;
+                case "key":
+                    KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), rest, true);
+                    Input.SetKey(key, true);
+                    RunFrames(1);
+                    Input.SetKey(key, false);
+                    RunFrames(1);
+                    break;
+                case "mouse":
+                    Input.mousePosition = new Vector3(Number(parts, 0), Number(parts, 1), 0f);
+                    Input.SetMouseButton(0, true);
+                    RunFrames(1);
+                    Input.SetMouseButton(0, false);
+                    RunFrames(1);
+                    break;
+                case "click":
+                    Find<Button>(rest).onClick.Invoke();
+                    RunFrames(1);
+                    break;
+                case "slider":
+                    Find<Slider>(string.Join(" ", parts.Take(parts.Length - 1))).value = Number(parts, parts.Length - 1);
+                    RunFrames(1);
+                    break;
+                case "drag":
+                    PointerEventData data = new PointerEventData(EventSystem.current) { delta = new Vector2(Number(parts, 0), 0f) };
+                    foreach (IDragHandler h in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().OfType<IDragHandler>().ToArray()) h.OnDrag(data);
+                    RunFrames(1);
+                    break;
+                default:
+                    Console.WriteLine("unknown action '" + verb + "'; actions: " + ActionHelp);
+                    break;
+            }
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("action failed: " + line + ": " + e.Message);
+        }
+    }
+
+    static float Number(string[] parts, int i)
+    {
+        if (i < 0 || i >= parts.Length) throw new ArgumentException("a number is missing");
+        return float.Parse(parts[i], CultureInfo.InvariantCulture);
+    }
+
+    // The named object's component T: GameObject.Find first, else a search of all objects.
+    static T Find<T>(string name) where T : Component
+    {
+        GameObject go = GameObject.Find(name);
+        T c = go != null ? go.GetComponent<T>() : null;
+        if (c == null) c = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(x => x.gameObject.name == name);
+        if (c == null) throw new ArgumentException("no " + typeof(T).Name + " named '" + name + "'");
+        return c;
+    }
+}

@@ -1,0 +1,4 @@
+public class WJSound2D
+{
+    public delegate void OnMuteDelegate(bool mute);
+}

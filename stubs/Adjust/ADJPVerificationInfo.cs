@@ -1,0 +1,18 @@
+// Stand-in for the Adjust purchase SDK's com.adjust.sdk.purchase.ADJPVerificationInfo (the SDK is not here): the receipt check's answer.
+namespace com.adjust.sdk.purchase
+{
+    public enum ADJPVerificationState
+    {
+        ADJPVerificationStatePassed = 101,
+        ADJPVerificationStateFailed = 102,
+        ADJPVerificationStateUnknown = 103,
+        ADJPVerificationStateNotVerified = 104,
+    }
+
+    public class ADJPVerificationInfo
+    {
+        public int StatusCode { get; set; }
+        public string Message { get; set; }
+        public ADJPVerificationState VerificationState { get; set; }
+    }
+}

@@ -1,0 +1,227 @@
+// Stand-in for Unity's player loop (Unity is not here): Host.Step runs one frame, Host.Reset clears the scene; plus Time, Input, KeyCode and the scene's bookkeeping.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    // Host-facing: the program that plays the scene calls these.
+    public static class Host
+    {
+        public static void Step(float deltaTime)
+        {
+            Time.Advance(deltaTime);
+            Scene.beforeEndOfFrame = true;
+            try
+            {
+                foreach (var mb in Scene.behaviours.ToArray())
+                    if (!mb.m_Destroyed && mb.m_Awoken && !mb.m_Started && mb.isActiveAndEnabled) { mb.m_Started = true; Scene.Call(mb, "Start"); }
+                foreach (var mb in Scene.behaviours.ToArray())
+                    if (!mb.m_Destroyed && mb.m_Started && mb.isActiveAndEnabled) Scene.Call(mb, "Update");
+                Scene.RunCoroutines(false);
+                foreach (var mb in Scene.behaviours.ToArray())
+                    if (!mb.m_Destroyed && mb.m_Started && mb.isActiveAndEnabled) Scene.Call(mb, "LateUpdate");
+                Scene.beforeEndOfFrame = false;
+                Scene.RunCoroutines(true);
+                Physics.UpdateTriggers();
+                Scene.ProcessDestroyQueue();
+            }
+            finally { Scene.beforeEndOfFrame = false; Input.EndFrame(); }
+        }
+
+        // Steps frames of deltaTime until `seconds` of game time have passed.
+        public static void RunFor(float seconds, float deltaTime = 1f / 60f)
+        {
+            double end = Time.s_Time + seconds - 1e-6;
+            do Step(deltaTime); while (Time.s_Time < end);
+        }
+
+        // True while a coroutine runs or a delayed Destroy waits.
+        public static bool busy => Scene.coroutines.Exists(c => !c.done) || Scene.destroyQueue.Count > 0;
+
+        public static void Reset()
+        {
+            foreach (var go in Scene.Roots()) { try { Scene.DestroyNow(go); } catch (Exception e) { Debug.LogException(e); } }
+            foreach (var go in Scene.objects.ToArray()) go.m_Destroyed = true;
+            Scene.objects.Clear(); Scene.behaviours.Clear(); Scene.coroutines.Clear(); Scene.destroyQueue.Clear();
+            Scene.suspend = 0; Scene.beforeEndOfFrame = false;
+            Time.ResetState(); Input.ResetState(); Physics.ResetState(); Screen.ResetState();
+            RenderTexture.active = null;
+        }
+    }
+
+    internal static class Scene
+    {
+        internal static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+        internal static int suspend;
+        internal static bool beforeEndOfFrame;
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
+
+        internal static List<GameObject> Roots() => objects.Where(g => !g.m_Destroyed && g.m_Transform.m_Parent == null).ToList();
+
+        internal static MethodInfo FindMethod(Type type, string name, int argc)
+        {
+            var key = (type, name, argc);
+            if (s_Methods.TryGetValue(key, out var m)) return m;
+            for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                     .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == argc && !x.ContainsGenericParameters);
+            return s_Methods[key] = m;
+        }
+
+        // Calls a message by name as Unity does; an IEnumerator result runs as a coroutine. False if there is no such method.
+        internal static bool Call(MonoBehaviour target, string name, params object[] args)
+        {
+            var m = FindMethod(target.GetType(), name, args.Length);
+            if (m == null && args.Length == 1) { m = FindMethod(target.GetType(), name, 0); args = new object[0]; }
+            if (m == null) return false;
+            try
+            {
+                var r = m.Invoke(target, args);
+                if (r is IEnumerator e && !target.m_Destroyed) target.StartCoroutine(e);
+            }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
+            catch (ArgumentException e) { Debug.LogException(e); }
+            return true;
+        }
+
+        internal static bool Send(GameObject go, string name, object[] args)
+        {
+            bool any = false;
+            foreach (var c in go.m_Components.ToArray())
+                if (c is MonoBehaviour mb && !mb.m_Destroyed) any |= Call(mb, name, args);
+            return any;
+        }
+
+        internal static void Refresh(GameObject root)
+        {
+            if (suspend > 0) return;
+            foreach (var g in root.Subtree(true).ToArray())
+                foreach (var c in g.m_Components.ToArray())
+                    if (c is MonoBehaviour mb) RefreshBehaviour(mb);
+        }
+
+        // Brings a behaviour's Awake/OnEnable/OnDisable state in line with its object's activity and its enabled flag.
+        internal static void RefreshBehaviour(MonoBehaviour mb)
+        {
+            if (suspend > 0 || mb.m_Destroyed || mb.m_GameObject == null) return;
+            if (mb.m_GameObject.activeInHierarchy && !mb.m_Awoken) { mb.m_Awoken = true; Call(mb, "Awake"); }
+            if (mb.m_Destroyed) return;
+            bool active = mb.m_GameObject.activeInHierarchy, want = active && mb.enabled;
+            if (want && !mb.m_Live) { mb.m_Live = true; Call(mb, "OnEnable"); }
+            else if (!want && mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); }
+            if (!active) StopCoroutines(mb);
+        }
+
+        static void StopCoroutines(MonoBehaviour mb) { foreach (var c in coroutines) if (c.owner == mb) c.done = true; }
+
+        internal static void RunCoroutines(bool endOfFrame)
+        {
+            foreach (var co in coroutines.ToArray())
+                if (co.Ready(endOfFrame)) co.Advance();
+            coroutines.RemoveAll(c => c.done);
+        }
+
+        internal static void ProcessDestroyQueue()
+        {
+            var due = destroyQueue.Where(kv => kv.Value <= Time.time).ToList();
+            destroyQueue.RemoveAll(kv => kv.Value <= Time.time);
+            foreach (var kv in due) DestroyNow(kv.Key);
+        }
+
+        internal static void DestroyNow(Object obj)
+        {
+            if ((object)obj == null || obj.m_Destroyed) return;
+            if (obj is GameObject go)
+            {
+                var all = go.Subtree(true).ToList();
+                foreach (var g in all)
+                    foreach (var c in g.m_Components.ToArray())
+                        if (c is MonoBehaviour mb && mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); }
+                foreach (var g in all)
+                {
+                    foreach (var c in g.m_Components.ToArray())
+                    {
+                        if (c is MonoBehaviour mb)
+                        {
+                            StopCoroutines(mb);
+                            if (mb.m_Awoken) Call(mb, "OnDestroy");
+                            behaviours.Remove(mb);
+                        }
+                        c.m_Destroyed = true;
+                    }
+                    g.m_Destroyed = true;
+                    objects.Remove(g);
+                }
+                go.m_Transform.m_Parent?.m_Children.Remove(go.m_Transform);
+            }
+            else if (obj is Component comp)
+            {
+                if (comp is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
+                if (comp is MonoBehaviour mb)
+                {
+                    if (mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); }
+                    StopCoroutines(mb);
+                    if (mb.m_Awoken) Call(mb, "OnDestroy");
+                    behaviours.Remove(mb);
+                }
+                comp.m_GameObject?.m_Components.Remove(comp);
+                comp.m_Destroyed = true;
+            }
+            else obj.m_Destroyed = true;
+        }
+    }
+
+    public static class Time
+    {
+        internal static double s_Time, s_Unscaled;
+        public static float timeScale { get; set; } = 1f;
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float time => (float)s_Time;
+        // Advances with the host's frames: the host's clock is this stand-in's real time.
+        public static float realtimeSinceStartup => (float)s_Unscaled;
+        public static int frameCount { get; private set; }
+        internal static void Advance(float dt) { unscaledDeltaTime = dt; deltaTime = dt * timeScale; s_Time += deltaTime; s_Unscaled += dt; frameCount++; }
+        internal static void ResetState() { s_Time = s_Unscaled = 0; deltaTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1f; }
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
+        // Host-facing: a key goes down or up; GetKeyDown/GetKeyUp report it during the next frame only.
+        public static void SetKey(KeyCode key, bool pressed)
+        {
+            if (pressed) { if (s_Held.Add(key)) s_Down.Add(key); }
+            else if (s_Held.Remove(key)) s_Up.Add(key);
+        }
+        public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
+        public static Vector3 mousePosition { get; set; }
+        internal static void EndFrame() { s_Down.Clear(); s_Up.Clear(); }
+        internal static void ResetState() { s_Held.Clear(); EndFrame(); mousePosition = Vector3.zero; }
+        public static bool GetKey(KeyCode key) => s_Held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
+        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
+        public static int touchCount => 0;
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Delete = 127,
+        Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
+        A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109,
+        N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
+        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
+        F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
+        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
+        Mouse0 = 323, Mouse1 = 324, Mouse2 = 325, Mouse3 = 326, Mouse4 = 327, Mouse5 = 328, Mouse6 = 329,
+    }
+}
