@@ -11,8 +11,12 @@ public static class Program
     static void RegisterScenes()
     {
         Scenes["lua"] = LuaScene.Build;
-        // The other scenes add one line each here, their builders in files of their own (e.g. CustomizeScene.cs):
-        // customize, dipdye, spread, nail, skin, atlas.
+        Scenes["dipdye"] = DipDyeScene.Build;
+        Scenes["spread"] = SpreadScene.Build;
+        Scenes["nail"] = NailScene.Build;
+        Scenes["skin"] = SkinScene.Build;
+        Scenes["customize"] = CustomizeScene.Build;
+        Scenes["atlas"] = AtlasScene.Build;
     }
 
     public static int Main(string[] args)

@@ -211,6 +211,7 @@ namespace XLua.CSObjectWrap
 
                     int index = LuaDLL.Lua.xlua_tointeger(L, 2);
                     obj[index] = (float)LuaDLL.Lua.lua_tonumber(L, 3);
+                    translator.UpdateUnityEngineVector3(L, 1, obj);
 
                     // 标识赋值成功
                     LuaDLL.Lua.lua_pushboolean(L, true);

@@ -27,27 +27,13 @@ namespace DG.Tweening
 
         public static TweenerCore<float, float, FloatOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
-            return Add(new TweenerCore<float, float, FloatOptions>(getter, setter, endValue, duration, Interpolate.Float), null);
+            return To(null, getter, setter, endValue, duration, Interpolate.Float);
         }
 
-        public static TweenerCore<Vector2, Vector2, VectorOptions> To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration)
+        // The shortcuts' tweens: target is the component whose value moves (what the target-wide controls look for).
+        internal static TweenerCore<T, T, TOptions> To<T, TOptions>(object target, DOGetter<T> getter, DOSetter<T> setter, T endValue, float duration, Func<T, T, float, TOptions, T> interpolate) where TOptions : struct
         {
-            return Add(new TweenerCore<Vector2, Vector2, VectorOptions>(getter, setter, endValue, duration, Interpolate.Vector2), null);
-        }
-
-        public static TweenerCore<Vector3, Vector3, VectorOptions> To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
-        {
-            return Add(new TweenerCore<Vector3, Vector3, VectorOptions>(getter, setter, endValue, duration, Interpolate.Vector3), null);
-        }
-
-        public static TweenerCore<Color, Color, ColorOptions> To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration)
-        {
-            return Add(new TweenerCore<Color, Color, ColorOptions>(getter, setter, endValue, duration, Interpolate.Color), null);
-        }
-
-        public static TweenerCore<Color2, Color2, ColorOptions> To(DOGetter<Color2> getter, DOSetter<Color2> setter, Color2 endValue, float duration)
-        {
-            return Add(new TweenerCore<Color2, Color2, ColorOptions>(getter, setter, endValue, duration, Interpolate.Color2), null);
+            return Add(new TweenerCore<T, T, TOptions>(getter, setter, endValue, duration, interpolate), target);
         }
 
         internal static T Add<T>(T tween, object target) where T : Tween
@@ -65,18 +51,12 @@ namespace DG.Tweening
             tweens.Remove(tween);
         }
 
-        internal static List<Tween> TweensOf(object target)
-        {
-            Sync();
-            List<Tween> found = new List<Tween>();
-            foreach (Tween t in tweens) if (t.active && target != null && ReferenceEquals(t.target, target)) found.Add(t);
-            return found;
-        }
-
+        // Applies control to each live tween of target; answers how many it touched.
         internal static int Count(object target, Func<Tween, bool> control)
         {
+            Sync();
             int n = 0;
-            foreach (Tween t in TweensOf(target)) if (t.active && control(t)) n++;
+            foreach (Tween t in tweens.ToArray()) if (t.active && target != null && ReferenceEquals(t.target, target) && control(t)) n++;
             return n;
         }
 
@@ -114,39 +94,26 @@ namespace DG.Tweening
         }
     }
 
+    // The value between start a and end b at fraction t, by kind of value (typed delegates, so DOTween.To can infer the option type).
     static class Interpolate
     {
         static float Lerp(float a, float b, float t) { return a + (b - a) * t; }
         static float Snap(float v, bool snapping) { return snapping ? (float)Math.Round(v) : v; }
 
-        internal static float Float(float a, float b, float t, FloatOptions o) { return Snap(Lerp(a, b, t), o.snapping); }
+        internal static readonly Func<float, float, float, FloatOptions, float> Float = (a, b, t, o) => Lerp(a, b, t);
 
-        internal static Vector2 Vector2(Vector2 a, Vector2 b, float t, VectorOptions o)
+        internal static readonly Func<Vector2, Vector2, float, VectorOptions, Vector2> Vector2 = (a, b, t, o) =>
         {
             float x = o.axisConstraint == AxisConstraint.Y ? a.x : Snap(Lerp(a.x, b.x, t), o.snapping);
             float y = o.axisConstraint == AxisConstraint.X ? a.y : Snap(Lerp(a.y, b.y, t), o.snapping);
             return new Vector2(x, y);
-        }
+        };
 
-        internal static Vector3 Vector3(Vector3 a, Vector3 b, float t, VectorOptions o)
-        {
-            AxisConstraint c = o.axisConstraint;
-            float x = c != AxisConstraint.None && c != AxisConstraint.X ? a.x : Snap(Lerp(a.x, b.x, t), o.snapping);
-            float y = c != AxisConstraint.None && c != AxisConstraint.Y ? a.y : Snap(Lerp(a.y, b.y, t), o.snapping);
-            float z = c != AxisConstraint.None && c != AxisConstraint.Z ? a.z : Snap(Lerp(a.z, b.z, t), o.snapping);
-            return new Vector3(x, y, z);
-        }
+        internal static readonly Func<Color, Color, float, ColorOptions, Color> Color = (a, b, t, o) => o.alphaOnly
+            ? new Color(a.r, a.g, a.b, Lerp(a.a, b.a, t))
+            : new Color(Lerp(a.r, b.r, t), Lerp(a.g, b.g, t), Lerp(a.b, b.b, t), Lerp(a.a, b.a, t));
 
-        internal static Color Color(Color a, Color b, float t, ColorOptions o)
-        {
-            if (o.alphaOnly) return new Color(a.r, a.g, a.b, Lerp(a.a, b.a, t));
-            return new Color(Lerp(a.r, b.r, t), Lerp(a.g, b.g, t), Lerp(a.b, b.b, t), Lerp(a.a, b.a, t));
-        }
-
-        internal static Color2 Color2(Color2 a, Color2 b, float t, ColorOptions o)
-        {
-            return new Color2(Color(a.ca, b.ca, t, o), Color(a.cb, b.cb, t, o));
-        }
+        internal static readonly Func<Color2, Color2, float, ColorOptions, Color2> Color2 = (a, b, t, o) => new Color2(Color(a.ca, b.ca, t, o), Color(a.cb, b.cb, t, o));
     }
 }
 

@@ -36,7 +36,7 @@ namespace DG.Tweening
 
 namespace DG.Tweening.Plugins.Options
 {
-    public struct FloatOptions { public bool snapping; }
+    public struct FloatOptions { }
 
     public struct VectorOptions
     {
@@ -46,20 +46,11 @@ namespace DG.Tweening.Plugins.Options
 
     public struct ColorOptions { public bool alphaOnly; }
 
-    public struct QuaternionOptions { public bool useShortest360Route; }
+    public struct QuaternionOptions { }
 
-    public struct RectOptions { public bool snapping; }
+    public struct RectOptions { }
 
-    public struct StringOptions
-    {
-        public bool richTextEnabled;
-        public ScrambleMode scrambleMode;
-        public string scrambleChars;
-    }
+    public struct StringOptions { }
 
-    public struct Vector3ArrayOptions
-    {
-        public AxisConstraint axisConstraint;
-        public bool snapping;
-    }
+    public struct Vector3ArrayOptions { }
 }

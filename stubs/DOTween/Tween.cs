@@ -11,7 +11,7 @@ namespace DG.Tweening
     {
         internal object target;
         internal float delay, elapsedDelay, duration, position;
-        internal bool active = true, isPlaying = true, isBackwards, isComplete, started;
+        internal bool active = true, isPlaying = true, isBackwards, started;
 
         internal virtual void Startup() { }
         internal abstract void Apply(bool withCallbacks);
@@ -36,19 +36,13 @@ namespace DG.Tweening
             if (!started) { started = true; Startup(); }
             position = Math.Clamp(to, 0f, duration);
             Apply(withCallbacks);
-            if (!isBackwards && position >= duration)
-            {
-                isComplete = true;
-                isPlaying = false;
-                DOTween.Kill(this);
-            }
+            if (!isBackwards && position >= duration) DOTween.Kill(this);
             else if (isBackwards && position <= 0) isPlaying = false;
         }
 
-        // The target-wide controls; each answers whether it touched this tween.
+        // The target-wide controls (on live tweens: a completed tween is killed); each answers whether it touched this tween.
         internal bool Complete(bool withCallbacks)
         {
-            if (isComplete) return false;
             elapsedDelay = delay;
             isBackwards = false;
             GotoPosition(duration, withCallbacks);
@@ -72,35 +66,18 @@ namespace DG.Tweening
             return true;
         }
 
-        internal bool Play()
+        // Plays on in that direction; false when it already does or stands at that end.
+        internal bool Play(bool backwards)
         {
-            if (isPlaying || (isBackwards ? position <= 0 : isComplete)) return false;
-            isPlaying = true;
-            return true;
-        }
-
-        internal bool PlayBackwards()
-        {
-            if ((isBackwards && isPlaying) || position <= 0) return false;
-            isBackwards = true;
-            isPlaying = true;
-            return true;
-        }
-
-        internal bool PlayForward()
-        {
-            if ((!isBackwards && isPlaying) || isComplete) return false;
-            isBackwards = false;
+            if ((isPlaying && isBackwards == backwards) || (backwards && position <= 0)) return false;
+            isBackwards = backwards;
             isPlaying = true;
             return true;
         }
 
         internal bool Restart()
         {
-            elapsedDelay = 0;
-            isBackwards = false;
-            position = 0;
-            if (started) Apply(false);
+            Rewind();
             isPlaying = true;
             return true;
         }
@@ -119,35 +96,25 @@ namespace DG.Tweening
         internal bool SmoothRewind()
         {
             if (position <= 0) return Rewind();
-            isBackwards = true;
-            isPlaying = true;
+            Play(true);
             return true;
         }
-
-        internal bool TogglePause() { return isPlaying ? Pause() : Play(); }
     }
 
     public abstract class Tweener : Tween
     {
     }
 
+    // Only callbacks are appended here, so the sequence lasts no time: it fires them once its delay is over.
     public sealed class Sequence : Tween
     {
-        readonly List<KeyValuePair<float, TweenCallback>> callbacks = new List<KeyValuePair<float, TweenCallback>>();
-        int fired;
+        readonly List<TweenCallback> callbacks = new List<TweenCallback>();
 
-        internal void AddCallback(TweenCallback callback)
-        {
-            callbacks.Add(new KeyValuePair<float, TweenCallback>(duration, callback));
-        }
+        internal void AddCallback(TweenCallback callback) { callbacks.Add(callback); }
 
         internal override void Apply(bool withCallbacks)
         {
-            while (fired < callbacks.Count && callbacks[fired].Key <= position)
-            {
-                TweenCallback callback = callbacks[fired++].Value;
-                if (withCallbacks && callback != null) callback();
-            }
+            if (withCallbacks) for (int i = 0; i < callbacks.Count; i++) callbacks[i]();
         }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for DOTween's DG.Tweening.TweenSettingsExtensions (the DOTween plug-in is not here): delay, sequence callbacks, From and SetOptions.
+using System;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using UnityEngine;
@@ -33,79 +34,35 @@ namespace DG.Tweening
             return t;
         }
 
-        public static Tweener SetOptions(this TweenerCore<Color, Color, ColorOptions> t, bool alphaOnly)
+        // Changes the options of a live tween.
+        internal static TweenerCore<T1, T2, TOptions> SetPlugOptions<T1, T2, TOptions>(this TweenerCore<T1, T2, TOptions> t, Action<TweenerCore<T1, T2, TOptions>> set) where TOptions : struct
         {
-            if (t == null || !t.active) return t;
-            t.plugOptions.alphaOnly = alphaOnly;
+            if (t != null && t.active) set(t);
             return t;
         }
+
+        public static Tweener SetOptions(this TweenerCore<Color, Color, ColorOptions> t, bool alphaOnly)
+            => t.SetPlugOptions(x => x.plugOptions.alphaOnly = alphaOnly);
 
         public static Tweener SetOptions(this TweenerCore<Vector2, Vector2, VectorOptions> t, bool snapping)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+            => t.SetPlugOptions(x => x.plugOptions.snapping = snapping);
 
         public static Tweener SetOptions(this TweenerCore<Vector2, Vector2, VectorOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+            => t.SetPlugOptions(x => x.plugOptions = new VectorOptions { axisConstraint = axisConstraint, snapping = snapping });
 
-        public static Tweener SetOptions(this TweenerCore<Vector4, Vector4, VectorOptions> t, bool snapping)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+        // Nothing here makes tweens of the kinds below (DOTween.To and the shortcuts make none), so there are no options to keep: each hands the tween back.
+        public static Tweener SetOptions(this TweenerCore<Vector4, Vector4, VectorOptions> t, bool snapping) => t;
 
-        public static Tweener SetOptions(this TweenerCore<Vector4, Vector4, VectorOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+        public static Tweener SetOptions(this TweenerCore<Vector4, Vector4, VectorOptions> t, AxisConstraint axisConstraint, bool snapping = false) => t;
 
-        public static Tweener SetOptions(this TweenerCore<Quaternion, Vector3, QuaternionOptions> t, bool useShortest360Route = true)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.useShortest360Route = useShortest360Route;
-            return t;
-        }
+        public static Tweener SetOptions(this TweenerCore<Quaternion, Vector3, QuaternionOptions> t, bool useShortest360Route = true) => t;
 
-        public static Tweener SetOptions(this TweenerCore<Rect, Rect, RectOptions> t, bool snapping)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+        public static Tweener SetOptions(this TweenerCore<Rect, Rect, RectOptions> t, bool snapping) => t;
 
-        public static Tweener SetOptions(this TweenerCore<string, string, StringOptions> t, bool richTextEnabled, ScrambleMode scrambleMode = ScrambleMode.None, string scrambleChars = null)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.richTextEnabled = richTextEnabled;
-            t.plugOptions.scrambleMode = scrambleMode;
-            t.plugOptions.scrambleChars = scrambleChars;
-            return t;
-        }
+        public static Tweener SetOptions(this TweenerCore<string, string, StringOptions> t, bool richTextEnabled, ScrambleMode scrambleMode = ScrambleMode.None, string scrambleChars = null) => t;
 
-        public static Tweener SetOptions(this TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> t, bool snapping)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+        public static Tweener SetOptions(this TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> t, bool snapping) => t;
 
-        public static Tweener SetOptions(this TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            if (t == null || !t.active) return t;
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
+        public static Tweener SetOptions(this TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> t, AxisConstraint axisConstraint, bool snapping = false) => t;
     }
 }

@@ -20,20 +20,17 @@ namespace Spine
         public string Name { get; private set; }
 
         protected Attachment(string name) { Name = name; }
-
-        public override string ToString() { return Name; }
     }
 
     public abstract class VertexAttachment : Attachment
     {
         // Bone indices of weighted vertices; null when the vertices are not weighted.
         public int[] Bones { get; set; }
-        public float[] Vertices { get; set; }
 
         protected VertexAttachment(string name) : base(name) { }
     }
 
-    // Attachments that draw something (a region or a mesh).
+    // Attachments that draw something.
     public interface IHasRendererObject
     {
     }
@@ -41,16 +38,6 @@ namespace Spine
     public class RegionAttachment : Attachment, IHasRendererObject
     {
         public RegionAttachment(string name) : base(name) { }
-    }
-
-    public class MeshAttachment : VertexAttachment, IHasRendererObject
-    {
-        public MeshAttachment(string name) : base(name) { }
-    }
-
-    public class BoundingBoxAttachment : VertexAttachment
-    {
-        public BoundingBoxAttachment(string name) : base(name) { }
     }
 
     public class SlotData
@@ -68,7 +55,7 @@ namespace Spine
 
     public class Skin
     {
-        readonly Dictionary<KeyValuePair<int, string>, Attachment> attachments = new Dictionary<KeyValuePair<int, string>, Attachment>();
+        internal readonly Dictionary<(int slot, string name), Attachment> attachments = new Dictionary<(int slot, string name), Attachment>();
 
         public string Name { get; private set; }
 
@@ -76,39 +63,25 @@ namespace Spine
 
         public void AddAttachment(int slotIndex, string name, Attachment attachment)
         {
-            attachments[new KeyValuePair<int, string>(slotIndex, name)] = attachment;
+            attachments[(slotIndex, name)] = attachment;
         }
 
         public Attachment GetAttachment(int slotIndex, string name)
         {
-            Attachment attachment;
-            attachments.TryGetValue(new KeyValuePair<int, string>(slotIndex, name), out attachment);
-            return attachment;
-        }
-
-        public void FindNamesForSlot(int slotIndex, List<string> names)
-        {
-            foreach (KeyValuePair<int, string> key in attachments.Keys) if (key.Key == slotIndex) names.Add(key.Value);
-        }
-
-        public void FindAttachmentsForSlot(int slotIndex, List<Attachment> found)
-        {
-            foreach (KeyValuePair<KeyValuePair<int, string>, Attachment> e in attachments) if (e.Key.Key == slotIndex) found.Add(e.Value);
+            return attachments.GetValueOrDefault((slotIndex, name));
         }
 
         // On a skin change, slots showing an attachment of the old skin get this skin's attachment of the same name.
         internal void AttachAll(Skeleton skeleton, Skin oldSkin)
         {
-            foreach (KeyValuePair<KeyValuePair<int, string>, Attachment> e in oldSkin.attachments)
+            foreach (KeyValuePair<(int slot, string name), Attachment> e in oldSkin.attachments)
             {
-                Slot slot = skeleton.Slots[e.Key.Key];
+                Slot slot = skeleton.Slots[e.Key.slot];
                 if (slot.Attachment != e.Value) continue;
-                Attachment attachment = GetAttachment(e.Key.Key, e.Key.Value);
+                Attachment attachment = GetAttachment(e.Key.slot, e.Key.name);
                 if (attachment != null) slot.Attachment = attachment;
             }
         }
-
-        public override string ToString() { return Name; }
     }
 
     public class SkeletonData
@@ -120,20 +93,17 @@ namespace Spine
 
         public int FindSlotIndex(string slotName)
         {
-            for (int i = 0; i < Slots.Count; i++) if (Slots[i].Name == slotName) return i;
-            return -1;
+            return Slots.FindIndex(slot => slot.Name == slotName);
         }
 
         public Skin FindSkin(string skinName)
         {
-            foreach (Skin skin in Skins) if (skin.Name == skinName) return skin;
-            return null;
+            return Skins.Find(skin => skin.Name == skinName);
         }
 
         public Animation FindAnimation(string animationName)
         {
-            foreach (Animation animation in Animations) if (animation.Name == animationName) return animation;
-            return null;
+            return Animations.Find(animation => animation.Name == animationName);
         }
     }
 
@@ -154,8 +124,6 @@ namespace Spine
         {
             Attachment = Data.AttachmentName == null ? null : Skeleton.GetAttachment(Data.Index, Data.AttachmentName);
         }
-
-        public override string ToString() { return Data.Name; }
     }
 
     public class Skeleton
@@ -172,12 +140,6 @@ namespace Spine
             DrawOrder.AddRange(Slots);
         }
 
-        public Slot FindSlot(string slotName)
-        {
-            foreach (Slot slot in Slots) if (slot.Data.Name == slotName) return slot;
-            return null;
-        }
-
         // The attachment of that name for the slot: from the skin first, then from the data's default skin.
         public Attachment GetAttachment(int slotIndex, string attachmentName)
         {
@@ -188,25 +150,17 @@ namespace Spine
 
         public void SetSkin(string skinName)
         {
-            Skin skin = Data.FindSkin(skinName);
-            if (skin == null) throw new ArgumentException("Skin not found: " + skinName, "skinName");
-            SetSkin(skin);
-        }
-
-        public void SetSkin(Skin newSkin)
-        {
+            Skin newSkin = Data.FindSkin(skinName);
+            if (newSkin == null) throw new ArgumentException("Skin not found: " + skinName, "skinName");
             if (newSkin == Skin) return;
-            if (newSkin != null)
-            {
-                if (Skin != null) newSkin.AttachAll(this, Skin);
-                else
-                    foreach (Slot slot in Slots)
-                    {
-                        if (slot.Data.AttachmentName == null) continue;
-                        Attachment attachment = newSkin.GetAttachment(slot.Data.Index, slot.Data.AttachmentName);
-                        if (attachment != null) slot.Attachment = attachment;
-                    }
-            }
+            if (Skin != null) newSkin.AttachAll(this, Skin);
+            else
+                foreach (Slot slot in Slots)
+                {
+                    if (slot.Data.AttachmentName == null) continue;
+                    Attachment attachment = newSkin.GetAttachment(slot.Data.Index, slot.Data.AttachmentName);
+                    if (attachment != null) slot.Attachment = attachment;
+                }
             Skin = newSkin;
         }
 
@@ -216,43 +170,12 @@ namespace Spine
             DrawOrder.AddRange(Slots);
             foreach (Slot slot in Slots) slot.SetToSetupPose();
         }
-
-        public void SetToSetupPose() { SetSlotsToSetupPose(); }
     }
 
     public abstract class Timeline
     {
         // Poses the skeleton at that time; toSetupPose puts the keyed items back to their setup pose instead.
         public abstract void Apply(Skeleton skeleton, float time, bool toSetupPose);
-    }
-
-    // Keys a slot's attachment (null name: none) at frame times.
-    public class AttachmentTimeline : Timeline
-    {
-        public int SlotIndex { get; private set; }
-        public float[] Frames { get; private set; }
-        public string[] AttachmentNames { get; private set; }
-
-        public AttachmentTimeline(int slotIndex, float[] frames, string[] attachmentNames)
-        {
-            SlotIndex = slotIndex;
-            Frames = frames;
-            AttachmentNames = attachmentNames;
-        }
-
-        public override void Apply(Skeleton skeleton, float time, bool toSetupPose)
-        {
-            Slot slot = skeleton.Slots[SlotIndex];
-            if (toSetupPose || Frames.Length == 0 || time < Frames[0])
-            {
-                slot.SetToSetupPose();
-                return;
-            }
-            int frame = 0;
-            while (frame + 1 < Frames.Length && Frames[frame + 1] <= time) frame++;
-            string name = AttachmentNames[frame];
-            slot.Attachment = name == null ? null : skeleton.GetAttachment(SlotIndex, name);
-        }
     }
 
     public class Animation
@@ -273,13 +196,10 @@ namespace Spine
             if (loop && Duration != 0) time %= Duration;
             foreach (Timeline timeline in Timelines) timeline.Apply(skeleton, time, false);
         }
-
-        public override string ToString() { return Name; }
     }
 
     public class TrackEntry
     {
-        public Animation Animation { get; set; }
         // -1 keeps the entry queued after this one waiting for its turn; 0 or more lets it start at once.
         internal float nextTrackLast = -1;
 

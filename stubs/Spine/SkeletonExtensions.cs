@@ -71,7 +71,7 @@ namespace Spine
             if (skin == null) throw new ArgumentNullException("skin");
             if (results == null) throw new ArgumentNullException("results");
             int slotIndex = skeletonData.FindSlotIndex(slotName);
-            skin.FindNamesForSlot(slotIndex, results);
+            foreach ((int slot, string name) key in skin.attachments.Keys) if (key.slot == slotIndex) results.Add(key.name);
         }
 
         public static void FindAttachmentsForSlot(this Skin skin, string slotName, SkeletonData skeletonData, List<Attachment> results)
@@ -79,7 +79,7 @@ namespace Spine
             if (skin == null) throw new ArgumentNullException("skin");
             if (results == null) throw new ArgumentNullException("results");
             int slotIndex = skeletonData.FindSlotIndex(slotName);
-            skin.FindAttachmentsForSlot(slotIndex, results);
+            foreach (KeyValuePair<(int slot, string name), Attachment> e in skin.attachments) if (e.Key.slot == slotIndex) results.Add(e.Value);
         }
     }
 }

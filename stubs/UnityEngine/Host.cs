@@ -13,40 +13,27 @@ namespace UnityEngine
         public static void Step(float deltaTime)
         {
             Time.Advance(deltaTime);
-            Scene.beforeEndOfFrame = true;
             try
             {
                 foreach (var mb in Scene.behaviours.ToArray())
                     if (!mb.m_Destroyed && mb.m_Awoken && !mb.m_Started && mb.isActiveAndEnabled) { mb.m_Started = true; Scene.Call(mb, "Start"); }
                 foreach (var mb in Scene.behaviours.ToArray())
                     if (!mb.m_Destroyed && mb.m_Started && mb.isActiveAndEnabled) Scene.Call(mb, "Update");
-                Scene.RunCoroutines(false);
+                Scene.RunCoroutines();
                 foreach (var mb in Scene.behaviours.ToArray())
                     if (!mb.m_Destroyed && mb.m_Started && mb.isActiveAndEnabled) Scene.Call(mb, "LateUpdate");
-                Scene.beforeEndOfFrame = false;
-                Scene.RunCoroutines(true);
                 Physics.UpdateTriggers();
                 Scene.ProcessDestroyQueue();
             }
-            finally { Scene.beforeEndOfFrame = false; Input.EndFrame(); }
+            finally { Input.EndFrame(); }
         }
-
-        // Steps frames of deltaTime until `seconds` of game time have passed.
-        public static void RunFor(float seconds, float deltaTime = 1f / 60f)
-        {
-            double end = Time.s_Time + seconds - 1e-6;
-            do Step(deltaTime); while (Time.s_Time < end);
-        }
-
-        // True while a coroutine runs or a delayed Destroy waits.
-        public static bool busy => Scene.coroutines.Exists(c => !c.done) || Scene.destroyQueue.Count > 0;
 
         public static void Reset()
         {
             foreach (var go in Scene.Roots()) { try { Scene.DestroyNow(go); } catch (Exception e) { Debug.LogException(e); } }
             foreach (var go in Scene.objects.ToArray()) go.m_Destroyed = true;
             Scene.objects.Clear(); Scene.behaviours.Clear(); Scene.coroutines.Clear(); Scene.destroyQueue.Clear();
-            Scene.suspend = 0; Scene.beforeEndOfFrame = false;
+            Scene.suspend = 0;
             Time.ResetState(); Input.ResetState(); Physics.ResetState(); Screen.ResetState();
             RenderTexture.active = null;
         }
@@ -59,7 +46,6 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         internal static int suspend;
-        internal static bool beforeEndOfFrame;
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         internal static List<GameObject> Roots() => objects.Where(g => !g.m_Destroyed && g.m_Transform.m_Parent == null).ToList();
@@ -120,10 +106,10 @@ namespace UnityEngine
 
         static void StopCoroutines(MonoBehaviour mb) { foreach (var c in coroutines) if (c.owner == mb) c.done = true; }
 
-        internal static void RunCoroutines(bool endOfFrame)
+        internal static void RunCoroutines()
         {
             foreach (var co in coroutines.ToArray())
-                if (co.Ready(endOfFrame)) co.Advance();
+                if (co.Ready()) co.Advance();
             coroutines.RemoveAll(c => c.done);
         }
 
@@ -179,49 +165,39 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double s_Time, s_Unscaled;
-        public static float timeScale { get; set; } = 1f;
+        static double s_Time;
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time => (float)s_Time;
-        // Advances with the host's frames: the host's clock is this stand-in's real time.
-        public static float realtimeSinceStartup => (float)s_Unscaled;
         public static int frameCount { get; private set; }
-        internal static void Advance(float dt) { unscaledDeltaTime = dt; deltaTime = dt * timeScale; s_Time += deltaTime; s_Unscaled += dt; frameCount++; }
-        internal static void ResetState() { s_Time = s_Unscaled = 0; deltaTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1f; }
+        internal static void Advance(float dt) { deltaTime = dt; s_Time += dt; frameCount++; }
+        internal static void ResetState() { s_Time = 0; deltaTime = 0; frameCount = 0; }
     }
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
-        // Host-facing: a key goes down or up; GetKeyDown/GetKeyUp report it during the next frame only.
+        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>();
+        // Host-facing: a key goes down or up; GetKeyDown reports it during the next frame only.
         public static void SetKey(KeyCode key, bool pressed)
         {
             if (pressed) { if (s_Held.Add(key)) s_Down.Add(key); }
-            else if (s_Held.Remove(key)) s_Up.Add(key);
+            else s_Held.Remove(key);
         }
         public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
         public static Vector3 mousePosition { get; set; }
-        internal static void EndFrame() { s_Down.Clear(); s_Up.Clear(); }
+        internal static void EndFrame() => s_Down.Clear();
         internal static void ResetState() { s_Held.Clear(); EndFrame(); mousePosition = Vector3.zero; }
         public static bool GetKey(KeyCode key) => s_Held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static int touchCount => 0;
     }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Delete = 127,
+        None = 0, Return = 13, Escape = 27, Space = 32,
         Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
         A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109,
         N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
-        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
-        Mouse0 = 323, Mouse1 = 324, Mouse2 = 325, Mouse3 = 326, Mouse4 = 327, Mouse5 = 328, Mouse6 = 329,
+        Mouse0 = 323, Mouse1 = 324, Mouse2 = 325,
     }
 }

@@ -6,26 +6,22 @@ namespace UnityEngine
 {
     public sealed class Mesh : Object
     {
-        internal Vector3[] m_Vertices = new Vector3[0], m_Normals = new Vector3[0];
+        internal Vector3[] m_Vertices = new Vector3[0];
         internal Vector2[] m_UV = new Vector2[0];
         internal int[] m_Triangles = new int[0];
         public Mesh() { }
         internal override Object CloneAsset() { var m = new Mesh(); m.CopyFrom(this); return m; }
         internal void CopyFrom(Mesh s)
         {
-            m_Vertices = (Vector3[])s.m_Vertices.Clone(); m_Normals = (Vector3[])s.m_Normals.Clone();
-            m_UV = (Vector2[])s.m_UV.Clone(); m_Triangles = (int[])s.m_Triangles.Clone(); bounds = s.bounds;
+            m_Vertices = (Vector3[])s.m_Vertices.Clone(); m_UV = (Vector2[])s.m_UV.Clone(); m_Triangles = (int[])s.m_Triangles.Clone(); bounds = s.bounds;
         }
         public int vertexCount => m_Vertices.Length;
         public Vector3[] vertices { get => (Vector3[])m_Vertices.Clone(); set => m_Vertices = (Vector3[])(value ?? new Vector3[0]).Clone(); }
-        public Vector3[] normals { get => (Vector3[])m_Normals.Clone(); set => m_Normals = (Vector3[])(value ?? new Vector3[0]).Clone(); }
         public Vector2[] uv { get => (Vector2[])m_UV.Clone(); set => m_UV = (Vector2[])(value ?? new Vector2[0]).Clone(); }
         // Assigning triangles recalculates the bounds, as in Unity.
         public int[] triangles { get => (int[])m_Triangles.Clone(); set { m_Triangles = (int[])(value ?? new int[0]).Clone(); RecalculateBounds(); } }
         public Bounds bounds { get; set; }
         public void SetVertices(List<Vector3> inVertices) => m_Vertices = inVertices.ToArray();
-        public void SetTriangles(int[] tris, int submesh) { if (submesh != 0) Debug.LogError("Failed setting triangles. Submesh index is out of bounds."); else triangles = tris; }
-        public void SetTriangles(List<int> tris, int submesh) => SetTriangles(tris.ToArray(), submesh);
         public void RecalculateBounds()
         {
             if (m_Vertices.Length == 0) { bounds = new Bounds(); return; }
@@ -33,19 +29,6 @@ namespace UnityEngine
             foreach (var v in m_Vertices) b.Encapsulate(v);
             bounds = b;
         }
-        public void RecalculateNormals()
-        {
-            var n = new Vector3[m_Vertices.Length];
-            for (int i = 0; i + 2 < m_Triangles.Length; i += 3)
-            {
-                int a = m_Triangles[i], b = m_Triangles[i + 1], c = m_Triangles[i + 2];
-                var f = Vector3.Cross(m_Vertices[b] - m_Vertices[a], m_Vertices[c] - m_Vertices[a]).normalized;
-                n[a] += f; n[b] += f; n[c] += f;
-            }
-            for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
-            m_Normals = n;
-        }
-        public void Clear() { m_Vertices = new Vector3[0]; m_Normals = new Vector3[0]; m_UV = new Vector2[0]; m_Triangles = new int[0]; bounds = new Bounds(); }
     }
 
     public sealed class MeshFilter : Component
@@ -70,7 +53,6 @@ namespace UnityEngine
     {
         Material[] m_Materials = new Material[0];
         [NonSerialized] bool[] m_Owned = new bool[0];
-        public bool enabled { get; set; } = true;
         public Material sharedMaterial
         {
             get => m_Materials.Length > 0 ? m_Materials[0] : null;
@@ -120,18 +102,14 @@ namespace UnityEngine
         public void BakeMesh(Mesh mesh)
         {
             if (mesh == null) throw new ArgumentNullException(nameof(mesh));
-            if (sharedMesh == null) mesh.Clear(); else mesh.CopyFrom(sharedMesh);
+            mesh.CopyFrom(sharedMesh ?? new Mesh());
         }
     }
 
     public class LineRenderer : Renderer
     {
-        Vector3[] m_Positions = new Vector3[0];
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
-        public int positionCount { get => m_Positions.Length; set => Array.Resize(ref m_Positions, Math.Max(0, value)); }
-        public void SetPosition(int index, Vector3 position) => m_Positions[index] = position;
-        public Vector3 GetPosition(int index) => m_Positions[index];
     }
 
     public sealed class Light : Behaviour
@@ -141,39 +119,12 @@ namespace UnityEngine
         public float shadowStrength { get; set; } = 1f;
     }
 
-    public sealed class AudioClip : Object
-    {
-        public float length => frequency > 0 ? (float)samples / frequency : 0f;
-        public int samples { get; private set; }
-        public int channels { get; private set; } = 1;
-        public int frequency { get; private set; } = 44100;
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-            => new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
-    }
-
-    // Keeps its settings; it "plays" for the clip's length (scaled by pitch) unless looping.
+    // Keeps its settings; no sound.
     public sealed class AudioSource : Behaviour
     {
-        [NonSerialized] bool m_Playing, m_Paused;
-        [NonSerialized] float m_Start;
         float m_Volume = 1f;
-        public AudioClip clip { get; set; }
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
         public float pitch { get; set; } = 1f;
-        public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool isPlaying
-        {
-            get
-            {
-                if (m_Playing && !loop && (Time.time - m_Start) * Math.Abs(pitch) >= clip.length) m_Playing = false;
-                return m_Playing && !m_Paused;
-            }
-        }
-        public void Play() { m_Playing = clip != null; m_Paused = false; m_Start = Time.time; }
-        public void Stop() { m_Playing = m_Paused = false; }
-        public void Pause() { m_Paused = m_Playing; }
-        public void UnPause() { m_Paused = false; }
     }
 }
 

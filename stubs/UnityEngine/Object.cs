@@ -7,11 +7,10 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+    public enum HideFlags { None = 0, HideAndDontSave = 61 }
 
     public class UnityException : Exception
     {
-        public UnityException() { }
         public UnityException(string message) : base(message) { }
     }
 
@@ -55,7 +54,6 @@ namespace UnityEngine
             Scene.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
         public static void DestroyImmediate(Object obj) => Scene.DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Scene.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target) { }
 
         internal virtual Object CloneAsset()
@@ -65,18 +63,11 @@ namespace UnityEngine
             return o;
         }
 
-        public static Object Instantiate(Object original) => Clone(original, null, true, null, null);
-        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null, null);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Clone(original, parent, instantiateInWorldSpace, null, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, false, position, rotation);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, false, position, rotation);
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, true, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null, null);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, false, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, false, position, rotation);
+        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null);
 
-        static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        // Without a parent the copy keeps the original's world pose; with one, its local pose.
+        static Object Clone(Object original, Transform parent)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -96,13 +87,8 @@ namespace UnityEngine
                 foreach (var kv in map) if (kv.Key is Component c) CopyFields(c, (Component)kv.Value, map);
                 root.name = srcGo.name + "(Clone)";
                 Transform st = srcGo.transform, t = root.transform;
-                if (pos.HasValue) { t.SetParent(parent, false); t.position = pos.Value; t.rotation = rot.Value; }
-                else if (parent == null || worldStays)
-                {
-                    t.m_LocalPosition = st.position; t.m_LocalRotation = st.rotation; t.m_LocalScale = st.lossyScale;
-                    if (parent != null) t.SetParent(parent, true);
-                }
-                else t.SetParent(parent, false);
+                if (parent != null) t.SetParent(parent, false);
+                else { t.m_LocalPosition = st.position; t.m_LocalRotation = st.rotation; t.m_LocalScale = st.lossyScale; }
                 foreach (var o in map.Values)
                 {
                     if (o is GameObject g) Scene.objects.Add(g);
@@ -174,17 +160,15 @@ namespace UnityEngine
             return v;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-        public static Object[] FindObjectsOfType(Type type)
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
-            var res = new List<Object>();
+            var res = new List<T>();
             foreach (var go in Scene.objects.ToArray())
             {
                 if (go.m_Destroyed || !go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) res.Add(go);
-                foreach (var c in go.m_Components) if (type.IsInstanceOfType(c) && !c.m_Destroyed) res.Add(c);
+                if (go is T g) res.Add(g);
+                foreach (var c in go.m_Components) if (c is T t && !c.m_Destroyed) res.Add(t);
             }
             return res.ToArray();
         }
@@ -214,7 +198,6 @@ namespace UnityEngine
 
         public Transform transform => m_Transform;
         public GameObject gameObject => this;
-        public bool activeSelf => m_ActiveSelf;
         public bool activeInHierarchy
         {
             get { for (var t = m_Transform; t != null; t = t.m_Parent) if (!t.m_GameObject.m_ActiveSelf) return false; return !m_Destroyed; }
@@ -230,14 +213,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             if (m_Destroyed) return null;
-            if (typeof(Transform).IsAssignableFrom(type))
-            {
-                if (type == typeof(RectTransform) && !(m_Transform is RectTransform)) m_Transform.ReplaceWith(new RectTransform());
-                return m_Transform;
-            }
-            foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var rt in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (rt != null && GetComponent(rt) == null) AddComponent(rt);
+            if (typeof(Transform).IsAssignableFrom(type)) return m_Transform;
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = this;
             m_Components.Add(c);
@@ -245,20 +221,17 @@ namespace UnityEngine
             return c;
         }
 
-        static bool Alive(Component c) => !c.m_Destroyed;
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type)
         {
-            foreach (var c in m_Components) if (Alive(c) && type.IsInstanceOfType(c)) return c;
+            foreach (var c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
         public Component GetComponent(string type)
         {
-            foreach (var c in m_Components) if (Alive(c) && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
+            foreach (var c in m_Components) if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
             return null;
         }
-        public T[] GetComponents<T>() => m_Components.Where(c => Alive(c) && c is T).Cast<T>().ToArray();
-        public Component[] GetComponents(Type type) => m_Components.Where(c => Alive(c) && type.IsInstanceOfType(c)).ToArray();
 
         internal IEnumerable<GameObject> Subtree(bool includeInactive)
         {
@@ -267,29 +240,10 @@ namespace UnityEngine
             foreach (var child in m_Transform.m_Children.ToArray())
                 foreach (var g in child.m_GameObject.Subtree(includeInactive)) yield return g;
         }
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            foreach (var g in Subtree(includeInactive)) { var c = g.GetComponent(type); if (c != null) return c; }
-            return null;
-        }
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => Subtree(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
-        public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
-        public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
-        public Component GetComponentInParent(Type type) => GetComponentInParent(type, false);
-        public Component GetComponentInParent(Type type, bool includeInactive)
-        {
-            for (var t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-                var c = t.m_GameObject.GetComponent(type); if (c != null) return c;
-            }
-            return null;
-        }
-
+        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
+            Subtree(includeInactive).SelectMany(g => g.m_Components.Where(c => !c.m_Destroyed && c is T).Cast<T>()).ToArray();
 
         public static GameObject Find(string name)
         {
@@ -316,21 +270,10 @@ namespace UnityEngine
         [NonSerialized] internal GameObject m_GameObject;
         public GameObject gameObject => m_GameObject;
         public Transform transform => m_GameObject?.m_Transform;
-        public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
         public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-        public Component GetComponent(string type) => m_GameObject.GetComponent(type);
-        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
-        public Component[] GetComponents(Type type) => m_GameObject.GetComponents(type);
         public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInChildren(Type t) => m_GameObject.GetComponentInChildren(t);
-        public Component GetComponentInChildren(Type t, bool includeInactive) => m_GameObject.GetComponentInChildren(t, includeInactive);
         public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
-        public T GetComponentInParent<T>(bool includeInactive) => m_GameObject.GetComponentInParent<T>(includeInactive);
-        public Component GetComponentInParent(Type t) => m_GameObject.GetComponentInParent(t);
     }
 
     public class Behaviour : Component
@@ -347,7 +290,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         [NonSerialized] internal bool m_Awoken, m_Started, m_Live;
-        public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -357,42 +299,31 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = this, routine = routine };
+            var co = new Coroutine { owner = this };
             co.stack.Push(routine);
             Scene.coroutines.Add(co);
             co.Advance();
             return co;
         }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in Scene.coroutines) if (c.owner == this && c.routine == routine) c.done = true; }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
         public void StopAllCoroutines() { foreach (var c in Scene.coroutines) if (c.owner == this) c.done = true; }
     }
 
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal float m_Seconds; public WaitForSeconds(float seconds) { m_Seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal bool done, endOfFrame;
+        internal bool done;
         internal int resumeFrame;
         internal float resumeTime = float.NegativeInfinity;
-        internal Coroutine waitFor;
 
-        internal bool Ready(bool eofPhase)
-        {
-            if (done) return false;
-            if (waitFor != null) return waitFor.done;
-            if (endOfFrame) return eofPhase && Time.frameCount >= resumeFrame;
-            return !eofPhase && Time.frameCount >= resumeFrame && Time.time >= resumeTime;
-        }
+        internal bool Ready() => !done && Time.frameCount >= resumeFrame && Time.time >= resumeTime;
 
         // Runs the routine up to its next wait (nested IEnumerators run in place).
         internal void Advance()
         {
-            waitFor = null; endOfFrame = false; resumeTime = float.NegativeInfinity;
+            resumeTime = float.NegativeInfinity;
             while (!done)
             {
                 if (owner == null || !owner.gameObject.activeInHierarchy) { done = true; return; }
@@ -409,9 +340,7 @@ namespace UnityEngine
                 object cur = top.Current;
                 if (cur is IEnumerator nested) { stack.Push(nested); continue; }
                 resumeFrame = Time.frameCount + 1;
-                if (cur is WaitForSeconds w) { resumeTime = Time.time + w.m_Seconds; }
-                else if (cur is WaitForEndOfFrame) { endOfFrame = true; resumeFrame = Scene.beforeEndOfFrame ? Time.frameCount : Time.frameCount + 1; }
-                else if (cur is Coroutine c) { if (!c.done) waitFor = c; else continue; }
+                if (cur is WaitForSeconds w) resumeTime = Time.time + w.m_Seconds;
                 return;
             }
         }
@@ -419,11 +348,4 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public Type m_Type0, m_Type1, m_Type2;
-        public RequireComponent(Type requiredComponent, Type requiredComponent2 = null, Type requiredComponent3 = null) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
-    }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
 }

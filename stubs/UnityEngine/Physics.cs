@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics queries (Unity is not here): Physics.Raycast against colliders in world space, trigger enter/exit by world-bounds overlap, plain Rigidbody/Collision types.
+// Stand-in for Unity's physics queries (Unity is not here): Physics.Raycast against colliders in world space, trigger enter/exit by world-bounds overlap, plain Collision types.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,33 +9,22 @@ namespace UnityEngine
     {
         internal Collider m_Collider;
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
-        public Vector3 barycentricCoordinate { get; set; }
-        public int triangleIndex { get; internal set; }
         public Vector2 textureCoord { get; internal set; }
         public Collider collider => m_Collider;
-        public Transform transform => m_Collider != null ? m_Collider.transform : null;
     }
 
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2, DefaultRaycastLayers = ~IgnoreRaycastLayer, AllLayers = ~0;
-        public static bool queriesHitTriggers { get; set; } = true;
-        public static bool queriesHitBackfaces { get; set; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(ray, out _, maxDistance, layerMask);
-        // Nearest hit among enabled colliders on the mask's layers.
+        public const int DefaultRaycastLayers = ~(1 << 2);
+        // Nearest hit among enabled colliders on the mask's layers (triggers too; back faces are not hit).
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             bool any = false;
             hitInfo = default;
             foreach (var c in ActiveColliders())
             {
-                if ((layerMask & (1 << c.gameObject.layer)) == 0 || (c.isTrigger && !queriesHitTriggers)) continue;
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 if (c.Intersect(ray, maxDistance, out var h) && (!any || h.distance < hitInfo.distance)) { hitInfo = h; any = true; }
             }
             return any;
@@ -45,7 +34,7 @@ namespace UnityEngine
             Scene.objects.Where(g => !g.m_Destroyed && g.activeInHierarchy).SelectMany(g => g.m_Components.OfType<Collider>()).Where(c => c.enabled && !c.m_Destroyed).ToList();
 
         static HashSet<(Collider, Collider)> s_Pairs = new HashSet<(Collider, Collider)>();
-        internal static void ResetState() { s_Pairs.Clear(); queriesHitTriggers = true; queriesHitBackfaces = false; }
+        internal static void ResetState() => s_Pairs.Clear();
 
         // Trigger colliders whose world bounds start or stop overlapping another collider's get OnTriggerEnter/OnTriggerExit (both sides).
         internal static void UpdateTriggers()
@@ -63,10 +52,7 @@ namespace UnityEngine
             var old = s_Pairs;
             s_Pairs = now;
             foreach (var p in now)
-            {
-                string msg = old.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter";
-                Notify(p, msg);
-            }
+                if (!old.Contains(p)) Notify(p, "OnTriggerEnter");
             foreach (var p in old)
                 if (!now.Contains(p) && Alive(p.Item1) && Alive(p.Item2)) Notify(p, "OnTriggerExit");
         }
@@ -82,11 +68,8 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody => null;
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
         internal virtual bool Intersect(Ray ray, float maxDistance, out RaycastHit hit) { hit = default; return false; }
-        internal RaycastHit MakeHit(Ray ray, float t, Vector3 normal) =>
-            new RaycastHit { m_Collider = this, point = ray.GetPoint(t), distance = t, normal = normal.normalized };
     }
 
     public class BoxCollider : Collider
@@ -94,13 +77,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
         public override Bounds bounds => Bounds.Transform(new Bounds(center, size), transform.localToWorldMatrix);
-    }
-
-    public class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        public override Bounds bounds { get { var s = transform.lossyScale; float r = radius * Mathf.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); return new Bounds(transform.TransformPoint(center), new Vector3(r, r, r) * 2f); } }
     }
 
     public class MeshCollider : Collider
@@ -122,7 +98,7 @@ namespace UnityEngine
             for (int i = 0; i + 2 < tri.Length; i += 3)
             {
                 Vector3 p0 = w[tri[i]], e1 = w[tri[i + 1]] - p0, e2 = w[tri[i + 2]] - p0;
-                if (!Physics.queriesHitBackfaces && Vector3.Dot(Vector3.Cross(e1, e2), dir) >= 0) continue;
+                if (Vector3.Dot(Vector3.Cross(e1, e2), dir) >= 0) continue;
                 Vector3 pv = Vector3.Cross(dir, e2);
                 float det = Vector3.Dot(e1, pv);
                 if (Math.Abs(det) < 1e-12f) continue;
@@ -138,27 +114,15 @@ namespace UnityEngine
                 best = t; bestTri = i; bu = u; bv = vv;
             }
             if (bestTri < 0) return false;
-            Vector3 n = Vector3.Cross(w[tri[bestTri + 1]] - w[tri[bestTri]], w[tri[bestTri + 2]] - w[tri[bestTri]]);
-            hit = MakeHit(ray, best, n);
-            hit.triangleIndex = bestTri / 3;
-            hit.barycentricCoordinate = new Vector3(1 - bu - bv, bu, bv);
+            hit = new RaycastHit { m_Collider = this, point = ray.GetPoint(best), distance = best };
             if (uv != null && uv.Length == v.Length)
                 hit.textureCoord = uv[tri[bestTri]] * (1 - bu - bv) + uv[tri[bestTri + 1]] * bu + uv[tri[bestTri + 2]] * bv;
             return true;
         }
     }
 
-    public class Rigidbody : Component { }
-    public class Collision
-    {
-        public Collider collider { get; set; }
-        public GameObject gameObject => collider != null ? collider.gameObject : null;
-        public Transform transform => collider != null ? collider.transform : null;
-    }
-    public class Collider2D : Behaviour { public bool isTrigger { get; set; } }
-    public class Collision2D
-    {
-        public Collider2D collider { get; set; }
-        public GameObject gameObject => collider != null ? collider.gameObject : null;
-    }
+    // Only named by message signatures here: nothing collides.
+    public class Collision { }
+    public class Collider2D : Behaviour { }
+    public class Collision2D { }
 }

@@ -7,10 +7,8 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, RHalf = 15, RGHalf = 16, RGBAHalf = 17, RFloat = 18, RGFloat = 19, RGBAFloat = 20, ETC_RGB4 = 34, ETC2_RGB = 45, ETC2_RGBA8 = 47, RG16 = 62, R8 = 63 }
-    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, RGB565 = 4, ARGB4444 = 5, Default = 7, DefaultHDR = 9, ARGBFloat = 11, RGFloat = 12, RGHalf = 13, RFloat = 14, RHalf = 15, R8 = 16, BGRA32 = 20 }
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum RenderTextureFormat { ARGB32 = 0, Default = 7 }
 
     public sealed class Shader : Object
     {
@@ -39,17 +37,13 @@ namespace UnityEngine
         }
         internal override Object CloneAsset() => new Material(this);
         public Shader shader { get; set; }
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-        public bool HasProperty(string name) => m_Vectors.ContainsKey(name) || m_Floats.ContainsKey(name) || m_Textures.ContainsKey(name);
         public void SetColor(string name, Color value) => m_Vectors[name] = value;
         public Color GetColor(string name) => m_Vectors.TryGetValue(name, out var v) ? (Color)v : default;
         public void SetVector(string name, Vector4 value) => m_Vectors[name] = value;
         public Vector4 GetVector(string name) => m_Vectors.TryGetValue(name, out var v) ? v : default;
         public void SetFloat(string name, float value) => m_Floats[name] = value;
         public float GetFloat(string name) => m_Floats.TryGetValue(name, out var v) ? v : 0f;
-        public void SetInt(string name, int value) => SetFloat(name, value);
-        public int GetInt(string name) => (int)GetFloat(name);
         public void SetTexture(string name, Texture value) => m_Textures[name] = value;
         public Texture GetTexture(string name) => m_Textures.TryGetValue(name, out var v) ? v : null;
         public void EnableKeyword(string keyword) => m_Keywords.Add(keyword);
@@ -63,8 +57,6 @@ namespace UnityEngine
         internal int m_Width, m_Height;
         public virtual int width { get => m_Width; set => m_Width = value; }
         public virtual int height { get => m_Height; set => m_Height = value; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
         // Colour a Blit takes from this texture.
         internal virtual Color BlitColor => Color.white;
     }
@@ -84,27 +76,15 @@ namespace UnityEngine
         public override int width { get => m_Width; set => throw new UnityException("Texture2D width is read-only"); }
         public override int height { get => m_Height; set => throw new UnityException("Texture2D height is read-only"); }
         internal override Color BlitColor => m_Pixels.Length > 0 ? m_Pixels[0] : Color.white;
-        int Coord(int v, int size)
-        {
-            if (wrapMode == TextureWrapMode.Repeat) { v %= size; return v < 0 ? v + size : v; }
-            return v < 0 ? 0 : v >= size ? size - 1 : v;
-        }
+        // Coordinates wrap around (Repeat).
+        static int Coord(int v, int size) { v %= size; return v < 0 ? v + size : v; }
         public Color GetPixel(int x, int y) => m_Pixels.Length == 0 ? default : m_Pixels[Coord(y, m_Height) * m_Width + Coord(x, m_Width)];
         public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < m_Width && y < m_Height) m_Pixels[y * m_Width + x] = color; }
         public Color[] GetPixels() => (Color[])m_Pixels.Clone();
-        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
+        public void SetPixels(Color[] colors)
         {
-            if (x < 0 || y < 0 || x + blockWidth > m_Width || y + blockHeight > m_Height) throw new ArgumentException("Texture rectangle is out of bounds");
-            var r = new Color[blockWidth * blockHeight];
-            for (int j = 0; j < blockHeight; j++) Array.Copy(m_Pixels, (y + j) * m_Width + x, r, j * blockWidth, blockWidth);
-            return r;
-        }
-        public void SetPixels(Color[] colors) => SetPixels(0, 0, m_Width, m_Height, colors);
-        public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
-        {
-            if (colors == null || colors.Length < blockWidth * blockHeight) throw new ArgumentException("Array size must be at least width*height");
-            if (x < 0 || y < 0 || x + blockWidth > m_Width || y + blockHeight > m_Height) throw new ArgumentException("Texture rectangle is out of bounds");
-            for (int j = 0; j < blockHeight; j++) Array.Copy(colors, j * blockWidth, m_Pixels, (y + j) * m_Width + x, blockWidth);
+            if (colors == null || colors.Length < m_Pixels.Length) throw new ArgumentException("Array size must be at least width*height");
+            Array.Copy(colors, m_Pixels, m_Pixels.Length);
         }
         public void Apply(bool updateMipmaps = true, bool makeNoLongerReadable = false) { }
         // Copies from RenderTexture.active (its one colour); the screen reads as black.
@@ -115,8 +95,7 @@ namespace UnityEngine
                 for (int x = Math.Max(0, destX); x < Math.Min(m_Width, destX + (int)source.width); x++)
                     m_Pixels[y * m_Width + x] = c;
         }
-        bool HasAlpha => format != TextureFormat.RGB24 && format != TextureFormat.RGB565 && format != TextureFormat.DXT1 && format != TextureFormat.ETC_RGB4
-                         && format != TextureFormat.ETC2_RGB && format != TextureFormat.R8 && format != TextureFormat.R16 && format != TextureFormat.RG16;
+        bool HasAlpha => format != TextureFormat.RGB24;
         static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
         public byte[] EncodeToPNG()
         {
@@ -202,14 +181,11 @@ namespace UnityEngine
     // A perspective camera at its transform, looking along its forward.
     public sealed class Camera : Behaviour
     {
-        public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
+        const float FieldOfView = 60f, NearClipPlane = 0.3f;
         public RenderTexture targetTexture { get; set; }
-        float m_Aspect = -1;
         float Width => targetTexture != null ? targetTexture.width : Screen.width;
         float Height => targetTexture != null ? targetTexture.height : Screen.height;
-        public float aspect { get => m_Aspect > 0 ? m_Aspect : Height > 0 ? Width / Height : 1f; set => m_Aspect = value; }
+        float aspect => Height > 0 ? Width / Height : 1f;
         public static Camera main
         {
             get
@@ -228,20 +204,19 @@ namespace UnityEngine
         // Camera-local point (x right, y up, z forward) under a screen point at depth z.
         Vector3 ScreenToLocal(Vector3 p)
         {
-            float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float t = Mathf.Tan(FieldOfView * 0.5f * Mathf.Deg2Rad);
             return new Vector3((p.x / Width * 2f - 1f) * t * aspect * p.z, (p.y / Height * 2f - 1f) * t * p.z, p.z);
         }
-        public Vector3 ScreenToWorldPoint(Vector3 p) => transform.position + transform.rotation * ScreenToLocal(p);
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-            float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), z = l.z == 0 ? 1e-6f : l.z;
+            float t = Mathf.Tan(FieldOfView * 0.5f * Mathf.Deg2Rad), z = l.z == 0 ? 1e-6f : l.z;
             return new Vector3((l.x / (z * t * aspect) + 1f) * 0.5f * Width, (l.y / (z * t) + 1f) * 0.5f * Height, l.z);
         }
         // From the near plane through the screen point.
         public Ray ScreenPointToRay(Vector3 p)
         {
-            Vector3 near = ScreenToLocal(new Vector3(p.x, p.y, nearClipPlane));
+            Vector3 near = ScreenToLocal(new Vector3(p.x, p.y, NearClipPlane));
             return new Ray(transform.position + transform.rotation * near, transform.rotation * near);
         }
     }
@@ -250,11 +225,8 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100f;
-        // pivot is given relative to the rect (0..1) and kept in pixels, as Unity does.
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
-            => texture == null ? null : new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+            => texture == null ? null : new Sprite { texture = texture, rect = rect };
     }
 }
 
@@ -266,7 +238,6 @@ namespace UnityEngine.U2D
         readonly List<Sprite> m_Sprites = new List<Sprite>();
         public SpriteAtlas(params Sprite[] sprites) { Add(sprites); }
         public void Add(params Sprite[] sprites) { foreach (var s in sprites) if (s != null) m_Sprites.Add(s); }
-        public int spriteCount => m_Sprites.Count;
         // A clone of the packed sprite with that name (Unity names it "<name>(Clone)"), or null.
         public Sprite GetSprite(string name)
         {

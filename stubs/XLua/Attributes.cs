@@ -14,7 +14,4 @@ namespace XLua
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
     public class CSharpCallLuaAttribute : Attribute { }
-
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
-    public class LuaCallCSharpAttribute : Attribute { }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using KeraLua;
-using KLua = KeraLua.Lua;
 using LuaAPI = XLua.LuaDLL.Lua;
 
 namespace XLua
@@ -22,13 +21,7 @@ namespace XLua
         // Calls the function that pcall_prepare pushed; a Lua error comes back as a LuaException.
         public void PCall(IntPtr L, int nArgs, int nResults, int errFunc)
         {
-            KLua s = LuaAPI.S(L);
-            if (s.PCall(nArgs, nResults, errFunc) != LuaStatus.OK)
-            {
-                string msg = luaEnv.translator.ErrorText(L, -1);
-                s.SetTop(errFunc - 1);
-                throw new LuaException(msg);
-            }
+            if (LuaAPI.S(L).PCall(nArgs, nResults, errFunc) != LuaStatus.OK) throw luaEnv.translator.Error(L, errFunc - 1);
         }
 
         public virtual Delegate GetDelegateByType(Type type)

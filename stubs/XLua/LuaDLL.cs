@@ -7,16 +7,11 @@ namespace XLua
 {
     public enum LuaTypes
     {
-        LUA_TNONE = -1,
-        LUA_TNIL = 0,
         LUA_TBOOLEAN = 1,
-        LUA_TLIGHTUSERDATA = 2,
         LUA_TNUMBER = 3,
         LUA_TSTRING = 4,
         LUA_TTABLE = 5,
-        LUA_TFUNCTION = 6,
         LUA_TUSERDATA = 7,
-        LUA_TTHREAD = 8,
     }
 }
 
@@ -26,7 +21,6 @@ namespace XLua.LuaDLL
 
     public static partial class Lua
     {
-        public const int LUA_REGISTRYINDEX = (int)KeraLua.LuaRegistry.Index;
         public const int LUA_RIDX_MAINTHREAD = 1;
 
         // luaL_error never raises from C#: it leaves this marker and the message for the Lua-side wrapper to raise.
@@ -40,20 +34,11 @@ namespace XLua.LuaDLL
 
         public static int lua_gettop(IntPtr L) { return S(L).GetTop(); }
         public static void lua_settop(IntPtr L, int newTop) { S(L).SetTop(newTop); }
-        public static void lua_pop(IntPtr L, int n) { S(L).Pop(n); }
-        public static void lua_pushvalue(IntPtr L, int idx) { S(L).PushCopy(idx); }
-        public static void lua_remove(IntPtr L, int idx) { S(L).Remove(idx); }
-        public static void lua_insert(IntPtr L, int idx) { S(L).Insert(idx); }
-        public static int lua_absindex(IntPtr L, int idx)
-        {
-            return (idx > 0 || idx <= LUA_REGISTRYINDEX) ? idx : S(L).GetTop() + idx + 1;
-        }
+        public static int lua_absindex(IntPtr L, int idx) { return S(L).AbsIndex(idx); }
 
         public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)(int)S(L).Type(idx); }
         public static bool lua_isnil(IntPtr L, int idx) { return S(L).Type(idx) == KeraLua.LuaType.Nil; }
-        public static bool lua_isinteger(IntPtr L, int idx) { return S(L).IsInteger(idx); }
         public static double lua_tonumber(IntPtr L, int idx) { return S(L).ToNumber(idx); }
-        public static long lua_tointeger(IntPtr L, int idx) { return S(L).ToInteger(idx); }
         public static bool lua_toboolean(IntPtr L, int idx) { return S(L).ToBoolean(idx); }
         public static byte[] lua_tobytes(IntPtr L, int idx) { return S(L).ToBuffer(idx, false); }
 
@@ -70,10 +55,8 @@ namespace XLua.LuaDLL
         }
 
         public static void xlua_pushinteger(IntPtr L, int n) { S(L).PushInteger(n); }
-        public static void lua_pushinteger(IntPtr L, long n) { S(L).PushInteger(n); }
         public static void lua_pushnumber(IntPtr L, double n) { S(L).PushNumber(n); }
         public static void lua_pushboolean(IntPtr L, bool b) { S(L).PushBoolean(b); }
-        public static void lua_pushnil(IntPtr L) { S(L).PushNil(); }
 
         public static void lua_pushstring(IntPtr L, string str)
         {
@@ -81,18 +64,7 @@ namespace XLua.LuaDLL
             else S(L).PushBuffer(Encoding.UTF8.GetBytes(str));
         }
 
-        public static void lua_pushstring(IntPtr L, byte[] str)
-        {
-            if (str == null) S(L).PushNil();
-            else S(L).PushBuffer(str);
-        }
-
-        public static void lua_rawget(IntPtr L, int idx) { S(L).RawGet(idx); }
         public static void lua_rawset(IntPtr L, int idx) { S(L).RawSet(idx); }
-        public static void lua_rawgeti(IntPtr L, int idx, long n) { S(L).RawGetInteger(idx, n); }
-        public static void lua_rawseti(IntPtr L, int idx, long n) { S(L).RawSetInteger(idx, n); }
-        public static void lua_createtable(IntPtr L, int narr, int nrec) { S(L).CreateTable(narr, nrec); }
-        public static int luaL_ref(IntPtr L) { return S(L).Ref(KeraLua.LuaRegistry.Index); }
         public static void luaL_unref(IntPtr L, int reference) { S(L).Unref(KeraLua.LuaRegistry.Index, reference); }
 
         // Pushes the error function and the function of reference; returns the error function's stack position.
@@ -103,11 +75,6 @@ namespace XLua.LuaDLL
             s.RawGetInteger(KeraLua.LuaRegistry.Index, error_func_ref);
             s.RawGetInteger(KeraLua.LuaRegistry.Index, func_ref);
             return s.GetTop() - 1;
-        }
-
-        public static int lua_pcall(IntPtr L, int nArgs, int nResults, int errfunc)
-        {
-            return (int)S(L).PCall(nArgs, nResults, errfunc);
         }
 
         public static int luaL_error(IntPtr L, string message)

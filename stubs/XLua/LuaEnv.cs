@@ -37,7 +37,7 @@ local function mk(id) return function(...) return chk(raw_invoke(id, ...)) end e
 local oget, oset, cget, cset, find, log, tostr, eq =
   wrap(raw_oget), wrap(raw_oset), wrap(raw_cget), wrap(raw_cset), wrap(raw_find), wrap(raw_log), wrap(raw_tostr), wrap(raw_eq)
 
-local function objmeta(meta, methods, getters, setters, csidx, csnewidx, valindex)
+local function objmeta(meta, methods, getters, setters, csidx, csnewidx)
   meta.__index = function(obj, k)
     local v = methods[k]
     if v ~= nil then return v end
@@ -52,7 +52,6 @@ local function objmeta(meta, methods, getters, setters, csidx, csnewidx, valinde
   meta.__newindex = function(obj, k, v)
     local s = setters[k]
     if s ~= nil then s(obj, v) return end
-    if valindex and type(k) == 'number' then oset(obj, k, v, setters) return end
     if csnewidx ~= nil and csnewidx(obj, k, v) then return end
     oset(obj, k, v, setters)
   end
@@ -102,12 +101,8 @@ end
 
 return errfunc, wrap, mk, objmeta, clsmeta,
   function(t, k) return t[k] end,
-  function(t, k, v) t[k] = v end,
-  setmetatable({}, {__mode = 'v'}),
-  {}
+  setmetatable({}, {__mode = 'v'})
 ";
-
-        public LuaEnv() : this(null, null) { }
 
         // translatorFactory makes the env's translator (the generated ObjectTranslatorExtensions); initer registers the wrappers.
         public LuaEnv(Func<LuaEnv, IntPtr, ObjectTranslator> translatorFactory, Action<LuaEnv, ObjectTranslator> initer)
@@ -115,27 +110,18 @@ return errfunc, wrap, mk, objmeta, clsmeta,
             state = new KLua(true);
             state.Encoding = Encoding.UTF8;
             rawL = state.Handle;
-            translator = translatorFactory != null ? translatorFactory(this, rawL) : new ObjectTranslator(this, rawL);
+            translator = translatorFactory(this, rawL);
             ObjectTranslatorPool.Instance.Add(rawL, translator);
 
             if (state.LoadBuffer(Encoding.UTF8.GetBytes(InitChunk), "=xlua") != LuaStatus.OK)
                 throw new LuaException(LuaAPI.lua_tostring(rawL, -1));
             state.PushLightUserData(LuaAPI.ErrorMarker);
-            state.PushCFunction(StaticLuaCallbacks.LogFn);
-            state.PushCFunction(StaticLuaCallbacks.InvokeFn);
-            state.PushCFunction(StaticLuaCallbacks.ObjGetFn);
-            state.PushCFunction(StaticLuaCallbacks.ObjSetFn);
-            state.PushCFunction(StaticLuaCallbacks.ClsGetFn);
-            state.PushCFunction(StaticLuaCallbacks.ClsSetFn);
-            state.PushCFunction(StaticLuaCallbacks.FindTypeFn);
-            state.PushCFunction(StaticLuaCallbacks.GcFn);
-            state.PushCFunction(StaticLuaCallbacks.ToStringFn);
-            state.PushCFunction(StaticLuaCallbacks.EqFn);
-            if (state.PCall(11, 9, 0) != LuaStatus.OK)
+            foreach (KeraLua.LuaFunction f in new[] { StaticLuaCallbacks.LogFn, StaticLuaCallbacks.InvokeFn, StaticLuaCallbacks.ObjGetFn, StaticLuaCallbacks.ObjSetFn,
+                StaticLuaCallbacks.ClsGetFn, StaticLuaCallbacks.ClsSetFn, StaticLuaCallbacks.FindTypeFn, StaticLuaCallbacks.GcFn, StaticLuaCallbacks.ToStringFn, StaticLuaCallbacks.EqFn })
+                state.PushCFunction(f);
+            if (state.PCall(11, 7, 0) != LuaStatus.OK)
                 throw new LuaException(LuaAPI.lua_tostring(rawL, -1));
-            translator.fn2refRef = state.Ref(LuaRegistry.Index);
             translator.cacheRef = state.Ref(LuaRegistry.Index);
-            translator.setRef = state.Ref(LuaRegistry.Index);
             translator.getRef = state.Ref(LuaRegistry.Index);
             translator.clsMetaRef = state.Ref(LuaRegistry.Index);
             translator.objMetaRef = state.Ref(LuaRegistry.Index);
@@ -143,7 +129,7 @@ return errfunc, wrap, mk, objmeta, clsmeta,
             translator.wrapRef = state.Ref(LuaRegistry.Index);
             errorFuncRef = state.Ref(LuaRegistry.Index);
 
-            if (initer != null) initer(this, translator);
+            initer(this, translator);
         }
 
         public LuaTable Global
@@ -161,23 +147,18 @@ return errfunc, wrap, mk, objmeta, clsmeta,
 
         public object[] DoString(string chunk, string chunkName = "chunk", LuaTable env = null)
         {
-            return DoString(Encoding.UTF8.GetBytes(chunk), chunkName, env);
-        }
-
-        public object[] DoString(byte[] chunk, string chunkName = "chunk", LuaTable env = null)
-        {
             if (rawL == IntPtr.Zero) throw new InvalidOperationException("the LuaEnv has been disposed");
             int oldTop = state.GetTop();
             state.CheckStack(20);
             state.RawGetInteger(LuaRegistry.Index, errorFuncRef);
             int errFunc = oldTop + 1;
-            if (state.LoadBuffer(chunk, chunkName) != LuaStatus.OK) ThrowError(oldTop);
+            if (state.LoadBuffer(Encoding.UTF8.GetBytes(chunk), chunkName) != LuaStatus.OK) throw translator.Error(rawL, oldTop);
             if (env != null)
             {
                 translator.Push(rawL, env);
                 if (state.SetUpValue(-2, 1) == null) state.Pop(1);
             }
-            if (state.PCall(0, -1, errFunc) != LuaStatus.OK) ThrowError(oldTop);
+            if (state.PCall(0, -1, errFunc) != LuaStatus.OK) throw translator.Error(rawL, oldTop);
             try
             {
                 int n = state.GetTop() - errFunc;
@@ -189,13 +170,6 @@ return errfunc, wrap, mk, objmeta, clsmeta,
             {
                 state.SetTop(oldTop);
             }
-        }
-
-        internal void ThrowError(int oldTop)
-        {
-            string msg = translator.ErrorText(rawL, -1);
-            state.SetTop(oldTop);
-            throw new LuaException(msg);
         }
 
         public void Dispose()

@@ -21,16 +21,16 @@ namespace XLua
         readonly Stack<int> freeSlots = new Stack<int>();
         readonly Dictionary<object, int> reverseMap = new Dictionary<object, int>(new CacheKeyComparer());
         readonly Dictionary<Type, Action<IntPtr>> delayWrap = new Dictionary<Type, Action<IntPtr>>();
-        readonly Dictionary<Type, int> metaRefs = new Dictionary<Type, int>();
-        readonly Dictionary<Type, int> clsRefs = new Dictionary<Type, int>();
+        internal readonly Dictionary<Type, int> metaRefs = new Dictionary<Type, int>();
+        internal readonly Dictionary<Type, int> clsRefs = new Dictionary<Type, int>();
         internal readonly List<Type> typeList = new List<Type>();
         readonly Dictionary<Type, int> typeIds = new Dictionary<Type, int>();
         internal readonly List<LuaCallable> callables = new List<LuaCallable>();
         readonly Dictionary<string, int> callableIds = new Dictionary<string, int>();
-        readonly Dictionary<int, DelegateBridge> bridges = new Dictionary<int, DelegateBridge>();
+        readonly Dictionary<IntPtr, DelegateBridge> bridges = new Dictionary<IntPtr, DelegateBridge>();
 
         // registry references of the Lua helpers made by LuaEnv's init chunk
-        internal int cacheRef, fn2refRef, wrapRef, mkRef, objMetaRef, clsMetaRef, getRef, setRef;
+        internal int cacheRef, wrapRef, mkRef, objMetaRef, clsMetaRef, getRef;
 
         public ObjectTranslator(LuaEnv luaenv, IntPtr L)
         {
@@ -46,8 +46,6 @@ namespace XLua
         {
             return new DelegateBridge(reference, luaEnv);
         }
-
-        // ---------- objects in Lua ----------
 
         int AddObject(object o)
         {
@@ -103,22 +101,12 @@ namespace XLua
             KLua s = LuaAPI.S(L);
             s.CheckStack(8);
             if (o == null) { s.PushNil(); return; }
+            if (IsIntegral(o.GetType())) { s.PushInteger(o is ulong u ? (long)u : Convert.ToInt64(o)); return; }
+            if (IsFloat(o.GetType())) { s.PushNumber(Convert.ToDouble(o)); return; }
             switch (o)
             {
                 case string str: LuaAPI.lua_pushstring(L, str); return;
                 case bool b: s.PushBoolean(b); return;
-                case int i: s.PushInteger(i); return;
-                case long l: s.PushInteger(l); return;
-                case float f: s.PushNumber(f); return;
-                case double d: s.PushNumber(d); return;
-                case short v: s.PushInteger(v); return;
-                case ushort v: s.PushInteger(v); return;
-                case byte v: s.PushInteger(v); return;
-                case sbyte v: s.PushInteger(v); return;
-                case uint v: s.PushInteger(v); return;
-                case ulong v: s.PushInteger((long)v); return;
-                case char v: s.PushInteger(v); return;
-                case decimal v: s.PushNumber((double)v); return;
                 case byte[] bytes: s.PushBuffer(bytes); return;
                 case IntPtr p: s.PushLightUserData(p); return;
                 case LuaBase lb:
@@ -169,8 +157,6 @@ namespace XLua
             }
         }
 
-        // ---------- metatables and class tables ----------
-
         internal int TypeId(Type t)
         {
             int id;
@@ -204,15 +190,12 @@ namespace XLua
                 MethodInfo invoke = t.GetMethod("Invoke");
                 KLua s = LuaAPI.S(L);
                 LuaAPI.lua_pushstring(L, "__call");
-                PushCallable(L, "call:" + t.AssemblyQualifiedName, () => new MethodCallable(t, "Invoke", new MethodBase[] { invoke }, false, false));
+                PushCallable(L, "call:" + t.AssemblyQualifiedName, () => new MethodCallable(t, "Invoke", new MethodBase[] { invoke }, false, false).Call);
                 s.RawSet(-6);
             }
             Utils.EndObjectRegister(t, L, this, null, null, null, null, null);
             return metaRefs[t];
         }
-
-        internal void SetTypeMetaRef(Type t, int r) { metaRefs[t] = r; }
-        internal void SetClassRef(Type t, int r) { clsRefs[t] = r; }
 
         // Pushes the class table of t (the value of CS.Full.Name).
         public void PushClassTable(IntPtr L, Type t)
@@ -230,8 +213,6 @@ namespace XLua
             }
             LuaAPI.S(L).RawGetInteger(Registry, r);
         }
-
-        // ---------- functions ----------
 
         static readonly Dictionary<LuaDLL.lua_CSFunction, KeraLua.LuaFunction> s_functions = new Dictionary<LuaDLL.lua_CSFunction, KeraLua.LuaFunction>();
 
@@ -266,7 +247,8 @@ namespace XLua
 
         internal void PushCallable(IntPtr L, string key, Func<LuaCallable> make)
         {
-            LuaAPI.S(L).CheckStack(8);
+            KLua s = LuaAPI.S(L);
+            s.CheckStack(8);
             int id;
             if (!callableIds.TryGetValue(key, out id))
             {
@@ -274,7 +256,6 @@ namespace XLua
                 callables.Add(make());
                 callableIds[key] = id;
             }
-            KLua s = LuaAPI.S(L);
             s.RawGetInteger(Registry, mkRef);
             s.PushInteger(id);
             ProtectedCall(L, 1, 1);
@@ -284,59 +265,31 @@ namespace XLua
         {
             KLua s = LuaAPI.S(L);
             int baseTop = s.GetTop() - nArgs - 1;
-            if (s.PCall(nArgs, nResults, 0) != LuaStatus.OK)
-            {
-                string msg = ErrorText(L, -1);
-                s.SetTop(baseTop);
-                throw new LuaException(msg);
-            }
+            if (s.PCall(nArgs, nResults, 0) != LuaStatus.OK) throw Error(L, baseTop);
         }
 
-        internal string ErrorText(IntPtr L, int idx)
+        // The Lua error on top of the stack as an exception; the stack is cut back to top.
+        internal LuaException Error(IntPtr L, int top)
         {
             KLua s = LuaAPI.S(L);
-            switch (s.Type(idx))
-            {
-                case LuaType.String:
-                case LuaType.Number:
-                    return LuaAPI.lua_tostring(L, idx);
-                case LuaType.UserData:
-                    object o = FastGetCSObj(L, idx);
-                    return o != null ? o.ToString() : "userdata error";
-                default:
-                    return s.TypeName(s.Type(idx)) + " error";
-            }
+            LuaType t = s.Type(-1);
+            object o = FastGetCSObj(L, -1);
+            string msg = t == LuaType.String || t == LuaType.Number ? LuaAPI.lua_tostring(L, -1) : o != null ? o.ToString() : s.TypeName(t) + " error";
+            s.SetTop(top);
+            return new LuaException(msg);
         }
-
-        // ---------- delegates ----------
 
         internal DelegateBridge GetBridge(IntPtr L, int idx)
         {
+            // one bridge per Lua function (its reference keeps the function, and so its address, alive)
             KLua s = LuaAPI.S(L);
-            idx = s.AbsIndex(idx);
-            s.RawGetInteger(Registry, fn2refRef);
-            s.PushCopy(idx);
-            int reference;
-            if (s.RawGet(-2) == LuaType.Number)
-            {
-                reference = (int)s.ToInteger(-1);
-                s.Pop(2);
-            }
-            else
-            {
-                s.Pop(1);
-                s.PushCopy(idx);
-                reference = s.Ref(LuaRegistry.Index);
-                s.PushCopy(idx);
-                s.PushInteger(reference);
-                s.RawSet(-3);
-                s.Pop(1);
-            }
+            IntPtr fn = s.ToPointer(idx);
             DelegateBridge bridge;
-            if (!bridges.TryGetValue(reference, out bridge))
+            if (!bridges.TryGetValue(fn, out bridge))
             {
-                bridge = CreateDelegateBridge(reference);
-                bridges[reference] = bridge;
+                s.PushCopy(idx);
+                bridge = CreateDelegateBridge(s.Ref(LuaRegistry.Index));
+                bridges[fn] = bridge;
             }
             return bridge;
         }
@@ -366,8 +319,6 @@ namespace XLua
             return (T)(object)CreateDelegate(typeof(T), L, idx);
         }
 
-        // ---------- Lua to C# ----------
-
         public void Get<T>(IntPtr L, int idx, out T v)
         {
             v = (T)GetObject(L, idx, typeof(T));
@@ -375,21 +326,14 @@ namespace XLua
 
         public T[] GetParams<T>(IntPtr L, int idx)
         {
-            int top = LuaAPI.S(L).GetTop();
-            if (top < idx) return new T[0];
-            T[] ret = new T[top - idx + 1];
-            for (int i = idx; i <= top; i++) ret[i - idx] = (T)GetObject(L, i, typeof(T));
+            T[] ret = new T[Math.Max(0, LuaAPI.S(L).GetTop() - idx + 1)];
+            for (int i = 0; i < ret.Length; i++) ret[i] = (T)GetObject(L, idx + i, typeof(T));
             return ret;
         }
 
         public bool Assignable<T>(IntPtr L, int idx)
         {
-            return Assignable(L, idx, typeof(T));
-        }
-
-        public bool Assignable(IntPtr L, int idx, Type type)
-        {
-            return Score(L, idx, type) > 0;
+            return Score(L, idx, typeof(T)) > 0;
         }
 
         static bool IsIntegral(Type t)
@@ -429,11 +373,9 @@ namespace XLua
             if (type.IsByRef) type = type.GetElementType();
             Type under = Nullable.GetUnderlyingType(type);
             LuaType lt = s.Type(idx);
-            if (under != null)
-            {
-                if (lt == LuaType.Nil || lt == LuaType.None) return 2;
-                type = under;
-            }
+            if (under != null && (lt == LuaType.Nil || lt == LuaType.None)) return 2;
+            type = under ?? type;
+            if (type == typeof(object) && lt != LuaType.UserData) return 1;
             switch (lt)
             {
                 case LuaType.None:
@@ -442,15 +384,12 @@ namespace XLua
                 case LuaType.Number:
                     if (IsIntegral(type)) return s.IsInteger(idx) ? 3 : 1;
                     if (IsFloat(type)) return s.IsInteger(idx) ? 2 : 3;
-                    if (type.IsEnum) return 2;
-                    return type == typeof(object) ? 1 : 0;
+                    return type.IsEnum ? 2 : 0;
                 case LuaType.String:
                     if (type == typeof(string)) return 3;
-                    if (type == typeof(byte[]) || type == typeof(object)) return 1;
-                    return 0;
+                    return type == typeof(byte[]) ? 1 : 0;
                 case LuaType.Boolean:
-                    if (type == typeof(bool)) return 3;
-                    return type == typeof(object) ? 1 : 0;
+                    return type == typeof(bool) ? 3 : 0;
                 case LuaType.UserData:
                     object o = FastGetCSObj(L, idx);
                     if (o == null) return 0;
@@ -460,17 +399,14 @@ namespace XLua
                     if (o is Enum && IsIntegral(type)) return 1;
                     return 0;
                 case LuaType.LightUserData:
-                    if (type == typeof(IntPtr)) return 3;
-                    return type == typeof(object) ? 1 : 0;
+                    return type == typeof(IntPtr) ? 3 : 0;
                 case LuaType.Table:
                     if (type == typeof(LuaTable)) return 3;
-                    if (type == typeof(object)) return 1;
                     if (type == typeof(Type)) return TableType(L, idx) != null ? 2 : 0;
                     return TableConvertible(type) ? 1 : 0;
                 case LuaType.Function:
                     if (type == typeof(LuaFunction)) return 3;
-                    if (typeof(Delegate).IsAssignableFrom(type) && type != typeof(Delegate) && type != typeof(MulticastDelegate)) return 2;
-                    return type == typeof(object) ? 1 : 0;
+                    return typeof(Delegate).IsAssignableFrom(type) && type != typeof(Delegate) && type != typeof(MulticastDelegate) ? 2 : 0;
             }
             return 0;
         }
@@ -506,11 +442,8 @@ namespace XLua
             if (type.IsByRef) type = type.GetElementType();
             LuaType lt = s.Type(idx);
             Type under = Nullable.GetUnderlyingType(type);
-            if (under != null)
-            {
-                if (lt == LuaType.Nil || lt == LuaType.None) return null;
-                type = under;
-            }
+            if (under != null && (lt == LuaType.Nil || lt == LuaType.None)) return null;
+            type = under ?? type;
             switch (lt)
             {
                 case LuaType.None:
@@ -590,65 +523,51 @@ namespace XLua
             return null;
         }
 
+        static bool Skipped(Exception e)
+        {
+            return e is InvalidCastException || e is FormatException || e is OverflowException || e is ArgumentException;
+        }
+
         // A Lua table as an array, list, dictionary or an object filled by field name.
         object TableTo(IntPtr L, int idx, Type type)
         {
             KLua s = LuaAPI.S(L);
-            if (type.IsArray)
-            {
-                Type elem = type.GetElementType();
-                int n = s.RawLen(idx);
-                Array arr = Array.CreateInstance(elem, n);
-                for (int i = 0; i < n; i++)
-                {
-                    s.RawGetInteger(idx, i + 1);
-                    try { arr.SetValue(GetObject(L, -1, elem), i); }
-                    finally { s.Pop(1); }
-                }
-                return arr;
-            }
             if (type.IsInterface)
             {
                 Type g = type.GetGenericTypeDefinition();
                 Type[] args = type.GetGenericArguments();
                 type = g == typeof(IDictionary<,>) ? typeof(Dictionary<,>).MakeGenericType(args) : typeof(List<>).MakeGenericType(args);
             }
-            Type dk = GenericArg(type, typeof(IDictionary<,>), 0);
-            if (dk != null)
-            {
-                Type dv = GenericArg(type, typeof(IDictionary<,>), 1);
-                IDictionary dict = (IDictionary)Activator.CreateInstance(type);
-                s.PushNil();
-                while (s.Next(idx))
-                {
-                    try
-                    {
-                        if (Score(L, -2, dk) > 0) dict[GetObject(L, -2, dk)] = GetObject(L, -1, dv);
-                    }
-                    catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException || e is ArgumentException) { }
-                    finally { s.Pop(1); }
-                }
-                return dict;
-            }
-            Type le = GenericArg(type, typeof(IList<>), 0);
+            Type le = type.IsArray ? type.GetElementType() : GenericArg(type, typeof(IList<>), 0);
             if (le != null)
             {
-                IList list = (IList)Activator.CreateInstance(type);
                 int n = s.RawLen(idx);
-                for (int i = 1; i <= n; i++)
+                IList list = type.IsArray ? Array.CreateInstance(le, n) : (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < n; i++)
                 {
-                    s.RawGetInteger(idx, i);
-                    try { list.Add(GetObject(L, -1, le)); }
+                    s.RawGetInteger(idx, i + 1);
+                    try
+                    {
+                        object v = GetObject(L, -1, le);
+                        if (type.IsArray) list[i] = v;
+                        else list.Add(v);
+                    }
                     finally { s.Pop(1); }
                 }
                 return list;
             }
+            Type dk = GenericArg(type, typeof(IDictionary<,>), 0), dv = GenericArg(type, typeof(IDictionary<,>), 1);
             object obj = Activator.CreateInstance(type);
             s.PushNil();
             while (s.Next(idx))
             {
                 try
                 {
+                    if (dk != null)
+                    {
+                        if (Score(L, -2, dk) > 0) ((IDictionary)obj)[GetObject(L, -2, dk)] = GetObject(L, -1, dv);
+                        continue;
+                    }
                     if (s.Type(-2) != LuaType.String) continue;
                     string name = LuaAPI.lua_tostring(L, -2);
                     FieldInfo f = type.GetField(name, BindingFlags.Public | BindingFlags.Instance);
@@ -661,7 +580,7 @@ namespace XLua
                     if (p != null && p.CanWrite && p.GetIndexParameters().Length == 0)
                         p.SetValue(obj, GetObject(L, -1, p.PropertyType));
                 }
-                catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException || e is ArgumentException) { }
+                catch (Exception e) when (Skipped(e)) { }
                 finally { s.Pop(1); }
             }
             return obj;

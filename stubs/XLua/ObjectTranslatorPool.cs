@@ -10,33 +10,21 @@ namespace XLua
         public static readonly ObjectTranslatorPool Instance = new ObjectTranslatorPool();
 
         readonly Dictionary<IntPtr, ObjectTranslator> translators = new Dictionary<IntPtr, ObjectTranslator>();
-        IntPtr lastL;
-        ObjectTranslator lastTranslator;
 
         public void Add(IntPtr L, ObjectTranslator translator)
         {
             translators[L] = translator;
-            lastL = IntPtr.Zero;
         }
 
         public void Remove(IntPtr L)
         {
             translators.Remove(L);
-            lastL = IntPtr.Zero;
-            lastTranslator = null;
         }
 
         public ObjectTranslator Find(IntPtr L)
         {
-            if (L == lastL && L != IntPtr.Zero) return lastTranslator;
             ObjectTranslator t;
-            if (translators.TryGetValue(L, out t))
-            {
-                lastL = L;
-                lastTranslator = t;
-                return t;
-            }
-            if (L == IntPtr.Zero) return null;
+            if (translators.TryGetValue(L, out t) || L == IntPtr.Zero) return t;
             // a coroutine's state: the translator of its main state
             KLua s = KLua.FromIntPtr(L);
             s.RawGetInteger(KeraLua.LuaRegistry.Index, LuaDLL.Lua.LUA_RIDX_MAINTHREAD);

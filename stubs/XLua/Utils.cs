@@ -39,11 +39,9 @@ namespace XLua
             for (int i = 0; i < 4; i++) s.PushCopy(meta + i);
             translator.PushCSFunction(L, csIndexer);
             translator.PushCSFunction(L, csNewIndexer);
-            // a value type's own indexer sets the value kept in the userdata (a generated indexer only sets a copy)
-            s.PushBoolean(type.IsValueType && type.GetProperty("Item", new[] { typeof(int) }) != null);
-            translator.ProtectedCall(L, 7, 0);
+            translator.ProtectedCall(L, 6, 0);
             s.PushCopy(meta);
-            translator.SetTypeMetaRef(type, s.Ref(LuaRegistry.Index));
+            translator.metaRefs[type] = s.Ref(LuaRegistry.Index);
             s.SetTop(meta - 1);
         }
 
@@ -61,7 +59,7 @@ namespace XLua
             s.CreateTable(0, 3);
             LuaAPI.lua_pushstring(L, "__call");
             if (creator != null) translator.PushCSFunction(L, creator);
-            else translator.PushCallable(L, "new:" + type.AssemblyQualifiedName, () => new ConstructorCallable(type));
+            else translator.PushCallable(L, "new:" + type.AssemblyQualifiedName, () => MethodCallable.Constructor(type));
             s.RawSet(-3);
             s.CreateTable(0, static_getter_count);
             s.CreateTable(0, static_setter_count);
@@ -76,7 +74,7 @@ namespace XLua
             s.PushInteger(translator.TypeId(type));
             translator.ProtectedCall(L, 5, 0);
             s.PushCopy(cls);
-            translator.SetClassRef(type, s.Ref(LuaRegistry.Index));
+            translator.clsRefs[type] = s.Ref(LuaRegistry.Index);
             s.SetTop(cls - 1);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Spine.Unity;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -11,14 +12,7 @@ namespace ContainerCoreMain
         // The Texture2Ds of the list, in order; other objects and destroyed ones are left out.
         public static Texture2D[] ToTextureArray(this List<Object> objects)
         {
-            List<Texture2D> textures = new List<Texture2D>();
-            if (objects == null) return textures.ToArray();
-            foreach (Object o in objects)
-            {
-                Texture2D texture = o as Texture2D;
-                if (texture != null) textures.Add(texture);
-            }
-            return textures.ToArray();
+            return objects == null ? new Texture2D[0] : objects.OfType<Texture2D>().Where(texture => texture != null).ToArray();
         }
 
         // "Root/Child/Grandchild": the active object named Root, then each child by name (inactive ones too); null when any part is missing.
@@ -56,10 +50,8 @@ namespace ContainerCoreMain
         // The largest rect of the texture's aspect inside a maxWidth x maxHeight box less padding on every side, centred in the box or else at (padding, padding).
         public static Rect BestFit(this Texture texture, float maxWidth, float maxHeight, float padding, bool center)
         {
-            float innerWidth = Math.Max(0f, maxWidth - 2 * padding);
-            float innerHeight = Math.Max(0f, maxHeight - 2 * padding);
             if (texture == null || texture.width <= 0 || texture.height <= 0) return new Rect(padding, padding, 0, 0);
-            float scale = Math.Min(innerWidth / texture.width, innerHeight / texture.height);
+            float scale = Math.Max(0f, Math.Min((maxWidth - 2 * padding) / texture.width, (maxHeight - 2 * padding) / texture.height));
             float width = texture.width * scale;
             float height = texture.height * scale;
             float x = center ? (maxWidth - width) / 2 : padding;

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using System.Text.Json;
 using UnityEngine;
 using UnityEngine.Events;
 
-// The game's glue to the phone's app shell and SDKs. Calls go out through CallAction_*; answers come back
-// through Native_Callback as "action|result|param" and are dispatched in LateUpdate.
+// The game's glue to the phone's app shell: calls go out through CallAction_*, answers ("action|result|param") come back through Native_Callback.
 public partial class WJUtils : MonoBehaviour
 {
     public const int ACTION_VOID_OPENURL = 1, ACTION_VOID_SENDMAIL = 2, ACTION_VOID_CALLBACK_DIALOG_YESNO = 3, ACTION_VOID_SHOWINFO = 4;
@@ -41,7 +42,7 @@ public partial class WJUtils : MonoBehaviour
     public const string DEVICE_ORIENTATION_LandscapeLeft = "3", DEVICE_ORIENTATION_LandscapeRight = "4", DEVICE_ORIENTATION_Portrait = "5";
     public const string DEVICE_ORIENTATION_PortraitUpsideDown = "6";
 
-    // Actions of the app shell that Lua does not call by number (internal: not registered for Lua).
+    // App-shell actions not registered for Lua.
     internal const int _ACTION_VOID_CALLBACK_ADS_CLICK = 8001, _ACTION_VOID_HIDE_BANNER = 8002, _ACTION_VOID_PREPARE_INTERSTITIAL = 8003;
     internal const int _ACTION_VOID_SHOW_INTERSTITIAL = 8004, _ACTION_VOID_CALLBACK_MOREGAME_SHOW = 8005, _ACTION_VOID_CALLBACK_MOREGAME_HIDE = 8006;
     internal const int _ACTION_VOID_INIT_PROMOTE = 8007, _ACTION_VOID_CALLBACK_MOREGAME_DIALOG = 8008, _ACTION_VOID_MOREGAME_DIALOG_CONTINUE = 8009;
@@ -65,37 +66,17 @@ public partial class WJUtils : MonoBehaviour
     public delegate void RewardVideoCallbackDelegate(string lockKey, int result);
     public delegate void OnActionCallbackDelegate(int action, string result);
 
-    public static event UnityAction<string> OnInAppPurchaseRetrySuccess;
-    public static event UnityAction<bool> OnChartboostParentControlCallback;
-    public static event Action OnInterstitialStart;
-    public static event Action OnInterstitialStop;
-    public static event Action OnInterstitialFail;
-    public static event Action OnAdsClick;
-    public static event Action OnFeedListShow;
-    public static event Action OnFeedListHide;
-    public static event Action OnBannerShow;
-    public static event Action OnBannerHide;
-    public static event Action OnMoreGameShow;
-    public static event Action OnMoreGameHide;
-    public static event Action OnMoreGameButtonClickedCallback;
-    public static event UnityAction<string> OnMoreGameDialogClickedCallback;
-    public static event UnityAction<string> OnRateClickedCallback;
+    public static event UnityAction<string> OnInAppPurchaseRetrySuccess, OnMoreGameDialogClickedCallback, OnRateClickedCallback;
+    public static event UnityAction<bool> OnChartboostParentControlCallback, OnShareResultCallback, OnRequestCameraPermissionCallback;
+    public static event Action OnInterstitialStart, OnInterstitialStop, OnInterstitialFail, OnAdsClick, OnFeedListShow, OnFeedListHide, OnBannerShow, OnBannerHide;
+    public static event Action OnMoreGameShow, OnMoreGameHide, OnMoreGameButtonClickedCallback, OnGetFreeRewardVideoClose, OnGetFreeRewardVideoStart, OnShowGDPRDialog;
     public static event RewardVideoCallbackDelegate OnGetFreeRewardVideoCallback;
-    public static event Action OnGetFreeRewardVideoClose;
-    public static event Action OnGetFreeRewardVideoStart;
     public static event Action<int> OnOfferwallCallback;
-    public static event Action OnShowGDPRDialog;
-    public static event UnityAction<bool> OnShareResultCallback;
-    public static event UnityAction<bool> OnRequestCameraPermissionCallback;
 
-    public static bool s_started;
-    public static bool s_removeAdsByPurchaseAnything;
-    public static string adClickSource = "";
-    public static string interstitialSource = "";
-    public static string rewardedVideoSource = "";
+    public static bool s_started, s_removeAdsByPurchaseAnything;
+    public static string adClickSource = "", interstitialSource = "", rewardedVideoSource = "";
     public static UnityAction<bool> OnSubscription;
-    public static UnityAction<string> OnIapFail;
-    public static UnityAction<string> OnHuaWeiGiftCodeSuccessed;
+    public static UnityAction<string> OnIapFail, OnHuaWeiGiftCodeSuccessed;
     public static Dictionary<string, string> sProductInfoListCache = new Dictionary<string, string>();
 
     static WJUtils s_instance;
@@ -106,9 +87,9 @@ public partial class WJUtils : MonoBehaviour
     static string s_moreGameData = "";
     static int s_androidRuleVersion = int.MaxValue;
 
-    public static WJUtils SharedInstance { get { return s_instance; } }
+    public static WJUtils SharedInstance => s_instance;
 
-    // Runs WJUtils.LateUpdate every frame on the SharedInstance's object.
+    // Unity calls instance messages only.
     sealed class FramePump : MonoBehaviour
     {
         void LateUpdate() { WJUtils.LateUpdate(); }
@@ -123,22 +104,17 @@ public partial class WJUtils : MonoBehaviour
         go.AddComponent<FramePump>();
     }
 
-    // Test-facing: drops handlers (they may belong to a disposed LuaEnv), pending answers and the session's state.
+    // Test-facing: drops handlers, pending answers and the session's state.
     internal static void Reset()
     {
-        OnInAppPurchaseRetrySuccess = null; OnChartboostParentControlCallback = null; OnInterstitialStart = null; OnInterstitialStop = null;
-        OnInterstitialFail = null; OnAdsClick = null; OnFeedListShow = null; OnFeedListHide = null; OnBannerShow = null; OnBannerHide = null;
-        OnMoreGameShow = null; OnMoreGameHide = null; OnMoreGameButtonClickedCallback = null; OnMoreGameDialogClickedCallback = null;
-        OnRateClickedCallback = null; OnGetFreeRewardVideoCallback = null; OnGetFreeRewardVideoClose = null; OnGetFreeRewardVideoStart = null;
-        OnOfferwallCallback = null; OnShowGDPRDialog = null; OnShareResultCallback = null; OnRequestCameraPermissionCallback = null;
-        OnSubscription = null; OnIapFail = null; OnHuaWeiGiftCodeSuccessed = null;
+        foreach (FieldInfo f in typeof(WJUtils).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
         lock (s_answers) s_answers.Clear();
         s_actionCallbacks.Clear();
         s_getFreeUnlocked.Clear();
         s_lastClickTimes.Clear();
         sProductInfoListCache.Clear();
-        s_started = s_adsVisible = s_adsReallyVisible = s_iapDisabled = s_moreGameDialogClickEnabled = s_rateClickEnabled = false;
-        s_removeAdsByPurchaseAnything = false;
+        s_started = s_adsVisible = s_adsReallyVisible = s_iapDisabled = s_moreGameDialogClickEnabled = s_rateClickEnabled = s_removeAdsByPurchaseAnything = false;
         s_firstRun = -1;
         if (s_instance != null) Destroy(s_instance.gameObject);
         s_instance = null;
@@ -150,23 +126,17 @@ public partial class WJUtils : MonoBehaviour
         EnsureInstance();
         if (s_started) return;
         s_started = true;
-        CallAction_Void(ACTION_VOID_GAME_INIT_COMPLETE, "");
+        Send(ACTION_VOID_GAME_INIT_COMPLETE);
     }
 
-    // Dispatches the native answers received since the last frame.
     public static void LateUpdate()
     {
         string[] answers;
-        lock (s_answers)
-        {
-            answers = s_answers.ToArray();
-            s_answers.Clear();
-        }
-        foreach (string answer in answers)
-            Dispatch(answer);
+        lock (s_answers) { answers = s_answers.ToArray(); s_answers.Clear(); }
+        foreach (string answer in answers) Dispatch(answer);
     }
 
-    // Called by the app shell, possibly from its own thread: "action|result|param".
+    // Called by the app shell, possibly from its own thread.
     public static void Native_Callback(string message)
     {
         lock (s_answers) s_answers.Add(message ?? "");
@@ -174,7 +144,7 @@ public partial class WJUtils : MonoBehaviour
 
     internal static bool ParseAnswer(string message, out int action, out string result, out string param)
     {
-        string[] parts = (message ?? "").Split(new[] { '|' }, 3);
+        string[] parts = (message ?? "").Split('|', 3);
         result = parts.Length > 1 ? parts[1] : "";
         param = parts.Length > 2 ? parts[2] : "";
         return int.TryParse(parts[0].Trim(), out action);
@@ -182,9 +152,7 @@ public partial class WJUtils : MonoBehaviour
 
     static void Dispatch(string message)
     {
-        int action;
-        string result, param;
-        if (!ParseAnswer(message, out action, out result, out param))
+        if (!ParseAnswer(message, out int action, out string result, out string param))
         {
             Debug.LogWarning("WJUtils: malformed native answer '" + message + "'");
             return;
@@ -195,68 +163,51 @@ public partial class WJUtils : MonoBehaviour
             case _ACTION_VOID_CALLBACK_INAPP_PURCHASE:
             case _ACTION_VOID_CALLBACK_INAPP_RESTORE:
                 if (yes || result == ACTION_RESULT_IAP_RESTORE_SUCCESS)
-                    foreach (string id in param.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)) MarkPurchased(id);
-                else if (action == _ACTION_VOID_CALLBACK_INAPP_PURCHASE && OnIapFail != null) OnIapFail(param);
+                    foreach (string id in param.Split(',', StringSplitOptions.RemoveEmptyEntries)) MarkPurchased(id);
+                else if (action == _ACTION_VOID_CALLBACK_INAPP_PURCHASE) OnIapFail?.Invoke(param);
                 break;
             case _ACTION_VOID_CHECK_IAP_PURCHASE_FINISH:
-                if (yes)
-                {
-                    MarkPurchased(param);
-                    if (OnInAppPurchaseRetrySuccess != null) OnInAppPurchaseRetrySuccess(param);
-                }
+                if (!yes) break;
+                MarkPurchased(param);
+                OnInAppPurchaseRetrySuccess?.Invoke(param);
                 break;
-            case _ACTION_VOID_CALLBACK_INTERSTITIAL_START: interstitialSource = param; Raise(OnInterstitialStart); break;
-            case _ACTION_VOID_CALLBACK_INTERSTITIAL_STOP: Raise(OnInterstitialStop); break;
-            case _ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL: interstitialSource = param; Raise(OnInterstitialFail); break;
-            case _ACTION_VOID_CALLBACK_ADS_CLICK: adClickSource = param; Raise(OnAdsClick); break;
-            case _ACTION_VOID_CALLBACK_FEEDLIST_SHOW: Raise(OnFeedListShow); break;
-            case _ACTION_VOID_CALLBACK_FEEDLIST_HIDE: Raise(OnFeedListHide); break;
+            case _ACTION_VOID_CALLBACK_INTERSTITIAL_START: interstitialSource = param; OnInterstitialStart?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_INTERSTITIAL_STOP: OnInterstitialStop?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL: interstitialSource = param; OnInterstitialFail?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_ADS_CLICK: adClickSource = param; OnAdsClick?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_FEEDLIST_SHOW: OnFeedListShow?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_FEEDLIST_HIDE: OnFeedListHide?.Invoke(); break;
             case _ACTION_VOID_CALLBACK_BANNER_START:
                 s_adsReallyVisible = true;
                 string[] wh = param.Split(',');
                 s_adsRealSize = wh.Length == 2 ? new Vector2(ParseFloat(wh[0], 0f), ParseFloat(wh[1], 0f)) : Vector2.zero;
-                Raise(OnBannerShow);
+                OnBannerShow?.Invoke();
                 break;
-            case _ACTION_VOID_CALLBACK_BANNER_STOP: s_adsReallyVisible = false; s_adsRealSize = Vector2.zero; Raise(OnBannerHide); break;
-            case _ACTION_VOID_CALLBACK_MOREGAME_SHOW: Raise(OnMoreGameShow); break;
-            case _ACTION_VOID_CALLBACK_MOREGAME_HIDE: Raise(OnMoreGameHide); break;
+            case _ACTION_VOID_CALLBACK_BANNER_STOP: s_adsReallyVisible = false; s_adsRealSize = Vector2.zero; OnBannerHide?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_MOREGAME_SHOW: OnMoreGameShow?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_MOREGAME_HIDE: OnMoreGameHide?.Invoke(); break;
             case _ACTION_VOID_CALLBACK_MOREGAME_DATA_READY: if (yes) s_moreGameData = param; break;
-            case _ACTION_VOID_MOREGAME_BUTTON_CLICK: Raise(OnMoreGameButtonClickedCallback); break;
-            case _ACTION_VOID_CALLBACK_MOREGAME_DIALOG:
-                if (s_moreGameDialogClickEnabled && OnMoreGameDialogClickedCallback != null) OnMoreGameDialogClickedCallback(result);
-                break;
-            case _ACTION_VOID_CALLBACK_RATE_DIALOG:
-                if (s_rateClickEnabled && OnRateClickedCallback != null) OnRateClickedCallback(result);
-                break;
+            case _ACTION_VOID_MOREGAME_BUTTON_CLICK: OnMoreGameButtonClickedCallback?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_MOREGAME_DIALOG: if (s_moreGameDialogClickEnabled) OnMoreGameDialogClickedCallback?.Invoke(result); break;
+            case _ACTION_VOID_CALLBACK_RATE_DIALOG: if (s_rateClickEnabled) OnRateClickedCallback?.Invoke(result); break;
             case _ACTION_VOID_CALLBACK_REWARD_VIDEO_PLAY:
                 if (yes) SetGetFreeUnlocked(param);
-                if (OnGetFreeRewardVideoCallback != null) OnGetFreeRewardVideoCallback(param, yes ? 1 : 0);
+                OnGetFreeRewardVideoCallback?.Invoke(param, yes ? 1 : 0);
                 break;
-            case _ACTION_VOID_CALLBACK_REWARD_VIDEO_START: rewardedVideoSource = param; Raise(OnGetFreeRewardVideoStart); break;
-            case _ACTION_VOID_CALLBACK_REWARD_VIDEO_CLOSE: Raise(OnGetFreeRewardVideoClose); break;
+            case _ACTION_VOID_CALLBACK_REWARD_VIDEO_START: rewardedVideoSource = param; OnGetFreeRewardVideoStart?.Invoke(); break;
+            case _ACTION_VOID_CALLBACK_REWARD_VIDEO_CLOSE: OnGetFreeRewardVideoClose?.Invoke(); break;
             case _ACTION_VOID_CALLBACK_OFFERWALL:
             case _ACTION_VOID_CALLBACK_OFFERWALL_STARTUP:
-                int credits;
-                int.TryParse(param, out credits);
-                if (OnOfferwallCallback != null && (credits > 0 || action == _ACTION_VOID_CALLBACK_OFFERWALL)) OnOfferwallCallback(credits);
+                int.TryParse(param, out int credits);
+                if (credits > 0 || action == _ACTION_VOID_CALLBACK_OFFERWALL) OnOfferwallCallback?.Invoke(credits);
                 break;
-            case _ACTION_VOID_CALLBACK_SHOW_GDPR_DIALOG: Raise(OnShowGDPRDialog); break;
-            case ACTION_VOID_CALLBACK_SHARE_RESULT: if (OnShareResultCallback != null) OnShareResultCallback(yes); break;
-            case _ACTION_VOID_CALLBACK_REQUEST_PERMISSION: if (OnRequestCameraPermissionCallback != null) OnRequestCameraPermissionCallback(yes); break;
-            case ACTION_VOID_CHARTBOOST: if (OnChartboostParentControlCallback != null) OnChartboostParentControlCallback(yes); break;
-            case _ACTION_VOID_CALLBACK_HUAWEI_GIFT_CODE: if (yes && OnHuaWeiGiftCodeSuccessed != null) OnHuaWeiGiftCodeSuccessed(param); break;
+            case _ACTION_VOID_CALLBACK_SHOW_GDPR_DIALOG: OnShowGDPRDialog?.Invoke(); break;
+            case ACTION_VOID_CALLBACK_SHARE_RESULT: OnShareResultCallback?.Invoke(yes); break;
+            case _ACTION_VOID_CALLBACK_REQUEST_PERMISSION: OnRequestCameraPermissionCallback?.Invoke(yes); break;
+            case ACTION_VOID_CHARTBOOST: OnChartboostParentControlCallback?.Invoke(yes); break;
+            case _ACTION_VOID_CALLBACK_HUAWEI_GIFT_CODE: if (yes) OnHuaWeiGiftCodeSuccessed?.Invoke(param); break;
         }
-        OnActionCallbackDelegate callback;
-        if (s_actionCallbacks.TryGetValue(action, out callback))
-        {
-            s_actionCallbacks.Remove(action);
-            if (callback != null) callback(action, result);
-        }
-    }
-
-    static void Raise(Action handler)
-    {
-        if (handler != null) handler();
+        if (s_actionCallbacks.Remove(action, out OnActionCallbackDelegate callback)) callback?.Invoke(action, result);
     }
 
     static void MarkPurchased(string iapId)
@@ -265,7 +216,6 @@ public partial class WJUtils : MonoBehaviour
         if (s_removeAdsByPurchaseAnything) SetAdsRemoved(true);
     }
 
-    // Parameters of several values go to the app shell as a JSON object.
     internal static string Json(params object[] keyValues)
     {
         Dictionary<string, object> d = new Dictionary<string, object>();
@@ -281,41 +231,28 @@ public partial class WJUtils : MonoBehaviour
 
     public static void CallAction_Void_Callback(int action, string param, OnActionCallbackDelegate callback)
     {
-        EnsureInstance();
         s_actionCallbacks[action] = callback;
-        NativeBridge.CallAction(action, param ?? "");
+        CallAction_Void(action, param);
     }
 
-    public static string CallAction_Retstr(int action, string param)
-    {
-        return NativeBridge.CallAction_Retstr(action, param ?? "") ?? "";
-    }
+    public static string CallAction_Retstr(int action, string param) => NativeBridge.CallAction_Retstr(action, param ?? "") ?? "";
 
-    static bool RetYes(int action, string param = "")
-    {
-        return CallAction_Retstr(action, param) == ACTION_RESULT_YES;
-    }
+    static void Send(int action, string param = "") => CallAction_Void(action, param);
+    static void Ask(int action, string param = "", OnActionCallbackDelegate callback = null) => CallAction_Void_Callback(action, param, callback);
+    static string Ret(int action, string param = "") => CallAction_Retstr(action, param);
+    static bool RetYes(int action, string param = "") => Ret(action, param) == ACTION_RESULT_YES;
 
-    static void Ask(int action, string param)
-    {
-        CallAction_Void_Callback(action, param, null);
-    }
+    public static void SetTorvilorNativeAndroidVersion(int ruleVersion) => s_androidRuleVersion = ruleVersion;
 
-    public static void SetTorvilorNativeAndroidVersion(int ruleVersion) { s_androidRuleVersion = ruleVersion; }
+    public static bool IsUseNewAndroidAdRule() => int.TryParse(Ret(_ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION), out int version) && version > 0 && version >= s_androidRuleVersion;
 
-    public static bool IsUseNewAndroidAdRule()
-    {
-        int version;
-        return int.TryParse(CallAction_Retstr(_ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION, ""), out version) && version > 0 && version >= s_androidRuleVersion;
-    }
-
-    public static void CheckIapPurchaseFinish() { Ask(_ACTION_VOID_CHECK_IAP_PURCHASE_FINISH, ""); }
-    public static string GetThisAppVerName() { return CallAction_Retstr(ACTION_RETSTR_GET_THISAPP_VERSION_NAME, ""); }
-    public static void OpenURL(string url) { CallAction_Void(ACTION_VOID_OPENURL, url); }
-    public static void SendEMail(string address, string subject, string body) { CallAction_Void(ACTION_VOID_SENDMAIL, Json("to", address, "subject", subject, "body", body)); }
-    public static void FacebookUploadPhoto(string filePath, string message) { Ask(ACTION_VOID_UPLOAD_PHOTO_FACEBOOK, Json("path", filePath, "text", message)); }
-    public static void SharePhoto(string filePath, string message) { Ask(_ACTION_VOID_SHARE_PHOTO, Json("path", filePath, "text", message)); }
-    public static void RichSharePhoto(string filePath, string title, string message, string url) { Ask(_ACTION_VOID_RICH_SHARE_PHOTO, Json("path", filePath, "title", title, "text", message, "url", url)); }
+    public static void CheckIapPurchaseFinish() => Ask(_ACTION_VOID_CHECK_IAP_PURCHASE_FINISH);
+    public static string GetThisAppVerName() => Ret(ACTION_RETSTR_GET_THISAPP_VERSION_NAME);
+    public static void OpenURL(string url) => Send(ACTION_VOID_OPENURL, url);
+    public static void SendEMail(string address, string subject, string body) => Send(ACTION_VOID_SENDMAIL, Json("to", address, "subject", subject, "body", body));
+    public static void FacebookUploadPhoto(string filePath, string message) => Ask(ACTION_VOID_UPLOAD_PHOTO_FACEBOOK, Json("path", filePath, "text", message));
+    public static void SharePhoto(string filePath, string message) => Ask(_ACTION_VOID_SHARE_PHOTO, Json("path", filePath, "text", message));
+    public static void RichSharePhoto(string filePath, string title, string message, string url) => Ask(_ACTION_VOID_RICH_SHARE_PHOTO, Json("path", filePath, "title", title, "text", message, "url", url));
 
     public static void InvokeMoreGameEvent(int action, string param)
     {
@@ -325,13 +262,13 @@ public partial class WJUtils : MonoBehaviour
         Ask(action, param);
     }
 
-    // Asks the app shell to send an answer back to every listener, as its broadcast receiver does.
-    public static void Broadcast(int action, string result, string param) { Ask(_ACTION_VOID_BROADCAST, action + "|" + result + "|" + param); }
+    // The app shell sends the answer back to every listener.
+    public static void Broadcast(int action, string result, string param) => Ask(_ACTION_VOID_BROADCAST, action + "|" + result + "|" + param);
 
     public static bool CheckSubscriptionActive(string iapId)
     {
-        bool active = Array.IndexOf(CallAction_Retstr(_ACTION_RETSTR_GP_OWNED_ENTITLEMENT, iapId).Split(','), iapId) >= 0;
-        if (OnSubscription != null) OnSubscription(active);
+        bool active = Array.IndexOf(Ret(_ACTION_RETSTR_GP_OWNED_ENTITLEMENT, iapId).Split(','), iapId) >= 0;
+        OnSubscription?.Invoke(active);
         return active;
     }
 
@@ -345,31 +282,30 @@ public partial class WJUtils : MonoBehaviour
             Native_Callback(_ACTION_VOID_CALLBACK_INAPP_PURCHASE + "|N|" + iapId);
             return;
         }
-        CallAction_Void_Callback(_ACTION_VOID_CALLBACK_INAPP_PURCHASE, iapId, callback);
+        Ask(_ACTION_VOID_CALLBACK_INAPP_PURCHASE, iapId, callback);
     }
 
-    public static void InAppRestore(OnActionCallbackDelegate callback) { CallAction_Void_Callback(_ACTION_VOID_CALLBACK_INAPP_RESTORE, "", callback); }
+    public static void InAppRestore(OnActionCallbackDelegate callback) => Ask(_ACTION_VOID_CALLBACK_INAPP_RESTORE, "", callback);
 
-    public static void SetInAppPurchased(string iapId, bool purchased)
+    static bool Pref(string key) => PlayerPrefs.GetInt(key, 0) == 1;
+
+    static void SetPref(string key, bool on)
     {
-        PlayerPrefs.SetInt("WJUtils.iap." + iapId, purchased ? 1 : 0);
+        PlayerPrefs.SetInt(key, on ? 1 : 0);
         PlayerPrefs.Save();
     }
 
-    public static bool IsInAppPurchased(string iapId) { return PlayerPrefs.GetInt("WJUtils.iap." + iapId, 0) == 1; }
-    public static void SetIapDisabled(bool disabled) { s_iapDisabled = disabled; }
-    public static bool IsIapDisabled() { return s_iapDisabled; }
+    public static void SetInAppPurchased(string iapId, bool purchased) => SetPref("WJUtils.iap." + iapId, purchased);
+    public static bool IsInAppPurchased(string iapId) => Pref("WJUtils.iap." + iapId);
+    public static void SetIapDisabled(bool disabled) => s_iapDisabled = disabled;
+    public static bool IsIapDisabled() => s_iapDisabled;
 
-    public static string GetProductPriceByIapId(string iapId)
-    {
-        string price;
-        return iapId != null && sProductInfoListCache.TryGetValue(iapId, out price) ? price : "";
-    }
+    public static string GetProductPriceByIapId(string iapId) => iapId != null && sProductInfoListCache.TryGetValue(iapId, out string price) ? price : "";
 
-    // Asks the store for "id=price" pairs (';'-separated) and caches them.
+    // The store answers "id=price;...".
     public static Dictionary<string, string> GetProductInfoList(string iapIds)
     {
-        foreach (string pair in CallAction_Retstr(_ACTION_RETSTR_PRODUCT_INFO, iapIds).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        foreach (string pair in Ret(_ACTION_RETSTR_PRODUCT_INFO, iapIds).Split(';', StringSplitOptions.RemoveEmptyEntries))
         {
             int eq = pair.IndexOf('=');
             if (eq > 0) sProductInfoListCache[pair.Substring(0, eq)] = pair.Substring(eq + 1);
@@ -377,15 +313,13 @@ public partial class WJUtils : MonoBehaviour
         return sProductInfoListCache;
     }
 
-    public static void ShowMessageBox(string title, string message, OnActionCallbackDelegate callback) { CallAction_Void_Callback(ACTION_VOID_CALLBACK_DIALOG_OK, Json("title", title, "msg", message), callback); }
+    public static void ShowMessageBox(string title, string message, OnActionCallbackDelegate callback) => Ask(ACTION_VOID_CALLBACK_DIALOG_OK, Json("title", title, "msg", message), callback);
 
-    public static void ShowMessageBoxYesNo(string title, string message, string yes, string no, OnActionCallbackDelegate callback)
-    {
-        CallAction_Void_Callback(ACTION_VOID_CALLBACK_DIALOG_YESNO, Json("title", title, "msg", message, "yes", yes, "no", no), callback);
-    }
+    public static void ShowMessageBoxYesNo(string title, string message, string yes, string no, OnActionCallbackDelegate callback) =>
+        Ask(ACTION_VOID_CALLBACK_DIALOG_YESNO, Json("title", title, "msg", message, "yes", yes, "no", no), callback);
 
-    public static void ShowAwardDialog(string title, string message, OnActionCallbackDelegate callback) { CallAction_Void_Callback(ACTION_VOID_AWARD_SHOW_DIALOG, Json("title", title, "msg", message), callback); }
-    public static void ShowForParentDialog(OnActionCallbackDelegate callback) { CallAction_Void_Callback(_ACTION_VOID_CALLBACK_FOR_PARENT_DIALOG, "", callback); }
+    public static void ShowAwardDialog(string title, string message, OnActionCallbackDelegate callback) => Ask(ACTION_VOID_AWARD_SHOW_DIALOG, Json("title", title, "msg", message), callback);
+    public static void ShowForParentDialog(OnActionCallbackDelegate callback) => Ask(_ACTION_VOID_CALLBACK_FOR_PARENT_DIALOG, "", callback);
 
     public static void ShowAds(char adSize, int posX, int posY)
     {
@@ -397,7 +331,7 @@ public partial class WJUtils : MonoBehaviour
     public static void HideAds()
     {
         s_adsVisible = false;
-        Ask(_ACTION_VOID_HIDE_BANNER, "");
+        Ask(_ACTION_VOID_HIDE_BANNER);
     }
 
     public static void RemoveAds()
@@ -406,139 +340,123 @@ public partial class WJUtils : MonoBehaviour
         HideAds();
     }
 
-    public static bool IsAdsVisible() { return s_adsVisible && !IsAdsRemoved(); }
-    public static bool IsAdsReallyVisible() { return s_adsReallyVisible; }
-    public static bool IsAdsRemoved() { return PlayerPrefs.GetInt("WJUtils.adsRemoved", 0) == 1; }
+    public static bool IsAdsVisible() => s_adsVisible && !IsAdsRemoved();
+    public static bool IsAdsReallyVisible() => s_adsReallyVisible;
+    public static bool IsAdsRemoved() => Pref("WJUtils.adsRemoved");
+    public static void SetAdsRemoved(bool removed) => SetPref("WJUtils.adsRemoved", removed);
 
-    public static void SetAdsRemoved(bool removed)
-    {
-        PlayerPrefs.SetInt("WJUtils.adsRemoved", removed ? 1 : 0);
-        PlayerPrefs.Save();
-    }
-
-    public static Vector2 GetAdsRealSize() { return s_adsRealSize; }
-    public static void PrepareAdsFullScreen() { if (!IsAdsRemoved()) CallAction_Void(_ACTION_VOID_PREPARE_INTERSTITIAL, ""); }
+    public static Vector2 GetAdsRealSize() => s_adsRealSize;
+    public static void PrepareAdsFullScreen() { if (!IsAdsRemoved()) Send(_ACTION_VOID_PREPARE_INTERSTITIAL); }
 
     public static bool ShowAdsFullScreen()
     {
         if (IsAdsRemoved()) return false;
-        Ask(_ACTION_VOID_SHOW_INTERSTITIAL, "");
+        Ask(_ACTION_VOID_SHOW_INTERSTITIAL);
         return true;
     }
 
-    public static bool IsInterstitialReady() { return !IsAdsRemoved() && RetYes(ACTION_RETSTR_INTERSTITIAL_READY); }
-    public static void SetUseReplacementInterstitial(bool use) { CallAction_Void(_ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL, use ? "Y" : "N"); }
-    public static void ShowChartboost(string location) { if (!IsAdsRemoved()) CallAction_Void(ACTION_VOID_CHARTBOOST, location); }
-    public static void ShowChartboostOnPlayButton() { ShowChartboost("play"); }
-    public static void ChartboostParentControlPass(bool passed) { Ask(ACTION_VOID_CHARTBOOST, passed ? "pass" : "fail"); }
-    public static void ShowFeedList(int x, int y, int width, int height) { Ask(_ACTION_VOID_SHOW_FEEDLIST, Json("x", x, "y", y, "w", width, "h", height)); }
-    public static void HideFeedList() { Ask(_ACTION_VOID_HIDE_FEEDLIST, ""); }
-    public static void ShowMoreGame() { Ask(_ACTION_VOID_CALLBACK_MOREGAME_SHOW, s_moreGameData); }
-    public static void HideMoreGame() { Ask(_ACTION_VOID_CALLBACK_MOREGAME_HIDE, ""); }
-    public static void InitPromote(string jsonData) { CallAction_Void(_ACTION_VOID_INIT_PROMOTE, jsonData); }
-    public static void ShowPromoteInter() { Ask(_ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL, "show"); }
-    public static void ShowMoreGameButton(int posX, int posY, char textColor) { Ask(_ACTION_VOID_MOREGAME_SHOW_BUTTON, Json("x", posX, "y", posY, "text", textColor.ToString())); }
-    public static void HideMoreGameButton() { CallAction_Void(_ACTION_VOID_MOREGAME_HIDE_BUTTON, ""); }
-    public static void UpdateMoreGameData(string data) { s_moreGameData = data ?? ""; }
-    public static void ShowMoreGameDialog(string data, string lanJsonData) { Ask(_ACTION_VOID_CALLBACK_MOREGAME_DIALOG, Json("data", data, "lan", lanJsonData)); }
-    public static bool IsMoreGameEnabled() { return s_moreGameData.Length > 0; }
-    public static void RequestMoreGameData() { Ask(_ACTION_VOID_CALLBACK_MOREGAME_DATA_READY, ""); }
-    public static void SetMoreGameDialogClickCallbackEnabled(bool enabled) { s_moreGameDialogClickEnabled = enabled; }
-    public static void MoreGameDialogClickContinue() { CallAction_Void(_ACTION_VOID_MOREGAME_DIALOG_CONTINUE, ""); }
-    public static void ReportMoreGameShow(string data) { CallAction_Void(_ACTION_VOID_MOREGAME_REPORT, Json("event", "show", "data", data)); }
-    public static void ReportMoreGameClick(string data) { CallAction_Void(_ACTION_VOID_MOREGAME_REPORT, Json("event", "click", "data", data)); }
+    public static bool IsInterstitialReady() => !IsAdsRemoved() && RetYes(ACTION_RETSTR_INTERSTITIAL_READY);
+    public static void SetUseReplacementInterstitial(bool use) => Send(_ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL, use ? "Y" : "N");
+    public static void ShowChartboost(string location) { if (!IsAdsRemoved()) Send(ACTION_VOID_CHARTBOOST, location); }
+    public static void ShowChartboostOnPlayButton() => ShowChartboost("play");
+    public static void ChartboostParentControlPass(bool passed) => Ask(ACTION_VOID_CHARTBOOST, passed ? "pass" : "fail");
+    public static void ShowFeedList(int x, int y, int width, int height) => Ask(_ACTION_VOID_SHOW_FEEDLIST, Json("x", x, "y", y, "w", width, "h", height));
+    public static void HideFeedList() => Ask(_ACTION_VOID_HIDE_FEEDLIST);
+    public static void ShowMoreGame() => Ask(_ACTION_VOID_CALLBACK_MOREGAME_SHOW, s_moreGameData);
+    public static void HideMoreGame() => Ask(_ACTION_VOID_CALLBACK_MOREGAME_HIDE);
+    public static void InitPromote(string jsonData) => Send(_ACTION_VOID_INIT_PROMOTE, jsonData);
+    public static void ShowPromoteInter() => Ask(_ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL, "show");
+    public static void ShowMoreGameButton(int posX, int posY, char textColor) => Ask(_ACTION_VOID_MOREGAME_SHOW_BUTTON, Json("x", posX, "y", posY, "text", textColor.ToString()));
+    public static void HideMoreGameButton() => Send(_ACTION_VOID_MOREGAME_HIDE_BUTTON);
+    public static void UpdateMoreGameData(string data) => s_moreGameData = data ?? "";
+    public static void ShowMoreGameDialog(string data, string lanJsonData) => Ask(_ACTION_VOID_CALLBACK_MOREGAME_DIALOG, Json("data", data, "lan", lanJsonData));
+    public static bool IsMoreGameEnabled() => s_moreGameData.Length > 0;
+    public static void RequestMoreGameData() => Ask(_ACTION_VOID_CALLBACK_MOREGAME_DATA_READY);
+    public static void SetMoreGameDialogClickCallbackEnabled(bool enabled) => s_moreGameDialogClickEnabled = enabled;
+    public static void MoreGameDialogClickContinue() => Send(_ACTION_VOID_MOREGAME_DIALOG_CONTINUE);
+    public static void ReportMoreGameShow(string data) => Send(_ACTION_VOID_MOREGAME_REPORT, Json("event", "show", "data", data));
+    public static void ReportMoreGameClick(string data) => Send(_ACTION_VOID_MOREGAME_REPORT, Json("event", "click", "data", data));
 
     public static void CheckRatingOnStartup(string title, string tip, string data, bool isKorea)
     {
-        if (PlayerPrefs.GetInt("WJUtils.rated", 0) == 0) PromptForRating(title, tip, data, isKorea);
+        if (!Pref("WJUtils.rated")) PromptForRating(title, tip, data, isKorea);
     }
 
-    public static void PromptForRating(string title, string tip, string data, bool isKorea) { Ask(_ACTION_VOID_CALLBACK_RATE_DIALOG, Json("title", title, "msg", tip, "data", data, "korea", isKorea)); }
-    public static void FirstTimeRating(string title, string tip, string data) { CheckRatingOnStartup(title, tip, data, false); }
-    public static void SetRateClickCallbackEnabled(bool enabled) { s_rateClickEnabled = enabled; }
+    public static void PromptForRating(string title, string tip, string data, bool isKorea) => Ask(_ACTION_VOID_CALLBACK_RATE_DIALOG, Json("title", title, "msg", tip, "data", data, "korea", isKorea));
+    public static void FirstTimeRating(string title, string tip, string data) => CheckRatingOnStartup(title, tip, data, false);
+    public static void SetRateClickCallbackEnabled(bool enabled) => s_rateClickEnabled = enabled;
 
     public static void RateDoRating(string data)
     {
-        PlayerPrefs.SetInt("WJUtils.rated", 1);
-        PlayerPrefs.Save();
-        CallAction_Void(_ACTION_VOID_RATE_OPEN_STORE, data);
+        SetPref("WJUtils.rated", true);
+        Send(_ACTION_VOID_RATE_OPEN_STORE, data);
     }
 
     public static void ShowARCamera(int type, string jsonData, bool isPicLeft = false, bool isSingle = false, bool isNewStyle = false, bool hasGuid = false,
-        OnActionCallbackDelegate callback = null, bool isAllChinese = false, string picUrl = null)
-    {
-        CallAction_Void_Callback(_ACTION_VOID_CALLBACK_AR_CAMERA, Json("type", type, "data", jsonData, "picLeft", isPicLeft, "single", isSingle, "newStyle", isNewStyle,
-            "guide", hasGuid, "allChinese", isAllChinese, "picUrl", picUrl), callback);
-    }
+        OnActionCallbackDelegate callback = null, bool isAllChinese = false, string picUrl = null) => Ask(_ACTION_VOID_CALLBACK_AR_CAMERA, Json("type", type, "data", jsonData,
+            "picLeft", isPicLeft, "single", isSingle, "newStyle", isNewStyle, "guide", hasGuid, "allChinese", isAllChinese, "picUrl", picUrl), callback);
 
-    public static string GetDeviceType() { return CallAction_Retstr(ACTION_RETSTR_GET_DEVICE_TYPE, ""); }
-    public static bool IsIPhone() { return GetDeviceType().StartsWith("iPhone", StringComparison.OrdinalIgnoreCase); }
-    public static bool IsIPad() { return GetDeviceType().StartsWith("iPad", StringComparison.OrdinalIgnoreCase); }
+    public static string GetDeviceType() => Ret(ACTION_RETSTR_GET_DEVICE_TYPE);
+    public static bool IsIPhone() => GetDeviceType().StartsWith("iPhone", StringComparison.OrdinalIgnoreCase);
+    public static bool IsIPad() => GetDeviceType().StartsWith("iPad", StringComparison.OrdinalIgnoreCase);
 
-    static string DeviceModel() { return CallAction_Retstr(ACTION_RETSTR_GET_DEVICE_MODEL, ""); }
+    static string DeviceModel() => Ret(ACTION_RETSTR_GET_DEVICE_MODEL);
 
-    public static bool IsIPhone5() { return DeviceModel().StartsWith("iPhone5,"); }
-    public static bool IsIosLowPerformanceDevice() { return IsIosLowPerformanceDeviceIPad2Mini1() || Array.IndexOf(new[] { "iPhone3,1", "iPhone4,1", "iPod5,1" }, DeviceModel()) >= 0; }
-    public static bool IsIosLowPerformanceDeviceIPad2() { return DeviceModel().StartsWith("iPad2,") && !IsIosLowPerformanceDeviceIPad2Mini1(); }
-    public static bool IsIosLowPerformanceDeviceIPad2Mini1() { return Array.IndexOf(new[] { "iPad2,5", "iPad2,6", "iPad2,7" }, DeviceModel()) >= 0; }
+    public static bool IsIPhone5() => DeviceModel().StartsWith("iPhone5,");
+    public static bool IsIosLowPerformanceDevice() => IsIosLowPerformanceDeviceIPad2Mini1() || DeviceModel() is "iPhone3,1" or "iPhone4,1" or "iPod5,1";
+    public static bool IsIosLowPerformanceDeviceIPad2() => DeviceModel().StartsWith("iPad2,") && !IsIosLowPerformanceDeviceIPad2Mini1();
+    public static bool IsIosLowPerformanceDeviceIPad2Mini1() => DeviceModel() is "iPad2,5" or "iPad2,6" or "iPad2,7";
 
-    static float ParseFloat(string text, float fallback)
-    {
-        float f;
-        return float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : fallback;
-    }
+    static float ParseFloat(string text, float fallback) => float.TryParse(text, NumberStyles.Float, Invariant, out float f) ? f : fallback;
 
-    public static float getIOSDisplayScaleTimes() { return ParseFloat(CallAction_Retstr(_ACTION_RETSTR_DISPLAY_SCALE, ""), 1f); }
-    public static bool IsIosRetina() { return getIOSDisplayScaleTimes() >= 2f; }
+    public static float getIOSDisplayScaleTimes() => ParseFloat(Ret(_ACTION_RETSTR_DISPLAY_SCALE), 1f);
+    public static bool IsIosRetina() => getIOSDisplayScaleTimes() >= 2f;
 
-    // Major.minor of the OS version, e.g. 14.2 for "14.2.1".
+    // 14.2 for "14.2.1".
     public static float GetDeviceOSVersion()
     {
-        string[] v = CallAction_Retstr(_ACTION_RETSTR_OS_VERSION, "").Split('.');
+        string[] v = Ret(_ACTION_RETSTR_OS_VERSION).Split('.');
         return ParseFloat(v.Length > 1 ? v[0] + "." + v[1] : v[0], 0f);
     }
 
-    public static string GetPlatformStoreName() { return CallAction_Retstr(_ACTION_RETSTR_PLATFORM_STORE, ""); }
-    public static string GetChannelName() { return CallAction_Retstr(_ACTION_RETSTR_CHANNEL, ""); }
-    public static string GetCompassBIStyleDeviceType() { return IsIPad() ? "pad" : IsIPhone() ? "phone" : GetDeviceType().ToLowerInvariant(); }
-    public static string GetDeviceOSFullname() { return CallAction_Retstr(_ACTION_RETSTR_OS_FULLNAME, ""); }
-    public static string GetDeviceUID() { return CallAction_Retstr(ACTION_RETSTR_GET_IDFV_ORIGINAL, ""); }
+    public static string GetPlatformStoreName() => Ret(_ACTION_RETSTR_PLATFORM_STORE);
+    public static string GetChannelName() => Ret(_ACTION_RETSTR_CHANNEL);
+    public static string GetCompassBIStyleDeviceType() => IsIPad() ? "pad" : IsIPhone() ? "phone" : GetDeviceType().ToLowerInvariant();
+    public static string GetDeviceOSFullname() => Ret(_ACTION_RETSTR_OS_FULLNAME);
+    public static string GetDeviceUID() => Ret(ACTION_RETSTR_GET_IDFV_ORIGINAL);
 
-    public static bool HasIDFA()
-    {
-        string idfa = CallAction_Retstr(ACTION_RETSTR_GET_IDFA_ORIGINAL, "");
-        return idfa.Length > 0 && idfa.Replace("0", "").Replace("-", "").Length > 0;
-    }
+    public static bool HasIDFA() => Ret(ACTION_RETSTR_GET_IDFA_ORIGINAL).Trim('0', '-').Length > 0;
 
-    public static void RegisterNotification() { CallAction_Void(_ACTION_VOID_NOTIFICATION_REGISTER, ""); }
-    public static void ClearAllLocalNotifications() { CallAction_Void(_ACTION_VOID_NOTIFICATION_CLEAR, ""); }
+    public static void RegisterNotification() => Send(_ACTION_VOID_NOTIFICATION_REGISTER);
+    public static void ClearAllLocalNotifications() => Send(_ACTION_VOID_NOTIFICATION_CLEAR);
 
-    // The usual reminders: one, three and seven days from now.
+    static void AddNotification(string title, string msg, float delay, bool repeat, string sound) =>
+        Send(_ACTION_VOID_NOTIFICATION_ADD, Json("title", title, "msg", msg, "delay", delay, "repeat", repeat, "sound", sound));
+
     public static void AddCommonLocalNotifications(string title, string msg, string sound)
     {
-        foreach (int days in new[] { 1, 3, 7 })
-            CallAction_Void(_ACTION_VOID_NOTIFICATION_ADD, Json("title", title, "msg", msg, "delay", days * 86400f, "repeat", false, "sound", sound));
+        foreach (int days in new[] { 1, 3, 7 }) AddNotification(title, msg, days * 86400f, false, sound);
     }
 
     public static void AddLocalNotification(string msg, float delayTime, bool toRepeat = false, string sound = null)
     {
         if (delayTime < 0f) throw new ArgumentOutOfRangeException("delayTime", "a notification cannot be scheduled in the past");
-        CallAction_Void(_ACTION_VOID_NOTIFICATION_ADD, Json("title", "", "msg", msg, "delay", delayTime, "repeat", toRepeat, "sound", sound));
+        AddNotification("", msg, delayTime, toRepeat, sound);
     }
 
-    public static void GameCenterLogin(OnActionCallbackDelegate callback) { CallAction_Void_Callback(_ACTION_VOID_CALLBACK_GAMECENTER_LOGIN, "", callback); }
-    public static void GameCenterShowLeaderBoard(string leaderboardId) { CallAction_Void(_ACTION_VOID_GAMECENTER_SHOW_LEADERBOARD, leaderboardId); }
-    public static void GameCenterShowAchievement() { CallAction_Void(_ACTION_VOID_GAMECENTER_SHOW_ACHIEVEMENT, ""); }
-    public static void GameCenterSubmitScore(string leaderboardId, int score) { CallAction_Void(_ACTION_VOID_GAMECENTER_SUBMIT_SCORE, Json("id", leaderboardId, "score", score)); }
-    public static void GameCenterSubmitAchievement(string achievementId, float percent) { CallAction_Void(_ACTION_VOID_GAMECENTER_SUBMIT_ACHIEVEMENT, Json("id", achievementId, "percent", percent)); }
+    public static void GameCenterLogin(OnActionCallbackDelegate callback) => Ask(_ACTION_VOID_CALLBACK_GAMECENTER_LOGIN, "", callback);
+    public static void GameCenterShowLeaderBoard(string leaderboardId) => Send(_ACTION_VOID_GAMECENTER_SHOW_LEADERBOARD, leaderboardId);
+    public static void GameCenterShowAchievement() => Send(_ACTION_VOID_GAMECENTER_SHOW_ACHIEVEMENT);
+    public static void GameCenterSubmitScore(string leaderboardId, int score) => Send(_ACTION_VOID_GAMECENTER_SUBMIT_SCORE, Json("id", leaderboardId, "score", score));
+    public static void GameCenterSubmitAchievement(string achievementId, float percent) => Send(_ACTION_VOID_GAMECENTER_SUBMIT_ACHIEVEMENT, Json("id", achievementId, "percent", percent));
 
     static readonly Dictionary<string, bool> s_getFreeUnlocked = new Dictionary<string, bool>();
     static string s_lastRewardVideoLockKey = "";
 
-    public static bool IsGetFreeUnlocked(string lockKey) { return lockKey != null && s_getFreeUnlocked.ContainsKey(lockKey); }
+    public static bool IsGetFreeUnlocked(string lockKey) => lockKey != null && s_getFreeUnlocked.ContainsKey(lockKey);
     public static void SetGetFreeUnlocked(string lockKey) { if (!string.IsNullOrEmpty(lockKey)) s_getFreeUnlocked[lockKey] = true; }
-    public static void ClearGetFreeUnlocked() { s_getFreeUnlocked.Clear(); }
-    public static bool IsGetFreeRewardVideoReady() { return RetYes(_ACTION_RETSTR_REWARD_VIDEO_READY); }
+    public static void ClearGetFreeUnlocked() => s_getFreeUnlocked.Clear();
+    public static bool IsGetFreeRewardVideoReady() => RetYes(_ACTION_RETSTR_REWARD_VIDEO_READY);
 
     public static void PlayGetFreeRewardVideo(string lockKey)
     {
@@ -546,26 +464,26 @@ public partial class WJUtils : MonoBehaviour
         Ask(_ACTION_VOID_CALLBACK_REWARD_VIDEO_PLAY, s_lastRewardVideoLockKey);
     }
 
-    public static string GetLastRewardVideoLockKey() { return s_lastRewardVideoLockKey; }
+    public static string GetLastRewardVideoLockKey() => s_lastRewardVideoLockKey;
 
-    public static bool IsNetworkAvailable() { return CallAction_Retstr(_ACTION_RETSTR_NETWORK_TYPE, "") != "none"; }
-    public static bool IsWifiNetworkAvailable() { return CallAction_Retstr(_ACTION_RETSTR_NETWORK_TYPE, "") == "wifi"; }
-    public static void UmengEvent(string eventId, string value) { CallAction_Void(ACTION_VOID_UMENG, Json("event", eventId, "value", value)); }
-    public static void OpenHuaWeiGiftCode(string code) { Ask(_ACTION_VOID_CALLBACK_HUAWEI_GIFT_CODE, code); }
-    public static void ShowHuaweiSignInButton() { Ask(_ACTION_VOID_CALLBACK_HUAWEI_SIGNIN_SHOW, ""); }
-    public static void HideHuaweiSignInButton() { CallAction_Void(_ACTION_VOID_HUAWEI_SIGNIN_HIDE, ""); }
-    public static int GetOnOfferwallCallbackInvokeListCount() { return OnOfferwallCallback == null ? 0 : OnOfferwallCallback.GetInvocationList().Length; }
-    public static bool IsOfferwallReady() { return RetYes(_ACTION_RETSTR_OFFERWALL_READY); }
-    public static void ShowOfferwall() { Ask(_ACTION_VOID_CALLBACK_OFFERWALL, ""); }
-    public static void CheckOfferwallRewardOnStartup() { Ask(_ACTION_VOID_CALLBACK_OFFERWALL_STARTUP, ""); }
-    public static void setGDPRAdsConsent(bool consent) { CallAction_Void(_ACTION_VOID_GDPR_AD_STATUS, consent ? "Y" : "N"); }
-    public static bool GetGDPRAdsConsent() { return RetYes(_ACTION_RETSTR_GDPR_CONSENT); }
-    public static void PlayUIImpactFeedback(int style) { CallAction_Void(_ACTION_VOID_UI_IMPACT_FEEDBACK, style.ToString()); }
-    public static bool CheckPermission(string permission) { return RetYes(_ACTION_RETSTR_HAS_PERMISSION, permission); }
-    public static void RequestCameraPermission() { Ask(_ACTION_VOID_REQUEST_PERMISSION, "camera"); }
-    public static string GetLocaleCountryCode() { return CallAction_Retstr(_ACTION_RETSTR_LOCALE_COUNTRY_CODE, ""); }
-    public static void setMaxUserID(string userId) { CallAction_Void(_ACTION_VOID_SET_MAX_USERID, userId); }
-    public static string GetAppBundleID() { return CallAction_Retstr(_ACTION_RETSTR_BUNDLE_ID, ""); }
-    public static bool IsAuditPackage() { return RetYes(_ACTION_RETSTR_AUDIT_PACKAGE); }
-    public static bool IsInReviewStatus() { return RetYes(_ACTION_RETSTR_REVIEW_STATUS); }
+    public static bool IsNetworkAvailable() => Ret(_ACTION_RETSTR_NETWORK_TYPE) != "none";
+    public static bool IsWifiNetworkAvailable() => Ret(_ACTION_RETSTR_NETWORK_TYPE) == "wifi";
+    public static void UmengEvent(string eventId, string value) => Send(ACTION_VOID_UMENG, Json("event", eventId, "value", value));
+    public static void OpenHuaWeiGiftCode(string code) => Ask(_ACTION_VOID_CALLBACK_HUAWEI_GIFT_CODE, code);
+    public static void ShowHuaweiSignInButton() => Ask(_ACTION_VOID_CALLBACK_HUAWEI_SIGNIN_SHOW);
+    public static void HideHuaweiSignInButton() => Send(_ACTION_VOID_HUAWEI_SIGNIN_HIDE);
+    public static int GetOnOfferwallCallbackInvokeListCount() => OnOfferwallCallback == null ? 0 : OnOfferwallCallback.GetInvocationList().Length;
+    public static bool IsOfferwallReady() => RetYes(_ACTION_RETSTR_OFFERWALL_READY);
+    public static void ShowOfferwall() => Ask(_ACTION_VOID_CALLBACK_OFFERWALL);
+    public static void CheckOfferwallRewardOnStartup() => Ask(_ACTION_VOID_CALLBACK_OFFERWALL_STARTUP);
+    public static void setGDPRAdsConsent(bool consent) => Send(_ACTION_VOID_GDPR_AD_STATUS, consent ? "Y" : "N");
+    public static bool GetGDPRAdsConsent() => RetYes(_ACTION_RETSTR_GDPR_CONSENT);
+    public static void PlayUIImpactFeedback(int style) => Send(_ACTION_VOID_UI_IMPACT_FEEDBACK, style.ToString());
+    public static bool CheckPermission(string permission) => RetYes(_ACTION_RETSTR_HAS_PERMISSION, permission);
+    public static void RequestCameraPermission() => Ask(_ACTION_VOID_REQUEST_PERMISSION, "camera");
+    public static string GetLocaleCountryCode() => Ret(_ACTION_RETSTR_LOCALE_COUNTRY_CODE);
+    public static void setMaxUserID(string userId) => Send(_ACTION_VOID_SET_MAX_USERID, userId);
+    public static string GetAppBundleID() => Ret(_ACTION_RETSTR_BUNDLE_ID);
+    public static bool IsAuditPackage() => RetYes(_ACTION_RETSTR_AUDIT_PACKAGE);
+    public static bool IsInReviewStatus() => RetYes(_ACTION_RETSTR_REVIEW_STATUS);
 }

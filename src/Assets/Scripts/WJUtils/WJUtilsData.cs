@@ -16,164 +16,116 @@ public partial class WJUtils
     public static RenderTexture s_lastCSRender;
     public static Texture2D s_lastCSTexture;
     public static string s_lastCSFromFileName;
-    // Where AppendWatermarkTemplate puts the watermark, as fractions of the picture (x, y from the bottom left).
+    // Watermark place, as fractions of the picture from its bottom left.
     public static Rect s_watermarkInfo = new Rect(0.7f, 0.02f, 0.28f, 0.12f);
 
     static readonly Dictionary<string, float> s_lastClickTimes = new Dictionary<string, float>();
     static readonly System.Random s_random = new System.Random();
-    static int s_firstRun = -1;
+    static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+    static int s_firstRun = -1, s_fileNameCounter;
 
     public static bool IsFirstRunAfterInstall()
     {
         if (s_firstRun < 0)
         {
             s_firstRun = PlayerPrefs.HasKey("WJUtils.installed") ? 0 : 1;
-            PlayerPrefs.SetInt("WJUtils.installed", 1);
-            PlayerPrefs.Save();
+            SetPref("WJUtils.installed", true);
         }
         return s_firstRun == 1;
     }
 
-    public static string GetSystemYMDHMS() { return DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture); }
-    public static string GetSystemYMD() { return DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture); }
-
-    // From min (included) to max (excluded), as Random.Range for ints.
-    public static int RandomInt(int min, int max)
-    {
-        if (max <= min) return min;
-        lock (s_random) return s_random.Next(min, max);
-    }
+    public static string GetSystemYMDHMS() => DateTime.Now.ToString("yyyyMMddHHmmss", Invariant);
+    public static string GetSystemYMD() => DateTime.Now.ToString("yyyyMMdd", Invariant);
+    public static int RandomInt(int min, int max) => max <= min ? min : s_random.Next(min, max);
 
     // True at most once per interval seconds for each key.
     public static bool CanClick(string key, float interval)
     {
-        key = key ?? "";
-        float now = Time.time, last;
-        if (s_lastClickTimes.TryGetValue(key, out last) && now - last < interval && now >= last) return false;
-        s_lastClickTimes[key] = now;
+        float now = Time.time;
+        if (s_lastClickTimes.TryGetValue(key ?? "", out float last) && now - last < interval && now >= last) return false;
+        s_lastClickTimes[key ?? ""] = now;
         return true;
     }
 
-    static float[] ParseFloats(string text, int min, int max)
+    // "x,y" or "x,y,z", brackets allowed; z is 0 when left out.
+    static Vector3 ParseVector(string text, int min, int max)
     {
         if (text == null) throw new FormatException("no text to parse");
         string[] parts = text.Trim().TrimStart('(', '[', '{').TrimEnd(')', ']', '}').Split(',');
         if (parts.Length < min || parts.Length > max)
             throw new FormatException("'" + text + "' needs " + (min == max ? min.ToString() : min + " to " + max) + " numbers");
-        float[] values = new float[parts.Length];
+        float[] v = new float[3];
         for (int i = 0; i < parts.Length; i++)
-            if (!float.TryParse(parts[i].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out values[i]))
+            if (!float.TryParse(parts[i].Trim(), NumberStyles.Float, Invariant, out v[i]))
                 throw new FormatException("'" + parts[i].Trim() + "' is not a number in '" + text + "'");
-        return values;
-    }
-
-    // "x,y" or "x,y,z", brackets allowed; z is 0 when left out.
-    public static Vector3 ParsePositionString(string text)
-    {
-        float[] v = ParseFloats(text, 2, 3);
-        return new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0f);
-    }
-
-    public static Vector3 ParseVector3String(string text)
-    {
-        float[] v = ParseFloats(text, 3, 3);
         return new Vector3(v[0], v[1], v[2]);
     }
 
-    public static Vector2 ParseVector2String(string text)
-    {
-        float[] v = ParseFloats(text, 2, 2);
-        return new Vector2(v[0], v[1]);
-    }
+    public static Vector3 ParsePositionString(string text) => ParseVector(text, 2, 3);
+    public static Vector3 ParseVector3String(string text) => ParseVector(text, 3, 3);
+    public static Vector2 ParseVector2String(string text) => ParseVector(text, 2, 2);
+    public static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text ?? ""))).ToLowerInvariant();
 
-    public static string Md5(string text)
-    {
-        using (MD5 md5 = MD5.Create())
-            return Convert.ToHexString(md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? ""))).ToLowerInvariant();
-    }
-
-    // Walks nested dictionaries (and lists, by index) along the keys; null when a key is missing.
+    // Nested dictionaries (and lists, by index) along the keys; null when a key is missing.
     public static object ReadDictObjectByKeys(object dict, params string[] keys)
     {
         object node = dict;
         foreach (string key in keys ?? new string[0])
         {
-            IDictionary d = node as IDictionary;
-            IList list = node as IList;
-            int index;
-            if (d != null && key != null && d.Contains(key)) node = d[key];
-            else if (list != null && int.TryParse(key, out index) && index >= 0 && index < list.Count) node = list[index];
+            if (node is IDictionary d && key != null && d.Contains(key)) node = d[key];
+            else if (node is IList list && int.TryParse(key, out int index) && index >= 0 && index < list.Count) node = list[index];
             else return null;
         }
         return node;
     }
 
-    public static string ReadDictStringByKeys(object dict, params string[] keys)
+    public static string ReadDictStringByKeys(object dict, params string[] keys) => Convert.ToString(ReadDictObjectByKeys(dict, keys), Invariant);
+    public static float ReadDictFloatByKeys(object dict, params string[] keys) => (float)ReadDictNumber(dict, keys, NumberStyles.Float);
+    public static int ReadDictIntByKeys(object dict, params string[] keys) => (int)ReadDictNumber(dict, keys, NumberStyles.Integer);
+
+    static double ReadDictNumber(object dict, string[] keys, NumberStyles style)
     {
         object value = ReadDictObjectByKeys(dict, keys);
-        return value == null ? "" : Convert.ToString(value, CultureInfo.InvariantCulture);
+        if (value is string s) return double.TryParse(s, style, Invariant, out double d) ? d : 0;
+        return value is IConvertible ? Convert.ToDouble(value, Invariant) : 0;
     }
 
-    public static float ReadDictFloatByKeys(object dict, params string[] keys)
-    {
-        object value = ReadDictObjectByKeys(dict, keys);
-        float f;
-        if (value is string) return float.TryParse((string)value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f;
-        return value is IConvertible ? Convert.ToSingle(value, CultureInfo.InvariantCulture) : 0f;
-    }
-
-    public static int ReadDictIntByKeys(object dict, params string[] keys)
-    {
-        object value = ReadDictObjectByKeys(dict, keys);
-        int i;
-        if (value is string) return int.TryParse((string)value, NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : 0;
-        return value is IConvertible ? (int)Convert.ToDouble(value, CultureInfo.InvariantCulture) : 0;
-    }
-
-    public static IntPtr CreateAnsi(string text) { return Marshal.StringToHGlobalAnsi(text ?? ""); }
+    public static IntPtr CreateAnsi(string text) => Marshal.StringToHGlobalAnsi(text ?? "");
     public static void ReleaseAnsi(IntPtr ptr) { if (ptr != IntPtr.Zero) Marshal.FreeHGlobal(ptr); }
-    public static string AnsiToStr(IntPtr ptr) { return ptr == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(ptr); }
+    public static string AnsiToStr(IntPtr ptr) => ptr == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(ptr);
 
-    // Names of the files in folder with the extension, sorted; the folder is created when missing.
+    // File names with the extension, sorted; the folder is created when missing.
     public static List<string> CreateFileList(string folder, string extension)
     {
         Directory.CreateDirectory(folder);
         string ext = string.IsNullOrEmpty(extension) ? "" : "." + extension.TrimStart('.');
         return Directory.GetFiles(folder).Select(Path.GetFileName)
-            .Where(n => ext.Length == 0 || n.EndsWith(ext, StringComparison.OrdinalIgnoreCase)).OrderBy(n => n, StringComparer.Ordinal).ToList();
+            .Where(n => n.EndsWith(ext, StringComparison.OrdinalIgnoreCase)).OrderBy(n => n, StringComparer.Ordinal).ToList();
     }
 
-    static int s_fileNameCounter;
-
-    // A new file name from the time, unique within the run: yyyyMMdd_HHmmss_fff_N.ext
+    // Unique within the run: yyyyMMdd_HHmmss_fff_N.ext
     public static string CreateFileName(string extension)
     {
-        string name = DateTime.Now.ToString("yyyyMMdd_HHmmss_fff", CultureInfo.InvariantCulture) + "_" + (++s_fileNameCounter);
+        string name = DateTime.Now.ToString("yyyyMMdd_HHmmss_fff", Invariant) + "_" + (++s_fileNameCounter);
         return string.IsNullOrEmpty(extension) ? name : name + "." + extension.TrimStart('.');
     }
 
-    public static string GetWritableFolderPath() { return Application.persistentDataPath; }
+    public static string GetWritableFolderPath() => Application.persistentDataPath;
+    static string NativeFolder(int action) => Directory.CreateDirectory(Ret(action) is string p && p.Length > 0 ? p : Application.temporaryCachePath).FullName;
+    public static string GetTemporaryFolderPath() => NativeFolder(ACTION_RETSTR_TEMPORARY_PATH);
+    public static string GetCachesFolderPath() => NativeFolder(ACTION_RETSTR_IOS_CACHE_PATH);
+    public static string ReadFileAllText(string path) => File.Exists(path) ? File.ReadAllText(path) : null;
+    public static string ReadStreamingAssetsFileAllText(string relativePath) => ReadFileAllText(Path.Combine(Application.streamingAssetsPath, relativePath));
 
-    static string NativeFolder(int action, string fallback)
-    {
-        string path = CallAction_Retstr(action, "");
-        if (path.Length == 0) path = fallback;
-        Directory.CreateDirectory(path);
-        return path;
-    }
-
-    public static string GetTemporaryFolderPath() { return NativeFolder(ACTION_RETSTR_TEMPORARY_PATH, Application.temporaryCachePath); }
-    public static string GetCachesFolderPath() { return NativeFolder(ACTION_RETSTR_IOS_CACHE_PATH, Application.temporaryCachePath); }
-    public static string ReadFileAllText(string path) { return path != null && File.Exists(path) ? File.ReadAllText(path) : null; }
-    public static string ReadStreamingAssetsFileAllText(string relativePath) { return ReadFileAllText(Path.Combine(Application.streamingAssetsPath, relativePath)); }
-
-    static XElement ReadPlistRoot(string relativePath)
+    // An Apple XML plist under StreamingAssets; null when the file is missing.
+    static T ReadPlist<T>(string relativePath, string kind) where T : class
     {
         string text = ReadStreamingAssetsFileAllText(relativePath);
         if (text == null) return null;
         XElement plist = XDocument.Parse(text).Root;
-        if (plist == null || plist.Name.LocalName != "plist") throw new FormatException(relativePath + " is not a property list");
-        return plist.Elements().FirstOrDefault();
+        if (plist.Name.LocalName != "plist") throw new FormatException(relativePath + " is not a property list");
+        XElement root = plist.Elements().FirstOrDefault();
+        return root == null ? null : PlistValue(root) as T ?? throw new FormatException(relativePath + ": root is not " + kind);
     }
 
     static object PlistValue(XElement e)
@@ -192,46 +144,34 @@ public partial class WJUtils
             case "array": return e.Elements().Select(PlistValue).ToList();
             case "string": return e.Value;
             case "integer":
-                long l = long.Parse(e.Value.Trim(), CultureInfo.InvariantCulture);
+                long l = long.Parse(e.Value.Trim(), Invariant);
                 return l >= int.MinValue && l <= int.MaxValue ? (object)(int)l : l;
-            case "real": return double.Parse(e.Value.Trim(), CultureInfo.InvariantCulture);
+            case "real": return double.Parse(e.Value.Trim(), Invariant);
             case "true": return true;
             case "false": return false;
-            case "date": return DateTime.Parse(e.Value.Trim(), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+            case "date": return DateTime.Parse(e.Value.Trim(), Invariant, DateTimeStyles.AdjustToUniversal);
             case "data": return Convert.FromBase64String(e.Value.Trim());
         }
         throw new FormatException("unknown plist element <" + e.Name.LocalName + ">");
     }
 
-    // An Apple XML property list under StreamingAssets whose root is a dict; null when the file is missing.
-    public static Dictionary<string, object> ReadStreamingAssetsPlist(string relativePath)
+    public static Dictionary<string, object> ReadStreamingAssetsPlist(string relativePath) => ReadPlist<Dictionary<string, object>>(relativePath, "a dict");
+    public static List<object> ReadStreamingAssetsPlistArray(string relativePath) => ReadPlist<List<object>>(relativePath, "an array");
+
+    public static string[] QueryAllFilePaths(string folder) =>
+        Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal).ToArray() : new string[0];
+
+    public static bool CheckAvailableSpace(float megabytes) => new DriveInfo(Path.GetFullPath(Application.persistentDataPath)).AvailableFreeSpace >= (double)megabytes * 1024 * 1024;
+
+    static Texture2D NewTexture(int width, int height, Color[] pixels)
     {
-        XElement root = ReadPlistRoot(relativePath);
-        return root == null ? null : PlistValue(root) as Dictionary<string, object> ?? throw new FormatException(relativePath + ": root is not a dict");
+        Texture2D tex = new Texture2D(width, height);
+        tex.SetPixels(pixels);
+        tex.Apply();
+        return tex;
     }
 
-    public static List<object> ReadStreamingAssetsPlistArray(string relativePath)
-    {
-        XElement root = ReadPlistRoot(relativePath);
-        return root == null ? null : PlistValue(root) as List<object> ?? throw new FormatException(relativePath + ": root is not an array");
-    }
-
-    public static string[] QueryAllFilePaths(string folder)
-    {
-        if (folder == null || !Directory.Exists(folder)) return new string[0];
-        string[] files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories);
-        Array.Sort(files, StringComparer.Ordinal);
-        return files;
-    }
-
-    // Whether the writable folder's disk has at least megabytes free.
-    public static bool CheckAvailableSpace(float megabytes)
-    {
-        DriveInfo drive = new DriveInfo(Path.GetFullPath(Application.persistentDataPath));
-        return drive.AvailableFreeSpace >= (double)megabytes * 1024 * 1024;
-    }
-
-    // Copies source and blends watermark into s_watermarkInfo's part of it; hands the result to onOver.
+    // A copy of source with watermark blended into s_watermarkInfo's part.
     public static Texture2D AppendWatermarkTemplate(Texture2D source, Texture2D watermark, EventAppendWatermarkOver onOver)
     {
         if (source == null || watermark == null) throw new ArgumentNullException(source == null ? "source" : "watermark");
@@ -242,45 +182,36 @@ public partial class WJUtils
         for (int y = Mathf.Max(0, y0); y < Mathf.Min(h, y0 + rh); y++)
             for (int x = Mathf.Max(0, x0); x < Mathf.Min(w, x0 + rw); x++)
             {
-                Color m = mark[Mathf.Min(wh - 1, (y - y0) * wh / rh) * ww + Mathf.Min(ww - 1, (x - x0) * ww / rw)];
-                Color p = pixels[y * w + x];
+                Color m = mark[Mathf.Min(wh - 1, (y - y0) * wh / rh) * ww + Mathf.Min(ww - 1, (x - x0) * ww / rw)], p = pixels[y * w + x];
                 pixels[y * w + x] = new Color(p.r + (m.r - p.r) * m.a, p.g + (m.g - p.g) * m.a, p.b + (m.b - p.b) * m.a, Mathf.Max(p.a, m.a));
             }
-        Texture2D result = new Texture2D(w, h);
-        result.SetPixels(pixels);
-        result.Apply();
-        if (onOver != null) onOver(result);
+        Texture2D result = NewTexture(w, h, pixels);
+        onOver?.Invoke(result);
         return result;
     }
 
-    // Renders the camera (Camera.main when null) into a new screen-sized texture, kept as the last capture.
     public static RenderTexture CaptureScreen(Camera camera)
     {
-        Camera cam = camera != null ? camera : Camera.main;
-        if (cam == null) throw new InvalidOperationException("no camera to capture the screen with");
+        Camera cam = CameraOrMain(camera, "no camera to capture the screen with");
         ReleaseLastScreenshot();
-        RenderTexture rt = new RenderTexture(Mathf.Max(1, Screen.width), Mathf.Max(1, Screen.height), 24);
-        RenderTexture old = cam.targetTexture;
+        RenderTexture rt = new RenderTexture(Mathf.Max(1, Screen.width), Mathf.Max(1, Screen.height), 24), old = cam.targetTexture;
         cam.targetTexture = rt;
         cam.Render();
         cam.targetTexture = old;
-        s_lastCSRender = rt;
-        return rt;
+        return s_lastCSRender = rt;
     }
 
-    // Loads a PNG/JPG file as the last capture.
     public static Texture2D CaptureScreenFromFile(string fileName)
     {
-        if (fileName == null || !File.Exists(fileName)) throw new FileNotFoundException("no picture file", fileName);
+        if (!File.Exists(fileName)) throw new FileNotFoundException("no picture file", fileName);
         Texture2D tex = new Texture2D(2, 2);
         if (!tex.LoadImage(File.ReadAllBytes(fileName))) throw new FormatException(fileName + " is not a PNG or JPG picture");
         ReleaseLastScreenshot();
-        s_lastCSTexture = tex;
         s_lastCSFromFileName = fileName;
-        return tex;
+        return s_lastCSTexture = tex;
     }
 
-    // Cuts the last capture down to the pixel rectangle (from the bottom left).
+    // Pixel rectangle from the bottom left.
     public static Texture2D ClipCaptureScreenTexture(int x, int y, int width, int height)
     {
         Texture2D tex = GetLastScreenshotTexture2D();
@@ -290,26 +221,19 @@ public partial class WJUtils
         Color[] src = tex.GetPixels(), dst = new Color[width * height];
         for (int row = 0; row < height; row++)
             Array.Copy(src, (y + row) * tex.width + x, dst, row * width, width);
-        Texture2D clip = new Texture2D(width, height);
-        clip.SetPixels(dst);
-        clip.Apply();
         UnityEngine.Object.Destroy(tex);
-        s_lastCSTexture = clip;
-        return clip;
+        return s_lastCSTexture = NewTexture(width, height, dst);
     }
 
     public static Texture2D GetLastScreenshotTexture2D()
     {
-        if (s_lastCSTexture == null && s_lastCSRender != null)
-        {
-            RenderTexture prev = RenderTexture.active;
-            RenderTexture.active = s_lastCSRender;
-            Texture2D tex = new Texture2D(s_lastCSRender.width, s_lastCSRender.height);
-            tex.ReadPixels(new Rect(0, 0, s_lastCSRender.width, s_lastCSRender.height), 0, 0);
-            tex.Apply();
-            RenderTexture.active = prev;
-            s_lastCSTexture = tex;
-        }
+        RenderTexture rt = s_lastCSRender, prev = RenderTexture.active;
+        if (s_lastCSTexture != null || rt == null) return s_lastCSTexture;
+        RenderTexture.active = rt;
+        s_lastCSTexture = new Texture2D(rt.width, rt.height);
+        s_lastCSTexture.ReadPixels(new Rect(0, 0, rt.width, rt.height), 0, 0);
+        s_lastCSTexture.Apply();
+        RenderTexture.active = prev;
         return s_lastCSTexture;
     }
 
@@ -319,45 +243,25 @@ public partial class WJUtils
         return tex != null && SaveTextureToDisk(tex, path);
     }
 
-    public static string SaveTextureToTemporaryFolderPath(Texture2D texture, string fileName)
+    static string WriteFile(string path, byte[] bytes)
     {
-        string path = Path.Combine(GetTemporaryFolderPath(), string.IsNullOrEmpty(fileName) ? CreateFileName("png") : fileName);
-        return SaveTextureToDisk(texture, path) ? path : null;
-    }
-
-    public static string SaveGifToTemporaryFolderPath(byte[] gif, string fileName)
-    {
-        string path = Path.Combine(GetTemporaryFolderPath(), string.IsNullOrEmpty(fileName) ? CreateFileName("gif") : fileName);
-        return SaveGifToDisk(gif, path) ? path : null;
-    }
-
-    public static bool SaveTextureToDisk(Texture2D texture, string path)
-    {
-        if (texture == null) throw new ArgumentNullException("texture");
-        string dir = Path.GetDirectoryName(Path.GetFullPath(path));
-        Directory.CreateDirectory(dir);
-        File.WriteAllBytes(path, texture.EncodeToPNG());
-        return true;
-    }
-
-    public static bool SaveGifToDisk(byte[] gif, string path)
-    {
-        if (gif == null || gif.Length < 6 || Encoding.ASCII.GetString(gif, 0, 6) != "GIF89a" && Encoding.ASCII.GetString(gif, 0, 6) != "GIF87a")
-            throw new ArgumentException("not GIF data (no GIF87a/GIF89a header)");
         Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-        File.WriteAllBytes(path, gif);
-        return true;
+        File.WriteAllBytes(path, bytes);
+        return path;
     }
 
-    public static void SaveTextureToSystemAlbum(Texture2D texture, OnActionCallbackDelegate callback)
-    {
-        CallAction_Void_Callback(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveTextureToTemporaryFolderPath(texture, null), callback);
-    }
+    static string TempFile(string fileName, string extension) => Path.Combine(GetTemporaryFolderPath(), string.IsNullOrEmpty(fileName) ? CreateFileName(extension) : fileName);
+    static byte[] Png(Texture2D texture) => texture != null ? texture.EncodeToPNG() : throw new ArgumentNullException("texture");
 
-    public static void SaveGifToSystemAlbum(byte[] gif, OnActionCallbackDelegate callback)
-    {
-        CallAction_Void_Callback(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveGifToTemporaryFolderPath(gif, null), callback);
-    }
+    static byte[] Gif(byte[] gif) => gif != null && gif.Length >= 6 && Encoding.ASCII.GetString(gif, 0, 6) is "GIF89a" or "GIF87a"
+        ? gif : throw new ArgumentException("not GIF data (no GIF87a/GIF89a header)");
+
+    public static string SaveTextureToTemporaryFolderPath(Texture2D texture, string fileName) => WriteFile(TempFile(fileName, "png"), Png(texture));
+    public static string SaveGifToTemporaryFolderPath(byte[] gif, string fileName) => WriteFile(TempFile(fileName, "gif"), Gif(gif));
+    public static bool SaveTextureToDisk(Texture2D texture, string path) => WriteFile(path, Png(texture)) != null;
+    public static bool SaveGifToDisk(byte[] gif, string path) => WriteFile(path, Gif(gif)) != null;
+    public static void SaveTextureToSystemAlbum(Texture2D texture, OnActionCallbackDelegate callback) => Ask(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveTextureToTemporaryFolderPath(texture, null), callback);
+    public static void SaveGifToSystemAlbum(byte[] gif, OnActionCallbackDelegate callback) => Ask(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveGifToTemporaryFolderPath(gif, null), callback);
 
     public static void SaveLastScreenshotToSystemAlbum(OnActionCallbackDelegate callback)
     {

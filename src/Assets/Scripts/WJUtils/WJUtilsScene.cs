@@ -1,63 +1,49 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 // Screen and dp units, geometry, maths, and scene helpers.
 public partial class WJUtils
 {
-    static float Dpi() { return Screen.dpi > 0f ? Screen.dpi : 160f; }
+    static float Dpi() => Screen.dpi > 0f ? Screen.dpi : 160f;
+    public static float Dp2Pixel(float dp) => dp * Dpi() / 160f;
+    public static float Pixel2Dp(float pixel) => pixel * 160f / Dpi();
 
-    public static float Dp2Pixel(float dp) { return dp * Dpi() / 160f; }
-    public static float Pixel2Dp(float pixel) { return pixel * 160f / Dpi(); }
-
-    static Camera CameraOrMain(Camera camera)
+    static Camera CameraOrMain(Camera camera, string error = "no camera")
     {
         Camera cam = camera != null ? camera : Camera.main;
-        if (cam == null) throw new InvalidOperationException("no camera");
-        return cam;
+        return cam != null ? cam : throw new InvalidOperationException(error);
     }
 
-    public static Vector2 QueryPositionInScreen(Vector3 worldPosition, Camera camera)
-    {
-        Vector3 p = CameraOrMain(camera).WorldToScreenPoint(worldPosition);
-        return new Vector2(p.x, p.y);
-    }
+    public static Vector2 QueryPositionInScreen(Vector3 worldPosition, Camera camera) => CameraOrMain(camera).WorldToScreenPoint(worldPosition);
+    public static float QueryDistanceInScreen(Vector3 worldA, Vector3 worldB, Camera camera) => Vector2.Distance(QueryPositionInScreen(worldA, camera), QueryPositionInScreen(worldB, camera));
+    static Ray ScreenRay(Vector2 screenPoint, Camera camera) => CameraOrMain(camera).ScreenPointToRay(screenPoint);
 
-    public static float QueryDistanceInScreen(Vector3 worldA, Vector3 worldB, Camera camera)
-    {
-        return Vector2.Distance(QueryPositionInScreen(worldA, camera), QueryPositionInScreen(worldB, camera));
-    }
-
-    // The nearest hit of the ray through the screen point on the layers of layerMask.
     public static bool ScreenPointRaycastClosestPoint(Vector2 screenPoint, Camera camera, int layerMask, out Vector3 point)
     {
-        RaycastHit hit;
-        bool found = Physics.Raycast(CameraOrMain(camera).ScreenPointToRay(new Vector3(screenPoint.x, screenPoint.y, 0f)), out hit, Mathf.Infinity, layerMask);
+        bool found = Physics.Raycast(ScreenRay(screenPoint, camera), out RaycastHit hit, Mathf.Infinity, layerMask);
         point = found ? hit.point : Vector3.zero;
         return found;
     }
 
     static bool HitBelongsTo(Ray ray, float distance, GameObject target)
     {
-        RaycastHit hit;
-        if (target == null || !Physics.Raycast(ray, out hit, distance)) return false;
+        if (target == null || !Physics.Raycast(ray, out RaycastHit hit, distance)) return false;
         Transform t = hit.collider.transform;
         return t == target.transform || t.IsChildOf(target.transform);
     }
 
-    public static bool IsScreenPointHitGameObject(Vector2 screenPoint, GameObject target, Camera camera)
-    {
-        return HitBelongsTo(CameraOrMain(camera).ScreenPointToRay(new Vector3(screenPoint.x, screenPoint.y, 0f)), Mathf.Infinity, target);
-    }
+    public static bool IsScreenPointHitGameObject(Vector2 screenPoint, GameObject target, Camera camera) => HitBelongsTo(ScreenRay(screenPoint, camera), Mathf.Infinity, target);
 
-    // Whether the first thing the camera sees on its way to the world point belongs to target.
+    // Whether the camera's first hit towards the point is target or under it.
     public static bool IsWorldPointHitGameObject(Vector3 worldPoint, GameObject target, Camera camera)
     {
         Vector3 from = CameraOrMain(camera).transform.position, dir = worldPoint - from;
         return dir.sqrMagnitude > 0f && HitBelongsTo(new Ray(from, dir.normalized), dir.magnitude + 0.001f, target);
     }
 
-    // A child (or path) under parent; a root object by name when parent is null.
+    // A child (or path) under parent; a root object when parent is null.
     public static GameObject FindGameObjectByName(GameObject parent, string name)
     {
         if (parent == null) return GameObject.Find(name);
@@ -65,7 +51,6 @@ public partial class WJUtils
         return t != null ? t.gameObject : null;
     }
 
-    // Depth-first search of all descendants, inactive ones included.
     public static GameObject FindGameObjectByNameInAllChildren(GameObject parent, string name)
     {
         if (parent == null) return null;
@@ -86,7 +71,7 @@ public partial class WJUtils
         return parent == null ? go : AddChild(parent, go);
     }
 
-    // Puts child under parent keeping its local position, rotation and scale, on the parent's layer.
+    // Keeps the local transform; takes the parent's layer.
     public static GameObject AddChild(GameObject parent, GameObject child)
     {
         if (parent == null || child == null) throw new ArgumentNullException(parent == null ? "parent" : "child");
@@ -99,14 +84,18 @@ public partial class WJUtils
     {
         Vector3 d = lineEnd - lineStart;
         float len2 = Vector3.Dot(d, d);
-        if (len2 == 0f) return lineStart;
-        return lineStart + d * Mathf.Clamp01(Vector3.Dot(point - lineStart, d) / len2);
+        return len2 == 0f ? lineStart : lineStart + d * Mathf.Clamp01(Vector3.Dot(point - lineStart, d) / len2);
+    }
+
+    static void CheckPolygon(Vector2[] polygon)
+    {
+        if (polygon == null || polygon.Length < 3) throw new ArgumentException("a polygon needs at least 3 points");
     }
 
     // Even-odd rule; points on an edge count as inside.
     public static bool IsPointInPoly(Vector2 point, Vector2[] polygon)
     {
-        if (polygon == null || polygon.Length < 3) throw new ArgumentException("a polygon needs at least 3 points");
+        CheckPolygon(polygon);
         bool inside = false;
         for (int i = 0, j = polygon.Length - 1; i < polygon.Length; j = i++)
         {
@@ -118,14 +107,9 @@ public partial class WJUtils
         return inside;
     }
 
-    // Whether point is within tolerance of the segment a-b.
-    public static bool IsPointOnLine(Vector2 point, Vector2 a, Vector2 b, float tolerance)
-    {
-        Vector3 c = ClosestPointOnLine(a, b, point);
-        return Vector2.Distance(new Vector2(c.x, c.y), point) <= Mathf.Abs(tolerance);
-    }
+    public static bool IsPointOnLine(Vector2 point, Vector2 a, Vector2 b, float tolerance) => Vector2.Distance(ClosestPointOnLine(a, b, point), point) <= Mathf.Abs(tolerance);
 
-    // Intersection of segments a1-a2 and b1-b2; false when they miss or are parallel.
+    // Segments a1-a2 and b1-b2; false when they miss or are parallel.
     public static bool CalcLineIntersection(Vector2 a1, Vector2 a2, Vector2 b1, Vector2 b2, out Vector2 intersection)
     {
         intersection = Vector2.zero;
@@ -139,10 +123,10 @@ public partial class WJUtils
         return true;
     }
 
-    // Drops points closer than tolerance to the previous one and points lying within tolerance of the line through their neighbours.
+    // Drops near-duplicate points, then points within tolerance of the line through their neighbours.
     public static Vector2[] OptimizePolygon(Vector2[] polygon, float tolerance)
     {
-        if (polygon == null || polygon.Length < 3) throw new ArgumentException("a polygon needs at least 3 points");
+        CheckPolygon(polygon);
         List<Vector2> pts = new List<Vector2>();
         foreach (Vector2 p in polygon)
             if (pts.Count == 0 || Vector2.Distance(pts[pts.Count - 1], p) > tolerance) pts.Add(p);
@@ -155,19 +139,13 @@ public partial class WJUtils
             {
                 Vector2 prev = pts[(i + pts.Count - 1) % pts.Count], next = pts[(i + 1) % pts.Count], d = next - prev;
                 float dist = d.magnitude > 0f ? Mathf.Abs(d.x * (pts[i].y - prev.y) - d.y * (pts[i].x - prev.x)) / d.magnitude : Vector2.Distance(pts[i], prev);
-                if (dist <= tolerance)
-                {
-                    pts.RemoveAt(i);
-                    removed = true;
-                    i--;
-                }
+                if (dist <= tolerance) { pts.RemoveAt(i--); removed = true; }
             }
         }
         if (pts.Count < 3) throw new ArgumentException("the polygon collapses to fewer than 3 points");
         return pts.ToArray();
     }
 
-    // Angle in degrees (0..180) between two directions; 0 when one is zero.
     public static float CalcIncludedAngle(Vector3 from, Vector3 to)
     {
         float m = from.magnitude * to.magnitude;
@@ -186,29 +164,22 @@ public partial class WJUtils
 
     public static float Clamp(float value, float min, float max)
     {
-        if (min > max) { float t = min; min = max; max = t; }
+        if (min > max) (min, max) = (max, min);
         return value < min ? min : value > max ? max : value;
     }
 
-    static float[] s_sinTable;
+    static readonly float[] s_sinTable = Enumerable.Range(0, 3600).Select(i => (float)Math.Sin(i * Math.PI / 1800.0)).ToArray();
 
-    // Sine of an angle in degrees from a table of tenth-degree steps.
+    // Degrees, from a table of tenth-degree steps.
     public static float HighPerformanceSin(float degrees)
     {
-        if (s_sinTable == null)
-        {
-            float[] table = new float[3600];
-            for (int i = 0; i < table.Length; i++) table[i] = (float)Math.Sin(i * Math.PI / 1800.0);
-            s_sinTable = table;
-        }
         int index = (int)Math.Round(degrees * 10.0) % 3600;
         return s_sinTable[index < 0 ? index + 3600 : index];
     }
 
-    public static float HighPerformanceCos(float degrees) { return HighPerformanceSin(degrees + 90f); }
-    public static float Sqrt(float value) { return value <= 0f ? 0f : (float)Math.Sqrt(value); }
+    public static float HighPerformanceCos(float degrees) => HighPerformanceSin(degrees + 90f);
+    public static float Sqrt(float value) => value <= 0f ? 0f : (float)Math.Sqrt(value);
 
-    // Fully saturated, full-value colour of a hue in degrees.
     public static Color Hue2RGB(float hue)
     {
         float h = ((hue % 360f) + 360f) % 360f / 60f, x = 1f - Mathf.Abs(h % 2f - 1f);
@@ -233,23 +204,22 @@ public partial class WJUtils
         return h < 0f ? h + 360f : h;
     }
 
-    // Layer mask of the named layers.
+    static int Layer(string name)
+    {
+        int layer = LayerMask.NameToLayer(name);
+        return layer >= 0 ? layer : throw new ArgumentException("no layer named '" + name + "'");
+    }
+
     public static int CalcLayer(params string[] layerNames)
     {
         int mask = 0;
-        foreach (string name in layerNames ?? new string[0])
-        {
-            int layer = LayerMask.NameToLayer(name);
-            if (layer < 0) throw new ArgumentException("no layer named '" + name + "'");
-            mask |= 1 << layer;
-        }
+        foreach (string name in layerNames ?? new string[0]) mask |= 1 << Layer(name);
         return mask;
     }
 
     public static void SetAllRenderersLayer(GameObject go, string layerName)
     {
-        int layer = LayerMask.NameToLayer(layerName);
-        if (layer < 0) throw new ArgumentException("no layer named '" + layerName + "'");
+        int layer = Layer(layerName);
         foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true)) r.gameObject.layer = layer;
     }
 
@@ -261,7 +231,7 @@ public partial class WJUtils
             foreach (Material m in r.materials) m.shader = shader;
     }
 
-    // Merges the meshes under source into one mesh in target's space and gives it to target's MeshCollider.
+    // The meshes under source, merged in target's space, as target's MeshCollider.
     public static MeshCollider CombineMeshCollidersToTarget(GameObject source, GameObject target)
     {
         if (source == null || target == null) throw new ArgumentNullException(source == null ? "source" : "target");
@@ -277,8 +247,7 @@ public partial class WJUtils
             foreach (Vector3 v in mesh.vertices) vertices.Add(m.MultiplyPoint3x4(v));
             foreach (int i in mesh.triangles) triangles.Add(start + i);
         }
-        Mesh combined = new Mesh();
-        combined.name = source.name + "_combined";
+        Mesh combined = new Mesh { name = source.name + "_combined" };
         combined.SetVertices(vertices);
         combined.triangles = triangles.ToArray();
         combined.RecalculateBounds();

@@ -578,6 +578,17 @@ namespace XLua
             return __gen_ret;
         }
         
+        public void __Gen_Delegate_Imp44(PaintVat p0)
+        {
+            RealStatePtr L = luaEnv.rawL;
+            int errFunc = Lua.pcall_prepare(L, errorFuncRef, luaReference);
+            ObjectTranslator translator = luaEnv.translator;
+            translator.Push(L, p0);
+                
+            PCall(L, 1, 0, errFunc);
+            Lua.lua_settop(L, errFunc - 1);
+        }
+        
         static DelegateBridgeExtensions()
         {
             Gen_Flag = true;
@@ -594,6 +605,11 @@ namespace XLua
             if (type == typeof(PaintVat.HitCastDelegate))
             {
                 return new PaintVat.HitCastDelegate(__Gen_Delegate_Imp1);
+            }
+            
+            if (type == typeof(UnityEngine.Events.UnityAction<PaintVat>))
+            {
+                return new UnityEngine.Events.UnityAction<PaintVat>(__Gen_Delegate_Imp44);
             }
             
             

@@ -3,7 +3,6 @@ using XLua;
 using LuaAPI = XLua.LuaDLL.Lua;
 using RealStatePtr = System.IntPtr;
 
-
 namespace XLua.CSObjectWrap
 {
     using Utils = XLua.Utils;
@@ -12,8 +11,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int __CreateInstance(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 if (LuaAPI.lua_gettop(L) == 1)
                 {
@@ -21,9 +19,7 @@ namespace XLua.CSObjectWrap
                     translator.Push(L, gen_ret);
                     return 1;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils constructor!");
@@ -32,13 +28,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Start_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.Start(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -46,14 +39,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetTorvilorNativeAndroidVersion_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                int _ruleVersion = LuaAPI.xlua_tointeger(L, 1);
-                WJUtils.SetTorvilorNativeAndroidVersion( _ruleVersion );
+            try {
+                WJUtils.SetTorvilorNativeAndroidVersion( LuaAPI.xlua_tointeger(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -61,14 +50,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsUseNewAndroidAdRule_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsUseNewAndroidAdRule(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -76,13 +62,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CheckIapPurchaseFinish_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.CheckIapPurchaseFinish(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -90,14 +73,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsFirstRunAfterInstall_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsFirstRunAfterInstall(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -105,14 +85,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetSystemYMDHMS_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetSystemYMDHMS(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -120,14 +97,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetSystemYMD_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetSystemYMD(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -135,16 +109,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_RandomInt_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _min = LuaAPI.xlua_tointeger(L, 1);
                 int _max = LuaAPI.xlua_tointeger(L, 2);
                 int gen_ret = WJUtils.RandomInt( _min, _max );
                 LuaAPI.xlua_pushinteger(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -152,16 +123,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CanClick_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _key = LuaAPI.lua_tostring(L, 1);
                 float _interval = (float)LuaAPI.lua_tonumber(L, 2);
                 bool gen_ret = WJUtils.CanClick( _key, _interval );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -169,14 +137,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_OpenURL_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _url = LuaAPI.lua_tostring(L, 1);
-                WJUtils.OpenURL( _url );
+            try {
+                WJUtils.OpenURL( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -184,16 +148,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SendEMail_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _address = LuaAPI.lua_tostring(L, 1);
                 string _subject = LuaAPI.lua_tostring(L, 2);
                 string _body = LuaAPI.lua_tostring(L, 3);
                 WJUtils.SendEMail( _address, _subject, _body );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -201,15 +162,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_FacebookUploadPhoto_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _filePath = LuaAPI.lua_tostring(L, 1);
                 string _message = LuaAPI.lua_tostring(L, 2);
                 WJUtils.FacebookUploadPhoto( _filePath, _message );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -217,15 +175,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SharePhoto_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _filePath = LuaAPI.lua_tostring(L, 1);
                 string _message = LuaAPI.lua_tostring(L, 2);
                 WJUtils.SharePhoto( _filePath, _message );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -233,17 +188,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_RichSharePhoto_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _filePath = LuaAPI.lua_tostring(L, 1);
                 string _title = LuaAPI.lua_tostring(L, 2);
                 string _message = LuaAPI.lua_tostring(L, 3);
                 string _url = LuaAPI.lua_tostring(L, 4);
                 WJUtils.RichSharePhoto( _filePath, _title, _message, _url );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -251,16 +203,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ParsePositionString_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _text = LuaAPI.lua_tostring(L, 1);
                 UnityEngine.Vector3 gen_ret = WJUtils.ParsePositionString( _text );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -268,16 +217,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ParseVector3String_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _text = LuaAPI.lua_tostring(L, 1);
                 UnityEngine.Vector3 gen_ret = WJUtils.ParseVector3String( _text );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -285,16 +231,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ParseVector2String_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _text = LuaAPI.lua_tostring(L, 1);
                 UnityEngine.Vector2 gen_ret = WJUtils.ParseVector2String( _text );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -302,14 +245,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetThisAppVerName_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetThisAppVerName(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -317,15 +257,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Dp2Pixel_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                float _dp = (float)LuaAPI.lua_tonumber(L, 1);
-                float gen_ret = WJUtils.Dp2Pixel( _dp );
+            try {
+                float gen_ret = WJUtils.Dp2Pixel( (float)LuaAPI.lua_tonumber(L, 1) );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -333,15 +269,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Pixel2Dp_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                float _pixel = (float)LuaAPI.lua_tonumber(L, 1);
-                float gen_ret = WJUtils.Pixel2Dp( _pixel );
+            try {
+                float gen_ret = WJUtils.Pixel2Dp( (float)LuaAPI.lua_tonumber(L, 1) );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -349,17 +281,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_QueryPositionInScreen_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector3 _worldPosition;translator.Get(L, 1, out _worldPosition);
                 UnityEngine.Camera _camera = (UnityEngine.Camera)translator.GetObject(L, 2, typeof(UnityEngine.Camera));
                 UnityEngine.Vector2 gen_ret = WJUtils.QueryPositionInScreen( _worldPosition, _camera );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -367,8 +296,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_QueryDistanceInScreen_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector3 _worldA;translator.Get(L, 1, out _worldA);
                 UnityEngine.Vector3 _worldB;translator.Get(L, 2, out _worldB);
@@ -376,9 +304,7 @@ namespace XLua.CSObjectWrap
                 float gen_ret = WJUtils.QueryDistanceInScreen( _worldA, _worldB, _camera );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -386,8 +312,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ScreenPointRaycastClosestPoint_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2 _screenPoint;translator.Get(L, 1, out _screenPoint);
                 UnityEngine.Camera _camera = (UnityEngine.Camera)translator.GetObject(L, 2, typeof(UnityEngine.Camera));
@@ -397,9 +322,7 @@ namespace XLua.CSObjectWrap
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 translator.PushAny(L, _point);
                 return 2;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -407,8 +330,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsScreenPointHitGameObject_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2 _screenPoint;translator.Get(L, 1, out _screenPoint);
                 UnityEngine.GameObject _target = (UnityEngine.GameObject)translator.GetObject(L, 2, typeof(UnityEngine.GameObject));
@@ -416,9 +338,7 @@ namespace XLua.CSObjectWrap
                 bool gen_ret = WJUtils.IsScreenPointHitGameObject( _screenPoint, _target, _camera );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -426,8 +346,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsWorldPointHitGameObject_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector3 _worldPoint;translator.Get(L, 1, out _worldPoint);
                 UnityEngine.GameObject _target = (UnityEngine.GameObject)translator.GetObject(L, 2, typeof(UnityEngine.GameObject));
@@ -435,9 +354,7 @@ namespace XLua.CSObjectWrap
                 bool gen_ret = WJUtils.IsWorldPointHitGameObject( _worldPoint, _target, _camera );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -445,17 +362,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_FindGameObjectByName_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _parent = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 string _name = LuaAPI.lua_tostring(L, 2);
                 UnityEngine.GameObject gen_ret = WJUtils.FindGameObjectByName( _parent, _name );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -463,17 +377,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_FindGameObjectByNameInAllChildren_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _parent = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 string _name = LuaAPI.lua_tostring(L, 2);
                 UnityEngine.GameObject gen_ret = WJUtils.FindGameObjectByNameInAllChildren( _parent, _name );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -481,17 +392,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_InstantiatePrefab_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _prefab = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 UnityEngine.GameObject _parent = (UnityEngine.GameObject)translator.GetObject(L, 2, typeof(UnityEngine.GameObject));
                 UnityEngine.GameObject gen_ret = WJUtils.InstantiatePrefab( _prefab, _parent );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -499,17 +407,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_AddChild_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _parent = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 UnityEngine.GameObject _child = (UnityEngine.GameObject)translator.GetObject(L, 2, typeof(UnityEngine.GameObject));
                 UnityEngine.GameObject gen_ret = WJUtils.AddChild( _parent, _child );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -517,16 +422,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CreateAnsi_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _text = LuaAPI.lua_tostring(L, 1);
                 System.IntPtr gen_ret = WJUtils.CreateAnsi( _text );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -534,15 +436,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReleaseAnsi_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 System.IntPtr _ptr;translator.Get(L, 1, out _ptr);
                 WJUtils.ReleaseAnsi( _ptr );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -550,16 +449,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_AnsiToStr_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 System.IntPtr _ptr;translator.Get(L, 1, out _ptr);
                 string gen_ret = WJUtils.AnsiToStr( _ptr );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -567,15 +463,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CallAction_Void_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _action = LuaAPI.xlua_tointeger(L, 1);
                 string _param = LuaAPI.lua_tostring(L, 2);
                 WJUtils.CallAction_Void( _action, _param );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -583,17 +476,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CallAction_Void_Callback_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int _action = LuaAPI.xlua_tointeger(L, 1);
                 string _param = LuaAPI.lua_tostring(L, 2);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 3);
                 WJUtils.CallAction_Void_Callback( _action, _param, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -601,16 +491,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CallAction_Retstr_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _action = LuaAPI.xlua_tointeger(L, 1);
                 string _param = LuaAPI.lua_tostring(L, 2);
                 string gen_ret = WJUtils.CallAction_Retstr( _action, _param );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -618,15 +505,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_InvokeMoreGameEvent_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _action = LuaAPI.xlua_tointeger(L, 1);
                 string _param = LuaAPI.lua_tostring(L, 2);
                 WJUtils.InvokeMoreGameEvent( _action, _param );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -634,14 +518,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Native_Callback_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _message = LuaAPI.lua_tostring(L, 1);
-                WJUtils.Native_Callback( _message );
+            try {
+                WJUtils.Native_Callback( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -649,16 +529,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Broadcast_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _action = LuaAPI.xlua_tointeger(L, 1);
                 string _result = LuaAPI.lua_tostring(L, 2);
                 string _param = LuaAPI.lua_tostring(L, 3);
                 WJUtils.Broadcast( _action, _result, _param );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -666,15 +543,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CheckSubscriptionActive_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _iapId = LuaAPI.lua_tostring(L, 1);
-                bool gen_ret = WJUtils.CheckSubscriptionActive( _iapId );
+            try {
+                bool gen_ret = WJUtils.CheckSubscriptionActive( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -682,16 +555,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_InAppPurchase_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _iapId = LuaAPI.lua_tostring(L, 1);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 2);
                 WJUtils.InAppPurchase( _iapId, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -699,15 +569,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_InAppRestore_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 1);
                 WJUtils.InAppRestore( _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -715,15 +582,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetInAppPurchased_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _iapId = LuaAPI.lua_tostring(L, 1);
                 bool _purchased = LuaAPI.lua_toboolean(L, 2);
                 WJUtils.SetInAppPurchased( _iapId, _purchased );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -731,15 +595,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsInAppPurchased_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _iapId = LuaAPI.lua_tostring(L, 1);
-                bool gen_ret = WJUtils.IsInAppPurchased( _iapId );
+            try {
+                bool gen_ret = WJUtils.IsInAppPurchased( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -747,14 +607,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetIapDisabled_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                bool _disabled = LuaAPI.lua_toboolean(L, 1);
-                WJUtils.SetIapDisabled( _disabled );
+            try {
+                WJUtils.SetIapDisabled( LuaAPI.lua_toboolean(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -762,14 +618,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsIapDisabled_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsIapDisabled(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -777,15 +630,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetProductPriceByIapId_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _iapId = LuaAPI.lua_tostring(L, 1);
-                string gen_ret = WJUtils.GetProductPriceByIapId( _iapId );
+            try {
+                string gen_ret = WJUtils.GetProductPriceByIapId( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -793,16 +642,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetProductInfoList_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _iapIds = LuaAPI.lua_tostring(L, 1);
                 System.Collections.Generic.Dictionary<string, string> gen_ret = WJUtils.GetProductInfoList( _iapIds );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -810,17 +656,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowMessageBox_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _title = LuaAPI.lua_tostring(L, 1);
                 string _message = LuaAPI.lua_tostring(L, 2);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 3);
                 WJUtils.ShowMessageBox( _title, _message, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -828,8 +671,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowMessageBoxYesNo_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _title = LuaAPI.lua_tostring(L, 1);
                 string _message = LuaAPI.lua_tostring(L, 2);
@@ -838,9 +680,7 @@ namespace XLua.CSObjectWrap
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 5);
                 WJUtils.ShowMessageBoxYesNo( _title, _message, _yes, _no, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -848,17 +688,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CreateFileList_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _folder = LuaAPI.lua_tostring(L, 1);
                 string _extension = LuaAPI.lua_tostring(L, 2);
                 System.Collections.Generic.List<string> gen_ret = WJUtils.CreateFileList( _folder, _extension );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -866,15 +703,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CreateFileName_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _extension = LuaAPI.lua_tostring(L, 1);
-                string gen_ret = WJUtils.CreateFileName( _extension );
+            try {
+                string gen_ret = WJUtils.CreateFileName( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -882,14 +715,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetWritableFolderPath_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetWritableFolderPath(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -897,14 +727,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetTemporaryFolderPath_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetTemporaryFolderPath(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -912,14 +739,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetCachesFolderPath_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetCachesFolderPath(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -927,15 +751,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadFileAllText_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _path = LuaAPI.lua_tostring(L, 1);
-                string gen_ret = WJUtils.ReadFileAllText( _path );
+            try {
+                string gen_ret = WJUtils.ReadFileAllText( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -943,15 +763,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadStreamingAssetsFileAllText_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _relativePath = LuaAPI.lua_tostring(L, 1);
-                string gen_ret = WJUtils.ReadStreamingAssetsFileAllText( _relativePath );
+            try {
+                string gen_ret = WJUtils.ReadStreamingAssetsFileAllText( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -959,16 +775,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadStreamingAssetsPlist_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _relativePath = LuaAPI.lua_tostring(L, 1);
                 System.Collections.Generic.Dictionary<string, object> gen_ret = WJUtils.ReadStreamingAssetsPlist( _relativePath );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -976,16 +789,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadStreamingAssetsPlistArray_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _relativePath = LuaAPI.lua_tostring(L, 1);
                 System.Collections.Generic.List<object> gen_ret = WJUtils.ReadStreamingAssetsPlistArray( _relativePath );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -993,8 +803,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_AppendWatermarkTemplate_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Texture2D _source = (UnityEngine.Texture2D)translator.GetObject(L, 1, typeof(UnityEngine.Texture2D));
                 UnityEngine.Texture2D _watermark = (UnityEngine.Texture2D)translator.GetObject(L, 2, typeof(UnityEngine.Texture2D));
@@ -1002,9 +811,7 @@ namespace XLua.CSObjectWrap
                 UnityEngine.Texture2D gen_ret = WJUtils.AppendWatermarkTemplate( _source, _watermark, _onOver );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1012,16 +819,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CaptureScreen_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Camera _camera = (UnityEngine.Camera)translator.GetObject(L, 1, typeof(UnityEngine.Camera));
                 UnityEngine.RenderTexture gen_ret = WJUtils.CaptureScreen( _camera );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1029,16 +833,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CaptureScreenFromFile_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _fileName = LuaAPI.lua_tostring(L, 1);
                 UnityEngine.Texture2D gen_ret = WJUtils.CaptureScreenFromFile( _fileName );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1046,8 +847,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ClipCaptureScreenTexture_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int _x = LuaAPI.xlua_tointeger(L, 1);
                 int _y = LuaAPI.xlua_tointeger(L, 2);
@@ -1056,9 +856,7 @@ namespace XLua.CSObjectWrap
                 UnityEngine.Texture2D gen_ret = WJUtils.ClipCaptureScreenTexture( _x, _y, _width, _height );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1066,15 +864,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetLastScreenshotTexture2D_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Texture2D gen_ret = WJUtils.GetLastScreenshotTexture2D(  );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1082,15 +877,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveLastScreenshot_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _path = LuaAPI.lua_tostring(L, 1);
-                bool gen_ret = WJUtils.SaveLastScreenshot( _path );
+            try {
+                bool gen_ret = WJUtils.SaveLastScreenshot( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1098,17 +889,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveTextureToTemporaryFolderPath_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Texture2D _texture = (UnityEngine.Texture2D)translator.GetObject(L, 1, typeof(UnityEngine.Texture2D));
                 string _fileName = LuaAPI.lua_tostring(L, 2);
                 string gen_ret = WJUtils.SaveTextureToTemporaryFolderPath( _texture, _fileName );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1116,16 +904,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveGifToTemporaryFolderPath_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 byte[] _gif = LuaAPI.lua_tobytes(L, 1);
                 string _fileName = LuaAPI.lua_tostring(L, 2);
                 string gen_ret = WJUtils.SaveGifToTemporaryFolderPath( _gif, _fileName );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1133,17 +918,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveTextureToDisk_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Texture2D _texture = (UnityEngine.Texture2D)translator.GetObject(L, 1, typeof(UnityEngine.Texture2D));
                 string _path = LuaAPI.lua_tostring(L, 2);
                 bool gen_ret = WJUtils.SaveTextureToDisk( _texture, _path );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1151,16 +933,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveGifToDisk_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 byte[] _gif = LuaAPI.lua_tobytes(L, 1);
                 string _path = LuaAPI.lua_tostring(L, 2);
                 bool gen_ret = WJUtils.SaveGifToDisk( _gif, _path );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1168,16 +947,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveTextureToSystemAlbum_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Texture2D _texture = (UnityEngine.Texture2D)translator.GetObject(L, 1, typeof(UnityEngine.Texture2D));
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 2);
                 WJUtils.SaveTextureToSystemAlbum( _texture, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1185,16 +961,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveGifToSystemAlbum_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 byte[] _gif = LuaAPI.lua_tobytes(L, 1);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 2);
                 WJUtils.SaveGifToSystemAlbum( _gif, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1202,15 +975,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SaveLastScreenshotToSystemAlbum_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 1);
                 WJUtils.SaveLastScreenshotToSystemAlbum( _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1218,13 +988,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReleaseLastScreenshot_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ReleaseLastScreenshot(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1232,16 +999,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowAds_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 char _adSize = (char)LuaAPI.xlua_tointeger(L, 1);
                 int _posX = LuaAPI.xlua_tointeger(L, 2);
                 int _posY = LuaAPI.xlua_tointeger(L, 3);
                 WJUtils.ShowAds( _adSize, _posX, _posY );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1249,13 +1013,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_HideAds_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.HideAds(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1263,13 +1024,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_RemoveAds_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.RemoveAds(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1277,14 +1035,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsAdsVisible_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsAdsVisible(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1292,14 +1047,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsAdsReallyVisible_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsAdsReallyVisible(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1307,14 +1059,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsAdsRemoved_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsAdsRemoved(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1322,14 +1071,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetAdsRemoved_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                bool _removed = LuaAPI.lua_toboolean(L, 1);
-                WJUtils.SetAdsRemoved( _removed );
+            try {
+                WJUtils.SetAdsRemoved( LuaAPI.lua_toboolean(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1337,15 +1082,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetAdsRealSize_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2 gen_ret = WJUtils.GetAdsRealSize(  );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1353,13 +1095,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_PrepareAdsFullScreen_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.PrepareAdsFullScreen(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1367,14 +1106,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowAdsFullScreen_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.ShowAdsFullScreen(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1382,14 +1118,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsInterstitialReady_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsInterstitialReady(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1397,14 +1130,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowChartboost_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _location = LuaAPI.lua_tostring(L, 1);
-                WJUtils.ShowChartboost( _location );
+            try {
+                WJUtils.ShowChartboost( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1412,13 +1141,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowChartboostOnPlayButton_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ShowChartboostOnPlayButton(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1426,14 +1152,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ChartboostParentControlPass_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                bool _passed = LuaAPI.lua_toboolean(L, 1);
-                WJUtils.ChartboostParentControlPass( _passed );
+            try {
+                WJUtils.ChartboostParentControlPass( LuaAPI.lua_toboolean(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1441,17 +1163,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowFeedList_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _x = LuaAPI.xlua_tointeger(L, 1);
                 int _y = LuaAPI.xlua_tointeger(L, 2);
                 int _width = LuaAPI.xlua_tointeger(L, 3);
                 int _height = LuaAPI.xlua_tointeger(L, 4);
                 WJUtils.ShowFeedList( _x, _y, _width, _height );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1459,13 +1178,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_HideFeedList_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.HideFeedList(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1473,13 +1189,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowMoreGame_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ShowMoreGame(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1487,13 +1200,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_HideMoreGame_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.HideMoreGame(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1501,14 +1211,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_InitPromote_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _jsonData = LuaAPI.lua_tostring(L, 1);
-                WJUtils.InitPromote( _jsonData );
+            try {
+                WJUtils.InitPromote( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1516,13 +1222,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowPromoteInter_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ShowPromoteInter(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1530,16 +1233,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowMoreGameButton_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int _posX = LuaAPI.xlua_tointeger(L, 1);
                 int _posY = LuaAPI.xlua_tointeger(L, 2);
                 char _textColor = (char)LuaAPI.xlua_tointeger(L, 3);
                 WJUtils.ShowMoreGameButton( _posX, _posY, _textColor );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1547,17 +1247,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadDictStringByKeys_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 object _dict = (object)translator.GetObject(L, 1, typeof(object));
                 string[] _keys = (string[])translator.GetParams<string>(L, 2);
                 string gen_ret = WJUtils.ReadDictStringByKeys( _dict, _keys );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1565,17 +1262,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadDictFloatByKeys_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 object _dict = (object)translator.GetObject(L, 1, typeof(object));
                 string[] _keys = (string[])translator.GetParams<string>(L, 2);
                 float gen_ret = WJUtils.ReadDictFloatByKeys( _dict, _keys );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1583,17 +1277,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ReadDictIntByKeys_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 object _dict = (object)translator.GetObject(L, 1, typeof(object));
                 string[] _keys = (string[])translator.GetParams<string>(L, 2);
                 int gen_ret = WJUtils.ReadDictIntByKeys( _dict, _keys );
                 LuaAPI.xlua_pushinteger(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1601,15 +1292,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GameCenterLogin_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 1);
                 WJUtils.GameCenterLogin( _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1617,14 +1305,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GameCenterShowLeaderBoard_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _leaderboardId = LuaAPI.lua_tostring(L, 1);
-                WJUtils.GameCenterShowLeaderBoard( _leaderboardId );
+            try {
+                WJUtils.GameCenterShowLeaderBoard( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1632,13 +1316,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GameCenterShowAchievement_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.GameCenterShowAchievement(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1646,15 +1327,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GameCenterSubmitScore_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _leaderboardId = LuaAPI.lua_tostring(L, 1);
                 int _score = LuaAPI.xlua_tointeger(L, 2);
                 WJUtils.GameCenterSubmitScore( _leaderboardId, _score );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1662,15 +1340,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GameCenterSubmitAchievement_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _achievementId = LuaAPI.lua_tostring(L, 1);
                 float _percent = (float)LuaAPI.lua_tonumber(L, 2);
                 WJUtils.GameCenterSubmitAchievement( _achievementId, _percent );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1678,15 +1353,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsGetFreeUnlocked_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _lockKey = LuaAPI.lua_tostring(L, 1);
-                bool gen_ret = WJUtils.IsGetFreeUnlocked( _lockKey );
+            try {
+                bool gen_ret = WJUtils.IsGetFreeUnlocked( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1694,14 +1365,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetGetFreeUnlocked_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _lockKey = LuaAPI.lua_tostring(L, 1);
-                WJUtils.SetGetFreeUnlocked( _lockKey );
+            try {
+                WJUtils.SetGetFreeUnlocked( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1709,13 +1376,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ClearGetFreeUnlocked_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ClearGetFreeUnlocked(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1723,14 +1387,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsGetFreeRewardVideoReady_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsGetFreeRewardVideoReady(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1738,14 +1399,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_PlayGetFreeRewardVideo_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _lockKey = LuaAPI.lua_tostring(L, 1);
-                WJUtils.PlayGetFreeRewardVideo( _lockKey );
+            try {
+                WJUtils.PlayGetFreeRewardVideo( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1753,14 +1410,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetLastRewardVideoLockKey_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetLastRewardVideoLockKey(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1768,14 +1422,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetUseReplacementInterstitial_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                bool _use = LuaAPI.lua_toboolean(L, 1);
-                WJUtils.SetUseReplacementInterstitial( _use );
+            try {
+                WJUtils.SetUseReplacementInterstitial( LuaAPI.lua_toboolean(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1783,16 +1433,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_QueryAllFilePaths_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _folder = LuaAPI.lua_tostring(L, 1);
                 string[] gen_ret = WJUtils.QueryAllFilePaths( _folder );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1800,15 +1447,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CheckAvailableSpace_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                float _megabytes = (float)LuaAPI.lua_tonumber(L, 1);
-                bool gen_ret = WJUtils.CheckAvailableSpace( _megabytes );
+            try {
+                bool gen_ret = WJUtils.CheckAvailableSpace( (float)LuaAPI.lua_tonumber(L, 1) );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1816,8 +1459,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ClosestPointOnLine_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector3 _lineStart;translator.Get(L, 1, out _lineStart);
                 UnityEngine.Vector3 _lineEnd;translator.Get(L, 2, out _lineEnd);
@@ -1825,9 +1467,7 @@ namespace XLua.CSObjectWrap
                 UnityEngine.Vector3 gen_ret = WJUtils.ClosestPointOnLine( _lineStart, _lineEnd, _point );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1835,17 +1475,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsPointInPoly_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2 _point;translator.Get(L, 1, out _point);
                 UnityEngine.Vector2[] _polygon = (UnityEngine.Vector2[])translator.GetObject(L, 2, typeof(UnityEngine.Vector2[]));
                 bool gen_ret = WJUtils.IsPointInPoly( _point, _polygon );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1853,8 +1490,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsPointOnLine_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2 _point;translator.Get(L, 1, out _point);
                 UnityEngine.Vector2 _a;translator.Get(L, 2, out _a);
@@ -1863,9 +1499,7 @@ namespace XLua.CSObjectWrap
                 bool gen_ret = WJUtils.IsPointOnLine( _point, _a, _b, _tolerance );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1873,8 +1507,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CalcLineIntersection_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2 _a1;translator.Get(L, 1, out _a1);
                 UnityEngine.Vector2 _a2;translator.Get(L, 2, out _a2);
@@ -1885,9 +1518,7 @@ namespace XLua.CSObjectWrap
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 translator.PushAny(L, _intersection);
                 return 2;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1895,17 +1526,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_OptimizePolygon_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector2[] _polygon = (UnityEngine.Vector2[])translator.GetObject(L, 1, typeof(UnityEngine.Vector2[]));
                 float _tolerance = (float)LuaAPI.lua_tonumber(L, 2);
                 UnityEngine.Vector2[] gen_ret = WJUtils.OptimizePolygon( _polygon, _tolerance );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1913,17 +1541,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CalcIncludedAngle_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Vector3 _from;translator.Get(L, 1, out _from);
                 UnityEngine.Vector3 _to;translator.Get(L, 2, out _to);
                 float gen_ret = WJUtils.CalcIncludedAngle( _from, _to );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1931,16 +1556,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CalcGamaObjectBoundsInWorld_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _go = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 UnityEngine.Bounds gen_ret = WJUtils.CalcGamaObjectBoundsInWorld( _go );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1948,17 +1570,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Clamp_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 float _value = (float)LuaAPI.lua_tonumber(L, 1);
                 float _min = (float)LuaAPI.lua_tonumber(L, 2);
                 float _max = (float)LuaAPI.lua_tonumber(L, 3);
                 float gen_ret = WJUtils.Clamp( _value, _min, _max );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1966,15 +1585,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_HighPerformanceSin_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                float _degrees = (float)LuaAPI.lua_tonumber(L, 1);
-                float gen_ret = WJUtils.HighPerformanceSin( _degrees );
+            try {
+                float gen_ret = WJUtils.HighPerformanceSin( (float)LuaAPI.lua_tonumber(L, 1) );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1982,15 +1597,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_HighPerformanceCos_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                float _degrees = (float)LuaAPI.lua_tonumber(L, 1);
-                float gen_ret = WJUtils.HighPerformanceCos( _degrees );
+            try {
+                float gen_ret = WJUtils.HighPerformanceCos( (float)LuaAPI.lua_tonumber(L, 1) );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -1998,15 +1609,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Sqrt_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                float _value = (float)LuaAPI.lua_tonumber(L, 1);
-                float gen_ret = WJUtils.Sqrt( _value );
+            try {
+                float gen_ret = WJUtils.Sqrt( (float)LuaAPI.lua_tonumber(L, 1) );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2014,16 +1621,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Hue2RGB_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 float _hue = (float)LuaAPI.lua_tonumber(L, 1);
                 UnityEngine.Color gen_ret = WJUtils.Hue2RGB( _hue );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2031,16 +1635,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_RGB2Hue_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.Color _c;translator.Get(L, 1, out _c);
                 float gen_ret = WJUtils.RGB2Hue( _c );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2048,16 +1649,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CalcLayer_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string[] _layerNames = (string[])translator.GetParams<string>(L, 1);
                 int gen_ret = WJUtils.CalcLayer( _layerNames );
                 LuaAPI.xlua_pushinteger(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2065,16 +1663,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetAllRenderersLayer_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _go = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 string _layerName = LuaAPI.lua_tostring(L, 2);
                 WJUtils.SetAllRenderersLayer( _go, _layerName );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2082,16 +1677,13 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_SetShader_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _go = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 string _shaderName = LuaAPI.lua_tostring(L, 2);
                 WJUtils.SetShader( _go, _shaderName );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2099,17 +1691,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CombineMeshCollidersToTarget_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 UnityEngine.GameObject _source = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
                 UnityEngine.GameObject _target = (UnityEngine.GameObject)translator.GetObject(L, 2, typeof(UnityEngine.GameObject));
                 UnityEngine.MeshCollider gen_ret = WJUtils.CombineMeshCollidersToTarget( _source, _target );
                 translator.PushAny(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2117,17 +1706,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowAwardDialog_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 string _title = LuaAPI.lua_tostring(L, 1);
                 string _message = LuaAPI.lua_tostring(L, 2);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 3);
                 WJUtils.ShowAwardDialog( _title, _message, _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2135,15 +1721,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowForParentDialog_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnActionCallbackDelegate _callback = translator.GetDelegate<WJUtils.OnActionCallbackDelegate>(L, 1);
                 WJUtils.ShowForParentDialog( _callback );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2151,14 +1734,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsNetworkAvailable_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsNetworkAvailable(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2166,14 +1746,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsWifiNetworkAvailable_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsWifiNetworkAvailable(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2181,15 +1758,12 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_UmengEvent_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string _eventId = LuaAPI.lua_tostring(L, 1);
                 string _value = LuaAPI.lua_tostring(L, 2);
                 WJUtils.UmengEvent( _eventId, _value );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2197,13 +1771,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_LateUpdate_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.LateUpdate(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2211,15 +1782,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_Md5_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _text = LuaAPI.lua_tostring(L, 1);
-                string gen_ret = WJUtils.Md5( _text );
+            try {
+                string gen_ret = WJUtils.Md5( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2227,14 +1794,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_OpenHuaWeiGiftCode_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _code = LuaAPI.lua_tostring(L, 1);
-                WJUtils.OpenHuaWeiGiftCode( _code );
+            try {
+                WJUtils.OpenHuaWeiGiftCode( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2242,13 +1805,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowHuaweiSignInButton_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ShowHuaweiSignInButton(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2256,13 +1816,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_HideHuaweiSignInButton_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.HideHuaweiSignInButton(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2270,14 +1827,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetOnOfferwallCallbackInvokeListCount_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 int gen_ret = WJUtils.GetOnOfferwallCallbackInvokeListCount(  );
                 LuaAPI.xlua_pushinteger(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2285,14 +1839,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsOfferwallReady_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsOfferwallReady(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2300,13 +1851,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_ShowOfferwall_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.ShowOfferwall(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2314,13 +1862,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CheckOfferwallRewardOnStartup_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.CheckOfferwallRewardOnStartup(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2328,14 +1873,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_setGDPRAdsConsent_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                bool _consent = LuaAPI.lua_toboolean(L, 1);
-                WJUtils.setGDPRAdsConsent( _consent );
+            try {
+                WJUtils.setGDPRAdsConsent( LuaAPI.lua_toboolean(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2343,14 +1884,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetGDPRAdsConsent_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.GetGDPRAdsConsent(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2358,14 +1896,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_PlayUIImpactFeedback_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                int _style = LuaAPI.xlua_tointeger(L, 1);
-                WJUtils.PlayUIImpactFeedback( _style );
+            try {
+                WJUtils.PlayUIImpactFeedback( LuaAPI.xlua_tointeger(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2373,15 +1907,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_CheckPermission_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _permission = LuaAPI.lua_tostring(L, 1);
-                bool gen_ret = WJUtils.CheckPermission( _permission );
+            try {
+                bool gen_ret = WJUtils.CheckPermission( LuaAPI.lua_tostring(L, 1) );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2389,13 +1919,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_RequestCameraPermission_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.RequestCameraPermission(  );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2403,14 +1930,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetLocaleCountryCode_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetLocaleCountryCode(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2418,14 +1942,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_setMaxUserID_xlua_st_(RealStatePtr L)
         {
-            try
-            {
-                string _userId = LuaAPI.lua_tostring(L, 1);
-                WJUtils.setMaxUserID( _userId );
+            try {
+                WJUtils.setMaxUserID( LuaAPI.lua_tostring(L, 1) );
                 return 0;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2433,14 +1953,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_GetAppBundleID_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 string gen_ret = WJUtils.GetAppBundleID(  );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2448,14 +1965,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsAuditPackage_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsAuditPackage(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2463,14 +1977,11 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _m_IsInReviewStatus_xlua_st_(RealStatePtr L)
         {
-            try
-            {
+            try {
                 bool gen_ret = WJUtils.IsInReviewStatus(  );
                 LuaAPI.lua_pushboolean(L, gen_ret);
                 return 1;
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
         }
@@ -2478,8 +1989,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnInAppPurchaseRetrySuccess(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 UnityEngine.Events.UnityAction<string> gen_delegate = translator.GetDelegate<UnityEngine.Events.UnityAction<string>>(L, 2);
@@ -2495,9 +2005,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnInAppPurchaseRetrySuccess -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnInAppPurchaseRetrySuccess!");
@@ -2506,8 +2014,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnChartboostParentControlCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 UnityEngine.Events.UnityAction<bool> gen_delegate = translator.GetDelegate<UnityEngine.Events.UnityAction<bool>>(L, 2);
@@ -2523,9 +2030,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnChartboostParentControlCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnChartboostParentControlCallback!");
@@ -2534,8 +2039,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnInterstitialStart(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2551,9 +2055,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnInterstitialStart -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnInterstitialStart!");
@@ -2562,8 +2064,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnInterstitialStop(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2579,9 +2080,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnInterstitialStop -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnInterstitialStop!");
@@ -2590,8 +2089,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnInterstitialFail(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2607,9 +2105,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnInterstitialFail -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnInterstitialFail!");
@@ -2618,8 +2114,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnAdsClick(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2635,9 +2130,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnAdsClick -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnAdsClick!");
@@ -2646,8 +2139,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnFeedListShow(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2663,9 +2155,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnFeedListShow -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnFeedListShow!");
@@ -2674,8 +2164,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnFeedListHide(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2691,9 +2180,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnFeedListHide -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnFeedListHide!");
@@ -2702,8 +2189,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnBannerShow(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2719,9 +2205,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnBannerShow -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnBannerShow!");
@@ -2730,8 +2214,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnBannerHide(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2747,9 +2230,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnBannerHide -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnBannerHide!");
@@ -2758,8 +2239,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnMoreGameShow(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2775,9 +2255,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnMoreGameShow -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnMoreGameShow!");
@@ -2786,8 +2264,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnMoreGameHide(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2803,9 +2280,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnMoreGameHide -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnMoreGameHide!");
@@ -2814,8 +2289,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnMoreGameButtonClickedCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2831,9 +2305,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnMoreGameButtonClickedCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnMoreGameButtonClickedCallback!");
@@ -2842,8 +2314,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnMoreGameDialogClickedCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 UnityEngine.Events.UnityAction<string> gen_delegate = translator.GetDelegate<UnityEngine.Events.UnityAction<string>>(L, 2);
@@ -2859,9 +2330,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnMoreGameDialogClickedCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnMoreGameDialogClickedCallback!");
@@ -2870,8 +2339,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnRateClickedCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 UnityEngine.Events.UnityAction<string> gen_delegate = translator.GetDelegate<UnityEngine.Events.UnityAction<string>>(L, 2);
@@ -2887,9 +2355,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnRateClickedCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnRateClickedCallback!");
@@ -2898,8 +2364,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnGetFreeRewardVideoCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 WJUtils.RewardVideoCallbackDelegate gen_delegate = translator.GetDelegate<WJUtils.RewardVideoCallbackDelegate>(L, 2);
@@ -2915,9 +2380,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnGetFreeRewardVideoCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnGetFreeRewardVideoCallback!");
@@ -2926,8 +2389,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnGetFreeRewardVideoClose(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2943,9 +2405,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnGetFreeRewardVideoClose -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnGetFreeRewardVideoClose!");
@@ -2954,8 +2414,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnGetFreeRewardVideoStart(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -2971,9 +2430,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnGetFreeRewardVideoStart -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnGetFreeRewardVideoStart!");
@@ -2982,8 +2439,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnOfferwallCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action<int> gen_delegate = translator.GetDelegate<System.Action<int>>(L, 2);
@@ -2999,9 +2455,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnOfferwallCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnOfferwallCallback!");
@@ -3010,8 +2464,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnShowGDPRDialog(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 System.Action gen_delegate = translator.GetDelegate<System.Action>(L, 2);
@@ -3027,9 +2480,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnShowGDPRDialog -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnShowGDPRDialog!");
@@ -3038,8 +2489,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnShareResultCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 UnityEngine.Events.UnityAction<bool> gen_delegate = translator.GetDelegate<UnityEngine.Events.UnityAction<bool>>(L, 2);
@@ -3055,9 +2505,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnShareResultCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnShareResultCallback!");
@@ -3066,8 +2514,7 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _e_OnRequestCameraPermissionCallback(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
                 UnityEngine.Events.UnityAction<bool> gen_delegate = translator.GetDelegate<UnityEngine.Events.UnityAction<bool>>(L, 2);
@@ -3083,9 +2530,7 @@ namespace XLua.CSObjectWrap
                     WJUtils.OnRequestCameraPermissionCallback -= gen_delegate;
                     return 0;
                 }
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to WJUtils.OnRequestCameraPermissionCallback!");
@@ -3094,13 +2539,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_SharedInstance(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.SharedInstance);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3109,12 +2551,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_s_started(RealStatePtr L)
         {
-            try
-            {
+            try {
                 LuaAPI.lua_pushboolean(L, WJUtils.s_started);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3123,12 +2562,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_s_removeAdsByPurchaseAnything(RealStatePtr L)
         {
-            try
-            {
+            try {
                 LuaAPI.lua_pushboolean(L, WJUtils.s_removeAdsByPurchaseAnything);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3137,12 +2573,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_adClickSource(RealStatePtr L)
         {
-            try
-            {
+            try {
                 LuaAPI.lua_pushstring(L, WJUtils.adClickSource);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3151,12 +2584,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_interstitialSource(RealStatePtr L)
         {
-            try
-            {
+            try {
                 LuaAPI.lua_pushstring(L, WJUtils.interstitialSource);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3165,12 +2595,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_rewardedVideoSource(RealStatePtr L)
         {
-            try
-            {
+            try {
                 LuaAPI.lua_pushstring(L, WJUtils.rewardedVideoSource);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3179,13 +2606,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_OnSubscription(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.OnSubscription);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3194,13 +2618,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_OnIapFail(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.OnIapFail);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3209,13 +2630,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_sProductInfoListCache(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.sProductInfoListCache);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3224,13 +2642,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_s_lastCSRender(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.s_lastCSRender);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3239,13 +2654,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_s_lastCSTexture(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.s_lastCSTexture);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3254,12 +2666,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_s_lastCSFromFileName(RealStatePtr L)
         {
-            try
-            {
+            try {
                 LuaAPI.lua_pushstring(L, WJUtils.s_lastCSFromFileName);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3268,13 +2677,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_s_watermarkInfo(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.s_watermarkInfo);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3283,13 +2689,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _g_get_OnHuaWeiGiftCodeSuccessed(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.PushAny(L, WJUtils.OnHuaWeiGiftCodeSuccessed);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
@@ -3298,12 +2701,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_s_started(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.s_started = LuaAPI.lua_toboolean(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3312,12 +2712,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_s_removeAdsByPurchaseAnything(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.s_removeAdsByPurchaseAnything = LuaAPI.lua_toboolean(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3326,12 +2723,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_adClickSource(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.adClickSource = LuaAPI.lua_tostring(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3340,12 +2734,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_interstitialSource(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.interstitialSource = LuaAPI.lua_tostring(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3354,12 +2745,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_rewardedVideoSource(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.rewardedVideoSource = LuaAPI.lua_tostring(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3368,13 +2756,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_OnSubscription(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnSubscription = translator.GetDelegate<UnityEngine.Events.UnityAction<bool>>(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3383,13 +2768,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_OnIapFail(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnIapFail = translator.GetDelegate<UnityEngine.Events.UnityAction<string>>(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3398,13 +2780,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_sProductInfoListCache(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.sProductInfoListCache = (System.Collections.Generic.Dictionary<string, string>)translator.GetObject(L, 1, typeof(System.Collections.Generic.Dictionary<string, string>));
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3413,13 +2792,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_s_lastCSRender(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.s_lastCSRender = (UnityEngine.RenderTexture)translator.GetObject(L, 1, typeof(UnityEngine.RenderTexture));
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3428,13 +2804,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_s_lastCSTexture(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.s_lastCSTexture = (UnityEngine.Texture2D)translator.GetObject(L, 1, typeof(UnityEngine.Texture2D));
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3443,12 +2816,9 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_s_lastCSFromFileName(RealStatePtr L)
         {
-            try
-            {
+            try {
                 WJUtils.s_lastCSFromFileName = LuaAPI.lua_tostring(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3457,13 +2827,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_s_watermarkInfo(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 translator.Get(L, 1, out WJUtils.s_watermarkInfo);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
@@ -3472,13 +2839,10 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         static int _s_set_OnHuaWeiGiftCodeSuccessed(RealStatePtr L)
         {
-            try
-            {
+            try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 WJUtils.OnHuaWeiGiftCodeSuccessed = translator.GetDelegate<UnityEngine.Events.UnityAction<string>>(L, 1);
-            }
-            catch(System.Exception gen_e)
-            {
+            } catch(System.Exception gen_e) {
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
