@@ -22,15 +22,6 @@ namespace XLua
             if (luaEnv != null && luaEnv.rawL != IntPtr.Zero) LuaAPI.luaL_unref(luaEnv.rawL, luaReference);
             luaEnv = null;
         }
-
-        internal IntPtr State
-        {
-            get
-            {
-                if (luaEnv == null || luaEnv.rawL == IntPtr.Zero) throw new InvalidOperationException("the LuaEnv has been disposed");
-                return luaEnv.rawL;
-            }
-        }
     }
 
     public class LuaTable : LuaBase
@@ -40,7 +31,7 @@ namespace XLua
         // t[key] as T (metamethods run inside a protected call).
         public T Get<T>(string key)
         {
-            IntPtr L = State;
+            IntPtr L = luaEnv == null ? IntPtr.Zero : luaEnv.rawL;
             KLua s = LuaAPI.S(L);
             ObjectTranslator tr = luaEnv.translator;
             int oldTop = s.GetTop();

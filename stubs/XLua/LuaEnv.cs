@@ -60,16 +60,16 @@ local function objmeta(meta, methods, getters, setters, csidx, csnewidx)
   if meta.__eq == nil then meta.__eq = eq end
 end
 
-local function clsmeta(cls, meta, getters, setters, tid)
+local function clsmeta(cls, meta, getters, setters, ty)
   meta.__index = function(t, k)
     local g = getters[k]
     if g ~= nil then return g() end
-    return cget(tid, k, t, getters)
+    return cget(ty, k, t, getters)
   end
   meta.__newindex = function(t, k, v)
     local s = setters[k]
     if s ~= nil then s(v) return end
-    cset(tid, k, v, setters)
+    cset(ty, k, v, setters)
   end
   setmetatable(cls, meta)
 end

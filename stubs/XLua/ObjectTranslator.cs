@@ -23,8 +23,6 @@ namespace XLua
         readonly Dictionary<Type, Action<IntPtr>> delayWrap = new Dictionary<Type, Action<IntPtr>>();
         internal readonly Dictionary<Type, int> metaRefs = new Dictionary<Type, int>();
         internal readonly Dictionary<Type, int> clsRefs = new Dictionary<Type, int>();
-        internal readonly List<Type> typeList = new List<Type>();
-        readonly Dictionary<Type, int> typeIds = new Dictionary<Type, int>();
         internal readonly List<LuaCallable> callables = new List<LuaCallable>();
         readonly Dictionary<string, int> callableIds = new Dictionary<string, int>();
         readonly Dictionary<IntPtr, DelegateBridge> bridges = new Dictionary<IntPtr, DelegateBridge>();
@@ -83,12 +81,10 @@ namespace XLua
             return (i >= 0 && i < objects.Count) ? objects[i] : null;
         }
 
-        internal bool ReplaceValue(IntPtr L, int idx, object value)
+        internal void ReplaceValue(IntPtr L, int idx, object value)
         {
             int i = UserDataIndex(LuaAPI.S(L), idx);
-            if (i < 0 || i >= objects.Count || objects[i] == null) return false;
-            objects[i] = value;
-            return true;
+            if (i >= 0 && i < objects.Count && objects[i] != null) objects[i] = value;
         }
 
         public void PushAny(IntPtr L, object o)
@@ -157,25 +153,10 @@ namespace XLua
             }
         }
 
-        internal int TypeId(Type t)
-        {
-            int id;
-            if (!typeIds.TryGetValue(t, out id))
-            {
-                id = typeList.Count;
-                typeList.Add(t);
-                typeIds[t] = id;
-            }
-            return id;
-        }
-
-        bool RunLoader(IntPtr L, Type t)
+        void RunLoader(IntPtr L, Type t)
         {
             Action<IntPtr> loader;
-            if (!delayWrap.TryGetValue(t, out loader)) return false;
-            delayWrap.Remove(t);
-            loader(L);
-            return true;
+            if (delayWrap.Remove(t, out loader)) loader(L);
         }
 
         internal int GetTypeMetaRef(IntPtr L, Type t)
@@ -185,12 +166,12 @@ namespace XLua
             RunLoader(L, t);
             if (metaRefs.TryGetValue(t, out r)) return r;
             Utils.BeginObjectRegister(t, L, this, 0, 0, 0, 0);
-            if (typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate) && t != typeof(MulticastDelegate))
+            if (IsDelegate(t))
             {
                 MethodInfo invoke = t.GetMethod("Invoke");
                 KLua s = LuaAPI.S(L);
                 LuaAPI.lua_pushstring(L, "__call");
-                PushCallable(L, "call:" + t.AssemblyQualifiedName, () => new MethodCallable(t, "Invoke", new MethodBase[] { invoke }, false, false).Call);
+                PushCallable(L, "call:" + t.AssemblyQualifiedName, () => Reflect.Methods(t, "Invoke", new MethodBase[] { invoke }, false));
                 s.RawSet(-6);
             }
             Utils.EndObjectRegister(t, L, this, null, null, null, null, null);
@@ -352,6 +333,11 @@ namespace XLua
             return t == typeof(float) || t == typeof(double) || t == typeof(decimal);
         }
 
+        static bool IsDelegate(Type t)
+        {
+            return typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate) && t != typeof(MulticastDelegate);
+        }
+
         static bool TableConvertible(Type t)
         {
             if (t.IsArray) return true;
@@ -361,7 +347,7 @@ namespace XLua
                 Type g = t.GetGenericTypeDefinition();
                 return g == typeof(IList<>) || g == typeof(IEnumerable<>) || g == typeof(ICollection<>) || g == typeof(IDictionary<,>);
             }
-            if (t.IsAbstract || t.IsPointer || typeof(Delegate).IsAssignableFrom(t) || typeof(UnityEngine.Object).IsAssignableFrom(t)) return false;
+            if (t.IsAbstract || t.IsPointer || t.IsByRefLike || typeof(Delegate).IsAssignableFrom(t) || typeof(UnityEngine.Object).IsAssignableFrom(t)) return false;
             if (t.IsPrimitive || t.IsEnum || t == typeof(string)) return false;
             return t.IsValueType || t.GetConstructor(Type.EmptyTypes) != null;
         }
@@ -406,7 +392,7 @@ namespace XLua
                     return TableConvertible(type) ? 1 : 0;
                 case LuaType.Function:
                     if (type == typeof(LuaFunction)) return 3;
-                    return typeof(Delegate).IsAssignableFrom(type) && type != typeof(Delegate) && type != typeof(MulticastDelegate) ? 2 : 0;
+                    return IsDelegate(type) ? 2 : 0;
             }
             return 0;
         }
@@ -424,14 +410,8 @@ namespace XLua
 
         static object NumberTo(Type type, long l, double d, bool isInt)
         {
-            if (type.IsEnum) return Enum.ToObject(type, isInt ? l : (long)d);
-            if (type == typeof(double)) return isInt ? (double)l : d;
-            if (type == typeof(float)) return isInt ? (float)l : (float)d;
-            if (type == typeof(decimal)) return isInt ? (decimal)l : (decimal)d;
-            long v = isInt ? l : (long)d;
-            if (type == typeof(char)) return (char)v;
-            if (type == typeof(ulong)) return (ulong)v;
-            return Convert.ChangeType(v, type);
+            object v = isInt ? l : IsFloat(type) ? d : (object)(long)d;
+            return type.IsEnum ? Enum.ToObject(type, v) : Convert.ChangeType(v, type);
         }
 
         public object GetObject(IntPtr L, int idx, Type type)

@@ -4,10 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using KeraLua;
 using KLua = KeraLua.Lua;
 using LuaAPI = XLua.LuaDLL.Lua;
-using static XLua.MethodCallable;
+using static XLua.Reflect;
 
 namespace XLua
 {
@@ -20,26 +19,8 @@ namespace XLua
         public LuaArgException(string msg) : base(msg) { }
     }
 
-    internal class MethodCallable
+    internal static class Reflect
     {
-        readonly string what;
-        readonly Type type;
-        readonly MethodBase[] methods;
-        readonly ParameterInfo[][] pars;
-        readonly bool isStatic;
-        readonly bool skipFirst;
-
-        // isStatic: no self; skipFirst: Lua's first argument is not passed (the class table of a constructor call).
-        public MethodCallable(Type type, string name, MethodBase[] methods, bool isStatic, bool skipFirst)
-        {
-            this.type = type;
-            this.what = skipFirst ? TypeName(type) + " constructor" : TypeName(type) + "." + name;
-            this.methods = methods;
-            this.pars = methods.Select(m => m.GetParameters()).ToArray();
-            this.isStatic = isStatic;
-            this.skipFirst = skipFirst;
-        }
-
         internal static string TypeName(Type t)
         {
             if (!t.IsGenericType) return (t.FullName ?? t.Name).Replace('+', '.');
@@ -60,7 +41,7 @@ namespace XLua
         internal static LuaCallable Constructor(Type type)
         {
             ConstructorInfo[] cs = type.GetConstructors(BindingFlags.Public | BindingFlags.Instance);
-            MethodCallable ctors = cs.Length > 0 ? new MethodCallable(type, ".ctor", cs, false, true) : null;
+            LuaCallable ctors = cs.Length > 0 ? Methods(type, ".ctor", cs, false, true) : null;
             return (L, tr) =>
             {
                 if (type.IsValueType && LuaAPI.lua_gettop(L) == 1)
@@ -69,34 +50,24 @@ namespace XLua
                     return 1;
                 }
                 if (ctors == null || type.IsAbstract) throw new LuaArgException(TypeName(type) + " does not have a constructor!");
-                return ctors.Call(L, tr);
+                return ctors(L, tr);
             };
         }
 
-        static bool IsOut(ParameterInfo p)
-        {
-            return p.IsOut && !p.IsIn && p.ParameterType.IsByRef;
-        }
-
-        static bool IsParams(ParameterInfo[] ps, int i)
-        {
-            return i == ps.Length - 1 && ps[i].ParameterType.IsArray && ps[i].IsDefined(typeof(ParamArrayAttribute), false);
-        }
-
         // Score of the overload for the Lua arguments first..top, or -1; fills args when given.
-        int Bind(IntPtr L, ObjectTranslator tr, ParameterInfo[] ps, int first, int top, object[] args)
+        static int Bind(IntPtr L, ObjectTranslator tr, ParameterInfo[] ps, int first, int top, object[] args)
         {
             int arg = first, score = 1;
             for (int i = 0; i < ps.Length; i++)
             {
                 ParameterInfo p = ps[i];
                 Type pt = p.ParameterType.IsByRef ? p.ParameterType.GetElementType() : p.ParameterType;
-                if (IsOut(p))
+                if (p.IsOut && !p.IsIn && p.ParameterType.IsByRef)
                 {
                     if (args != null) args[i] = pt.IsValueType ? Activator.CreateInstance(pt) : null;
                     continue;
                 }
-                if (IsParams(ps, i))
+                if (i == ps.Length - 1 && pt.IsArray && p.IsDefined(typeof(ParamArrayAttribute), false))
                 {
                     if (arg == top && tr.Score(L, arg, pt) > 1)
                     {
@@ -131,38 +102,45 @@ namespace XLua
             return arg > top ? score + 1 : -1;
         }
 
-        internal int Call(IntPtr L, ObjectTranslator tr)
+        // The overload of methods that fits the Lua arguments best; isStatic: no self; skipFirst: Lua's first argument
+        // (a constructor call's class table) is not passed.
+        internal static LuaCallable Methods(Type type, string name, MethodBase[] methods, bool isStatic, bool skipFirst = false)
         {
-            KLua s = LuaAPI.S(L);
-            int top = s.GetTop();
-            object self = isStatic || skipFirst ? null : Self(L, tr, type, what);
-            int first = isStatic ? 1 : 2;
-            int best = -1, bestScore = -1;
-            for (int i = 0; i < methods.Length; i++)
+            string what = skipFirst ? TypeName(type) + " constructor" : TypeName(type) + "." + name;
+            ParameterInfo[][] pars = methods.Select(m => m.GetParameters()).ToArray();
+            return (L, tr) =>
             {
-                int sc = Bind(L, tr, pars[i], first, top, null);
-                if (sc > bestScore) { best = i; bestScore = sc; }
-            }
-            if (best < 0) throw new LuaArgException("invalid arguments to " + what + "!");
-            MethodBase m = methods[best];
-            ParameterInfo[] ps = pars[best];
-            object[] args = new object[ps.Length];
-            Bind(L, tr, ps, first, top, args);
-            object ret = m is ConstructorInfo ci ? ci.Invoke(args) : m.Invoke(self, args);
-            s.SetTop(top);
-            int n = 0;
-            if (m is ConstructorInfo || ((MethodInfo)m).ReturnType != typeof(void))
-            {
-                tr.PushAny(L, ret);
-                n++;
-            }
-            for (int i = 0; i < ps.Length; i++)
-            {
-                if (!ps[i].ParameterType.IsByRef) continue;
-                tr.PushAny(L, args[i]);
-                n++;
-            }
-            return n;
+                KLua s = LuaAPI.S(L);
+                int top = s.GetTop();
+                object self = isStatic || skipFirst ? null : Self(L, tr, type, what);
+                int first = isStatic ? 1 : 2;
+                int best = -1, bestScore = -1;
+                for (int i = 0; i < methods.Length; i++)
+                {
+                    int sc = Bind(L, tr, pars[i], first, top, null);
+                    if (sc > bestScore) { best = i; bestScore = sc; }
+                }
+                if (best < 0) throw new LuaArgException("invalid arguments to " + what + "!");
+                MethodBase m = methods[best];
+                ParameterInfo[] ps = pars[best];
+                object[] args = new object[ps.Length];
+                Bind(L, tr, ps, first, top, args);
+                object ret = m is ConstructorInfo ci ? ci.Invoke(args) : m.Invoke(self, args);
+                s.SetTop(top);
+                int n = 0;
+                if (m is ConstructorInfo || ((MethodInfo)m).ReturnType != typeof(void))
+                {
+                    tr.PushAny(L, ret);
+                    n++;
+                }
+                for (int i = 0; i < ps.Length; i++)
+                {
+                    if (!ps[i].ParameterType.IsByRef) continue;
+                    tr.PushAny(L, args[i]);
+                    n++;
+                }
+                return n;
+            };
         }
     }
 
@@ -197,16 +175,11 @@ namespace XLua
             return 0;
         });
 
-        internal static readonly KeraLua.LuaFunction GcFn = L =>
+        internal static readonly KeraLua.LuaFunction GcFn = L => Guard(L, tr =>
         {
-            try
-            {
-                ObjectTranslator tr = ObjectTranslatorPool.Instance.Find(L);
-                if (tr != null) tr.ReleaseObject(ObjectTranslator.UserDataIndex(LuaAPI.S(L), 1));
-            }
-            catch (Exception) { }
+            tr.ReleaseObject(ObjectTranslator.UserDataIndex(LuaAPI.S(L), 1));
             return 0;
-        };
+        });
 
         internal static readonly KeraLua.LuaFunction ToStringFn = L => Guard(L, tr =>
         {
@@ -305,6 +278,15 @@ namespace XLua
             s.RawSet(tableIdx);
         }
 
+        // The public property or field name of t that can be read (or set).
+        static MemberInfo Member(Type t, string name, BindingFlags flags, bool set)
+        {
+            PropertyInfo p = t.GetProperties(flags).FirstOrDefault(x => x.Name == name && x.GetIndexParameters().Length == 0 && (set ? x.CanWrite : x.CanRead));
+            FieldInfo f = p == null ? t.GetField(name, flags) : null;
+            if (set && f != null && (f.IsInitOnly || f.IsLiteral)) f = null;
+            return (MemberInfo)p ?? f;
+        }
+
         static object Value(MemberInfo m, object self)
         {
             FieldInfo f = m as FieldInfo;
@@ -353,7 +335,7 @@ namespace XLua
             };
         }
 
-        // (obj or type id, key, methods or class table, getters): a member not in the tables yet, cached there once found.
+        // (obj or type, key, methods or class table, getters): a member not in the tables yet, cached there once found.
         static int Index(IntPtr L, ObjectTranslator tr, Type t, object obj, bool isStatic)
         {
             if (LuaAPI.lua_type(L, 2) != LuaTypes.LUA_TSTRING) throw new LuaArgException("invalid key to index " + (isStatic ? "" : "a ") + TypeName(t));
@@ -362,38 +344,33 @@ namespace XLua
             BindingFlags flags = isStatic ? StaticFlags : InstanceFlags;
             Type nested = isStatic ? t.GetNestedType(name, BindingFlags.Public) : null;
             MethodBase[] ms = t.GetMethods(flags).Where(m => m.Name == name && !m.ContainsGenericParameters).ToArray();
-            PropertyInfo p = t.GetProperties(flags).FirstOrDefault(x => x.Name == name && x.GetIndexParameters().Length == 0 && x.CanRead);
-            FieldInfo f = p == null ? t.GetField(name, flags) : null;
+            MemberInfo pf = Member(t, name, flags, false);
+            FieldInfo f = pf as FieldInfo;
             EventInfo ev = t.GetEvent(name, flags);
             MethodBase[] ext = isStatic ? new MethodBase[0] : ExtensionMethods(t, name);
             if (nested != null) tr.PushClassTable(L, nested);
-            else if (ms.Length > 0) tr.PushCallable(L, "m" + tk, () => new MethodCallable(t, name, ms, isStatic, false).Call);
+            else if (ms.Length > 0) tr.PushCallable(L, "m" + tk, () => Methods(t, name, ms, isStatic));
             else if (f != null && f.IsLiteral) tr.PushAny(L, f.GetValue(null));
-            else if (p != null || f != null)
+            else if (pf != null)
             {
-                MemberInfo m = (MemberInfo)p ?? f;
-                tr.PushCallable(L, "g" + tk, () => Accessor(t, m, isStatic, false));
+                tr.PushCallable(L, "g" + tk, () => Accessor(t, pf, isStatic, false));
                 CacheIn(L, 4, 2);
-                tr.PushAny(L, Value(m, obj));
+                tr.PushAny(L, Value(pf, obj));
                 return 1;
             }
             else if (ev != null) tr.PushCallable(L, "e" + tk, () => Event(t, ev, isStatic));
-            else if (ext.Length > 0) tr.PushCallable(L, "x" + tk, () => new MethodCallable(t, name, ext, true, false).Call);
+            else if (ext.Length > 0) tr.PushCallable(L, "x" + tk, () => Methods(t, name, ext, true));
             else throw new LuaArgException(TypeName(t) + (isStatic ? " has no static member '" : " has no member '") + name + "'");
             CacheIn(L, 3, 2);
             return 1;
         }
 
-        // (obj or type id, key, value, setters): sets a member not in the setters table yet and caches its setter there.
+        // (obj or type, key, value, setters): sets a member not in the setters table yet and caches its setter there.
         static int NewIndex(IntPtr L, ObjectTranslator tr, Type t, object obj, bool isStatic)
         {
-            BindingFlags flags = isStatic ? StaticFlags : InstanceFlags;
             string name = LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING ? LuaAPI.lua_tostring(L, 2) : null;
-            PropertyInfo p = name == null ? null : t.GetProperties(flags).FirstOrDefault(x => x.Name == name && x.GetIndexParameters().Length == 0 && x.CanWrite);
-            FieldInfo f = p == null && name != null ? t.GetField(name, flags) : null;
-            if (f != null && (f.IsInitOnly || f.IsLiteral)) f = null;
-            if (p == null && f == null) throw new LuaArgException("cannot set " + name + ", no such " + (isStatic ? "static " : "") + "field in " + TypeName(t));
-            MemberInfo m = (MemberInfo)p ?? f;
+            MemberInfo m = name == null ? null : Member(t, name, isStatic ? StaticFlags : InstanceFlags, true);
+            if (m == null) throw new LuaArgException("cannot set " + name + ", no such " + (isStatic ? "static " : "") + "field in " + TypeName(t));
             SetValue(L, tr, t, m, obj, 3);
             tr.PushCallable(L, "s" + (isStatic ? "s:" : ":") + t.AssemblyQualifiedName + "|" + name, () => Accessor(t, m, isStatic, true));
             CacheIn(L, 4, 2);
@@ -462,10 +439,10 @@ namespace XLua
             return NewIndex(L, tr, t, obj, false);
         });
 
-        // (type id, key, class table, getters): a static member not in the class table.
-        internal static readonly KeraLua.LuaFunction ClsGetFn = L => Guard(L, tr => Index(L, tr, tr.typeList[LuaAPI.xlua_tointeger(L, 1)], null, true));
+        // (type, key, class table, getters): a static member not in the class table.
+        internal static readonly KeraLua.LuaFunction ClsGetFn = L => Guard(L, tr => Index(L, tr, (Type)tr.FastGetCSObj(L, 1), null, true));
 
-        // (type id, key, value, setters)
-        internal static readonly KeraLua.LuaFunction ClsSetFn = L => Guard(L, tr => NewIndex(L, tr, tr.typeList[LuaAPI.xlua_tointeger(L, 1)], null, true));
+        // (type, key, value, setters)
+        internal static readonly KeraLua.LuaFunction ClsSetFn = L => Guard(L, tr => NewIndex(L, tr, (Type)tr.FastGetCSObj(L, 1), null, true));
     }
 }

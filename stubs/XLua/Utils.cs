@@ -59,7 +59,7 @@ namespace XLua
             s.CreateTable(0, 3);
             LuaAPI.lua_pushstring(L, "__call");
             if (creator != null) translator.PushCSFunction(L, creator);
-            else translator.PushCallable(L, "new:" + type.AssemblyQualifiedName, () => MethodCallable.Constructor(type));
+            else translator.PushCallable(L, "new:" + type.AssemblyQualifiedName, () => Reflect.Constructor(type));
             s.RawSet(-3);
             s.CreateTable(0, static_getter_count);
             s.CreateTable(0, static_setter_count);
@@ -71,7 +71,7 @@ namespace XLua
             int cls = s.GetTop() - 3;
             s.RawGetInteger(LuaRegistry.Index, translator.clsMetaRef);
             for (int i = 0; i < 4; i++) s.PushCopy(cls + i);
-            s.PushInteger(translator.TypeId(type));
+            translator.PushAny(L, type);
             translator.ProtectedCall(L, 5, 0);
             s.PushCopy(cls);
             translator.clsRefs[type] = s.Ref(LuaRegistry.Index);
@@ -81,7 +81,6 @@ namespace XLua
         public static void RegisterFunc(IntPtr L, int idx, string name, LuaDLL.lua_CSFunction func)
         {
             idx = LuaAPI.lua_absindex(L, idx);
-            LuaAPI.S(L).CheckStack(8);
             LuaAPI.lua_pushstring(L, name);
             ObjectTranslatorPool.Instance.Find(L).PushCSFunction(L, func);
             LuaAPI.lua_rawset(L, idx);
