@@ -1,9 +1,7 @@
 using System;
-using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -59,15 +57,7 @@ public static class Runner
 
     static bool Busy()
     {
-        return DG.Tweening.DOTween.TotalPlayingTweens() > 0 || PendingInScene("coroutines") || PendingInScene("destroyQueue");
-    }
-
-    // The engine stand-in keeps its running coroutines and delayed destroys in internal lists of UnityEngine.Scene.
-    static bool PendingInScene(string field)
-    {
-        Type scene = typeof(GameObject).Assembly.GetType("UnityEngine.Scene");
-        FieldInfo f = scene?.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-        return f?.GetValue(null) is ICollection c && c.Count > 0;
+        return DG.Tweening.DOTween.TotalPlayingTweens() > 0 || Host.busy;
     }
 
     public static void ReadActions(TextReader input)

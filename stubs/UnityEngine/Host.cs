@@ -28,6 +28,9 @@ namespace UnityEngine
             finally { Input.EndFrame(); }
         }
 
+        // True while a coroutine runs or a delayed Destroy waits.
+        public static bool busy => Scene.coroutines.Exists(c => !c.done) || Scene.destroyQueue.Count > 0;
+
         public static void Reset()
         {
             foreach (var go in Scene.Roots()) { try { Scene.DestroyNow(go); } catch (Exception e) { Debug.LogException(e); } }

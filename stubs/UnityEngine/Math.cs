@@ -357,6 +357,7 @@ namespace UnityEngine
         public float y { get; set; }
         public float width { get; set; }
         public float height { get; set; }
+        public override string ToString() => "(x:" + Fmt.F(x, null) + ", y:" + Fmt.F(y, null) + ", width:" + Fmt.F(width, null) + ", height:" + Fmt.F(height, null) + ")";
     }
 
     public struct Bounds

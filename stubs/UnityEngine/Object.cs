@@ -160,15 +160,18 @@ namespace UnityEngine
             return v;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
-        public static T[] FindObjectsOfType<T>() where T : Object
+        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+        // The Type forms are the ones the game's Lua code calls.
+        public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
+        public static Object[] FindObjectsOfType(Type type)
         {
-            var res = new List<T>();
+            var res = new List<Object>();
             foreach (var go in Scene.objects.ToArray())
             {
                 if (go.m_Destroyed || !go.activeInHierarchy) continue;
-                if (go is T g) res.Add(g);
-                foreach (var c in go.m_Components) if (c is T t && !c.m_Destroyed) res.Add(t);
+                if (type.IsInstanceOfType(go)) res.Add(go);
+                foreach (var c in go.m_Components) if (type.IsInstanceOfType(c) && !c.m_Destroyed) res.Add(c);
             }
             return res.ToArray();
         }
@@ -242,8 +245,10 @@ namespace UnityEngine
         }
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
-            Subtree(includeInactive).SelectMany(g => g.m_Components.Where(c => !c.m_Destroyed && c is T).Cast<T>()).ToArray();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
+        public Component GetComponentInChildren(Type type) => GetComponentsInChildren(type, false).FirstOrDefault();
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) =>
+            Subtree(includeInactive).SelectMany(g => g.m_Components.Where(c => !c.m_Destroyed && type.IsInstanceOfType(c))).ToArray();
 
         public static GameObject Find(string name)
         {
@@ -274,6 +279,8 @@ namespace UnityEngine
         public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
         public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
+        public Component GetComponentInChildren(Type type) => m_GameObject.GetComponentInChildren(type);
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => m_GameObject.GetComponentsInChildren(type, includeInactive);
     }
 
     public class Behaviour : Component
