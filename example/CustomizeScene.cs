@@ -112,8 +112,8 @@ public static class CustomizeScene
         return s;
     }
 
-    public static RenderTexture RT(string name) => new RenderTexture(1024, 1024, 0) { name = name };
-    public static Material Mat(string name) => new Material(Shader.Find("Custom/" + name)) { name = name };
+    static RenderTexture RT(string name) => new RenderTexture(1024, 1024, 0) { name = name };
+    static Material Mat(string name) => new Material(Shader.Find("Custom/" + name)) { name = name };
 
     // A new object (under parent, active or not) with a T on it.
     static T Add<T>(string name, Transform parent = null, bool active = true) where T : Component

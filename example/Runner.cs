@@ -16,25 +16,13 @@ public static class Runner
 
     public static LuaEnv Lua => XLuaManager.Instance.GetLuaEnv();
 
-    public static void RunFile(string path)
-    {
-        try { Lua.DoString(File.ReadAllText(path), "@" + path); }
-        catch (LuaException e) { Console.WriteLine("Lua error: " + e.Message); }
-    }
+    public static void RunFile(string path) => RunLua(File.ReadAllText(path), "@" + path);
 
-    // Runs one line of Lua; a Lua error is printed and the host goes on.
-    public static bool RunLua(string code)
+    // Runs Lua code; a Lua error is printed and the host goes on.
+    public static void RunLua(string code, string chunkName = "lua")
     {
-        try
-        {
-            Lua.DoString(code, "lua");
-            return true;
-        }
-        catch (LuaException e)
-        {
-            Console.WriteLine("Lua error: " + e.Message);
-            return false;
-        }
+        try { Lua.DoString(code, chunkName); }
+        catch (LuaException e) { Console.WriteLine("Lua error: " + e.Message); }
     }
 
     public static void RunFrames(int count)
@@ -87,17 +75,11 @@ public static class Runner
                     break;
                 case "key":
                     KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), rest, true);
-                    Input.SetKey(key, true);
-                    RunFrames(1);
-                    Input.SetKey(key, false);
-                    RunFrames(1);
+                    Press(down => Input.SetKey(key, down));
                     break;
                 case "mouse":
                     Input.mousePosition = new Vector3(Number(parts, 0), Number(parts, 1), 0f);
-                    Input.SetMouseButton(0, true);
-                    RunFrames(1);
-                    Input.SetMouseButton(0, false);
-                    RunFrames(1);
+                    Press(down => Input.SetMouseButton(0, down));
                     break;
                 case "click":
                     Find<Button>(rest).onClick.Invoke();
@@ -121,6 +103,15 @@ public static class Runner
         {
             Console.WriteLine("action failed: " + line + ": " + e.Message);
         }
+    }
+
+    // Down for one frame, up for the next.
+    static void Press(Action<bool> set)
+    {
+        set(true);
+        RunFrames(1);
+        set(false);
+        RunFrames(1);
     }
 
     static float Number(string[] parts, int i)

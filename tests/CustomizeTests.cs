@@ -107,8 +107,8 @@ public class CustomizeTests : GameTest
     {
         Scene();
         Run("lua S = CS.UnityEngine.GameObject.Find('ItemTemplate'):GetComponent(typeof(CS.ScrollItemTemplate))");
-        Assert.Equal("Texture_03 TextureIcon icon_texture_03 Textures/texture_03", Lua("local i = S:ScrollTem('Texture_03'); return i.key .. ' ' .. i.Type .. ' ' .. i.Icon .. ' ' .. i.ResName"));
-        Assert.Equal("28 Models/Model_28 8", Lua("local d = S:ScrollDic('Model'); return d.Count .. ' ' .. d:get_Item('Model_28').ResName .. ' ' .. S:ScrollDic('Texture').Count"));
+        Assert.Equal("Texture_03 TextureIcon icon_texture_03 Textures/texture_03 false nil", Lua("local i = S:ScrollTem('Texture_03'); return i.key .. ' ' .. i.Type .. ' ' .. i.Icon .. ' ' .. i.ResName .. ' ' .. tostring(i.IsLocked) .. ' ' .. tostring(S:ScrollTem('Nope'))"));
+        Assert.Equal("28 Models/Model_28 8 0", Lua("local d = S:ScrollDic('Model'); return d.Count .. ' ' .. d:get_Item('Model_28').ResName .. ' ' .. S:ScrollDic('Texture').Count .. ' ' .. S:ScrollDic('Nope').Count"));
     }
 
     [Fact]

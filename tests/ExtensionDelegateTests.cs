@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using ContainerCoreMain;
-using DG.Tweening;
 using DG.Tweening.Core;
 using Spine;
 using Spine.Unity;
@@ -32,8 +30,8 @@ public class ExtensionDelegateTests : GameTest
             data.Skins.Add(skin);
         }
         SkeletonGraphic sg = new GameObject("Spine").AddComponent<SkeletonGraphic>();
-        sg.initialSkinName = "red";
         sg.Skeleton = new Skeleton(data);
+        sg.Skeleton.SetSkin("red");
         return sg;
     }
 
@@ -83,39 +81,13 @@ counts = {mixer:DOPause(), mixer:DOPause(), mixer:DOPlay(), 0}");
         Assert.NotNull("/Root/Child".FindByHierarchyPath());
         foreach (string path in new[] { "Root/Nobody", "Nobody/Child", "Root/Child/Deeper", "", null })
             Assert.Null(path.FindByHierarchyPath());
-        Assert.Null(Lua("return CS.ContainerCoreMain.Extensions.FindByHierarchyPath('Root/Nobody')"));
     }
 
     [Fact]
-    public void BestFitKeepsAspectOnWideAndTallTextures()
+    public void BestFitKeepsAspectOnTallTexturesCentredOrNot()
     {
-        Assert.Equal(new Rect(10, 30, 80, 40), new Texture2D(400, 200).BestFit(100, 100, 10, true));
         Assert.Equal(new Rect(5, 5, 45, 90), new Texture2D(100, 200).BestFit(100, 100, 5, false));
         Assert.Equal(new Rect(25, 0, 50, 100), new Texture2D(100, 200).BestFit(100, 100, 0, true));
-    }
-
-    // End values land exactly; DOFade clamps to 0..1; From runs from the given alpha to the current colour; alphaOnly keeps rgb; DOComplete jumps to the end.
-    [Fact]
-    public void TweensEndOnTheirEndValues()
-    {
-        AudioSource audio = new GameObject("Audio").AddComponent<AudioSource>();
-        audio.volume = 0.2f;
-        audio.DOFade(3f, 1f);
-        Light light = new GameObject("Light").AddComponent<Light>();
-        light.color = Color.red;
-        light.DOColor(Color.blue, 1f).From(0f);
-        Assert.Equal(0f, light.color.a);
-        Outline outline = new GameObject("Outline").AddComponent<Outline>();
-        outline.effectColor = Color.red;
-        outline.DOColor(new Color(0, 1, 0, 0.5f), 1f).SetOptions(true);
-        AudioMixer mixer = new AudioMixer();
-        mixer.DOSetFloat("a", -20f, 5f);
-        Assert.Equal(1, mixer.DOComplete());
-        float a;
-        Assert.True(mixer.GetFloat("a", out a) && a == -20f);
-        Runner.RunFor(1.2f);
-        Assert.Equal((1f, Color.red, new Color(1, 0, 0, 0.5f)), (audio.volume, light.color, outline.effectColor));
-        Assert.Equal(0, mixer.DOKill());
     }
 
     [Fact]

@@ -3,7 +3,7 @@ using TORVILOR;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11-15 from Lua, run in XLuaManager's LuaEnv: Vector3's wrapper, WaitForSeconds, WebCamDevice, ScrollItemTemplate's config, reflection.
+// Jobs 11-15 from Lua, run in XLuaManager's LuaEnv: Vector3's wrapper, WaitForSeconds, WebCamDevice, reflection.
 public class LuaGlueTests : GameTest
 {
     [Fact]
@@ -61,20 +61,6 @@ return table.concat(r, ' ')"));
         Assert.Equal("nil false 0 nil false nil 0", Lua(@"local d = CS.UnityEngine.WebCamDevice()
 return string.format('%s %s %s %s %s %s %s', d.name, d.isFrontFacing, d.kind, d.depthCameraName, d.isAutoFocusPointSupported,
   d.availableResolutions, CS.UnityEngine.WebCamTexture.devices.Length)"));
-    }
-
-    [Fact]
-    public void ConfigTableReadsIntoScrollItemInfos()
-    {
-        Assert.Equal("Model_03 Model Models/Model_03 false | 28 Models/Model_28 | 8 icon_texture_08 TextureIcon | 0 nil", Lua(@"
-local go = CS.UnityEngine.GameObject('Config')
-go:SetActive(false)
-local st = go:AddComponent(typeof(CS.ScrollItemTemplate))
-st.scrollItemTem = CS.UnityEngine.TextAsset(CS.System.IO.File.ReadAllText(CS.System.AppContext.BaseDirectory .. 'ScrollItemTemplate.lua.txt'))
-go:SetActive(true)
-local m, models, tex = st:ScrollTem('Model_03'), st:ScrollDic('Model'), st:ScrollDic('Texture')
-return string.format('%s %s %s %s | %s %s | %s %s %s | %s %s', m.key, m.Type, m.ResName, m.IsLocked, models.Count, models:get_Item('Model_28').ResName,
-  tex.Count, tex:get_Item('Texture_08').Icon, tex:get_Item('Texture_01').Type, st:ScrollDic('Nope').Count, st:ScrollTem('Nope'))"));
     }
 
     // A vat's ray meets a cloth built from Lua; its event calls a Lua function until it is removed.

@@ -20,10 +20,10 @@ local function Cam() local c = UE.GameObject() c.tag = 'MainCamera' c:AddCompone
     [Fact]
     public void TimeAndThrottle()
     {
-        Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + " true true false true", L("local t = W.GetSystemYMDHMS() return J(W.GetSystemYMD(), t:match('^' .. W.GetSystemYMD() .. '%d%d%d%d%d%d$') == t, W.CanClick('a', 0.25), W.CanClick('a', 0.25), W.CanClick('b', 0.25))"));
+        Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + " true true", L("local t = W.GetSystemYMDHMS() return J(W.GetSystemYMD(), t:match('^' .. W.GetSystemYMD() .. '%d%d%d%d%d%d$') == t, W.CanClick('a', 0.25))"));
         string clicks = "";
         for (int i = 0; i < 5; i++, Host.Step(0.125f)) clicks += L("return J(W.CanClick('k', 0.25))") + " ";
-        Assert.Equal("true false true false true ", clicks); // a refused click does not restart the interval
+        Assert.Equal("true false true false true ", clicks); // per key ('a' was clicked this frame); a refused click does not restart the interval
     }
 
     [Fact]

@@ -5,13 +5,10 @@ namespace com.adjust.sdk.purchase
     {
         ADJPVerificationStatePassed = 101,
         ADJPVerificationStateFailed = 102,
-        ADJPVerificationStateUnknown = 103,
-        ADJPVerificationStateNotVerified = 104,
     }
 
     public class ADJPVerificationInfo
     {
-        public int StatusCode { get; set; }
         public string Message { get; set; }
         public ADJPVerificationState VerificationState { get; set; }
     }

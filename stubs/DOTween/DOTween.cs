@@ -64,7 +64,6 @@ namespace DG.Tweening
         {
             foreach (Tween t in tweens.ToArray())
             {
-                if (!t.active) continue;
                 try { t.Advance(deltaTime); }
                 catch (Exception e)
                 {

@@ -83,7 +83,6 @@ public static class IapStore
         bool valid = IsIssued(skuId, transactionId, receipt);
         ADJPVerificationInfo info = new ADJPVerificationInfo
         {
-            StatusCode = valid ? 200 : 400,
             Message = valid ? "verified" : "receipt not issued by the store",
             VerificationState = valid ? ADJPVerificationState.ADJPVerificationStatePassed : ADJPVerificationState.ADJPVerificationStateFailed,
         };

@@ -12,7 +12,7 @@ using static WJUtils;
 public static class NativeBridge
 {
     internal static bool StorePaysForTests;
-    internal static readonly List<string> Notifications = new List<string>();
+    static readonly List<string> s_notifications = new List<string>();
 
     static readonly List<KeyValuePair<int, string>> s_answers = new List<KeyValuePair<int, string>>();
     static readonly List<string> s_owned = new List<string>();
@@ -35,7 +35,7 @@ public static class NativeBridge
         StorePaysForTests = false;
         s_answers.Clear();
         s_owned.Clear();
-        Notifications.Clear();
+        s_notifications.Clear();
         s_gdprConsent = "";
     }
 
@@ -154,10 +154,10 @@ public static class NativeBridge
                 break;
             case _ACTION_VOID_NOTIFICATION_ADD:
                 string note = Field(param, "msg") + " in " + Field(param, "delay") + "s" + (Field(param, "repeat") == "true" ? " repeating" : "");
-                Notifications.Add(note);
+                s_notifications.Add(note);
                 Print("notification scheduled: " + note);
                 break;
-            case _ACTION_VOID_NOTIFICATION_CLEAR: Print("notifications cleared: " + Notifications.Count); Notifications.Clear(); break;
+            case _ACTION_VOID_NOTIFICATION_CLEAR: Print("notifications cleared: " + s_notifications.Count); s_notifications.Clear(); break;
             default: Print("action " + action + (param.Length > 0 ? ": " + param : "")); break;
         }
     }

@@ -166,9 +166,8 @@ namespace Spine
 
         public void SetSlotsToSetupPose()
         {
-            DrawOrder.Clear();
-            DrawOrder.AddRange(Slots);
-            foreach (Slot slot in Slots) slot.SetToSetupPose();
+            this.SetDrawOrderToSetupPose();
+            this.SetSlotAttachmentsToSetupPose();
         }
     }
 

@@ -39,9 +39,7 @@ namespace Spine
 
         public static void SetSlotAttachmentToSetupPose(this Skeleton skeleton, int slotIndex)
         {
-            Slot slot = skeleton.Slots[slotIndex];
-            string name = slot.Data.AttachmentName;
-            slot.Attachment = string.IsNullOrEmpty(name) ? null : skeleton.GetAttachment(slotIndex, name);
+            skeleton.Slots[slotIndex].SetToSetupPose();
         }
 
         public static void PoseWithAnimation(this Skeleton skeleton, string animationName, float time, bool loop = false)

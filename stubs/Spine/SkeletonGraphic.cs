@@ -6,18 +6,6 @@ namespace Spine.Unity
 {
     public class SkeletonGraphic : MonoBehaviour
     {
-        public string initialSkinName;
-        Skeleton skeleton;
-
-        // Setting a skeleton applies initialSkinName when one is given.
-        public Skeleton Skeleton
-        {
-            get { return skeleton; }
-            set
-            {
-                skeleton = value;
-                if (skeleton != null && !string.IsNullOrEmpty(initialSkinName)) skeleton.SetSkin(initialSkinName);
-            }
-        }
+        public Skeleton Skeleton { get; set; }
     }
 }

@@ -63,12 +63,12 @@ namespace UnityEngine
             return s_Methods[key] = m;
         }
 
-        // Calls a message by name as Unity does; an IEnumerator result runs as a coroutine. False if there is no such method.
-        internal static bool Call(MonoBehaviour target, string name, params object[] args)
+        // Calls a message by name as Unity does (if the behaviour has it); an IEnumerator result runs as a coroutine.
+        internal static void Call(MonoBehaviour target, string name, params object[] args)
         {
             var m = FindMethod(target.GetType(), name, args.Length);
             if (m == null && args.Length == 1) { m = FindMethod(target.GetType(), name, 0); args = new object[0]; }
-            if (m == null) return false;
+            if (m == null) return;
             try
             {
                 var r = m.Invoke(target, args);
@@ -76,15 +76,12 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
             catch (ArgumentException e) { Debug.LogException(e); }
-            return true;
         }
 
-        internal static bool Send(GameObject go, string name, object[] args)
+        internal static void Send(GameObject go, string name, object[] args)
         {
-            bool any = false;
             foreach (var c in go.m_Components.ToArray())
-                if (c is MonoBehaviour mb && !mb.m_Destroyed) any |= Call(mb, name, args);
-            return any;
+                if (c is MonoBehaviour mb && !mb.m_Destroyed) Call(mb, name, args);
         }
 
         internal static void Refresh(GameObject root)
@@ -103,11 +100,19 @@ namespace UnityEngine
             if (mb.m_Destroyed) return;
             bool active = mb.m_GameObject.activeInHierarchy, want = active && mb.enabled;
             if (want && !mb.m_Live) { mb.m_Live = true; Call(mb, "OnEnable"); }
-            else if (!want && mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); }
-            if (!active) StopCoroutines(mb);
+            else if (!want) Disable(mb);
+            if (!active) mb.StopAllCoroutines();
         }
 
-        static void StopCoroutines(MonoBehaviour mb) { foreach (var c in coroutines) if (c.owner == mb) c.done = true; }
+        static void Disable(MonoBehaviour mb) { if (mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); } }
+
+        // A behaviour leaving the scene: its coroutines stop and it gets OnDestroy (if it woke).
+        static void Teardown(MonoBehaviour mb)
+        {
+            mb.StopAllCoroutines();
+            if (mb.m_Awoken) Call(mb, "OnDestroy");
+            behaviours.Remove(mb);
+        }
 
         internal static void RunCoroutines()
         {
@@ -131,17 +136,12 @@ namespace UnityEngine
                 var all = go.Subtree(true).ToList();
                 foreach (var g in all)
                     foreach (var c in g.m_Components.ToArray())
-                        if (c is MonoBehaviour mb && mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); }
+                        if (c is MonoBehaviour mb) Disable(mb);
                 foreach (var g in all)
                 {
                     foreach (var c in g.m_Components.ToArray())
                     {
-                        if (c is MonoBehaviour mb)
-                        {
-                            StopCoroutines(mb);
-                            if (mb.m_Awoken) Call(mb, "OnDestroy");
-                            behaviours.Remove(mb);
-                        }
+                        if (c is MonoBehaviour mb) Teardown(mb);
                         c.m_Destroyed = true;
                     }
                     g.m_Destroyed = true;
@@ -152,13 +152,7 @@ namespace UnityEngine
             else if (obj is Component comp)
             {
                 if (comp is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
-                if (comp is MonoBehaviour mb)
-                {
-                    if (mb.m_Live) { mb.m_Live = false; Call(mb, "OnDisable"); }
-                    StopCoroutines(mb);
-                    if (mb.m_Awoken) Call(mb, "OnDestroy");
-                    behaviours.Remove(mb);
-                }
+                if (comp is MonoBehaviour mb) { Disable(mb); Teardown(mb); }
                 comp.m_GameObject?.m_Components.Remove(comp);
                 comp.m_Destroyed = true;
             }

@@ -74,7 +74,6 @@ namespace UnityEngine
             if (srcGo == null)
             {
                 var copy = original.CloneAsset();
-                copy.m_Destroyed = false;
                 copy.name = original.name + "(Clone)";
                 return copy;
             }

@@ -30,7 +30,7 @@ namespace UnityEngine
             return any;
         }
 
-        internal static IEnumerable<Collider> ActiveColliders() =>
+        internal static List<Collider> ActiveColliders() =>
             Scene.objects.Where(g => !g.m_Destroyed && g.activeInHierarchy).SelectMany(g => g.m_Components.OfType<Collider>()).Where(c => c.enabled && !c.m_Destroyed).ToList();
 
         static HashSet<(Collider, Collider)> s_Pairs = new HashSet<(Collider, Collider)>();
@@ -39,7 +39,7 @@ namespace UnityEngine
         // Trigger colliders whose world bounds start or stop overlapping another collider's get OnTriggerEnter/OnTriggerExit (both sides).
         internal static void UpdateTriggers()
         {
-            var cols = ActiveColliders().ToList();
+            var cols = ActiveColliders();
             var bounds = cols.Select(c => c.bounds).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cols.Count; i++)

@@ -55,8 +55,8 @@ namespace UnityEngine
     public class Texture : Object
     {
         internal int m_Width, m_Height;
-        public virtual int width { get => m_Width; set => m_Width = value; }
-        public virtual int height { get => m_Height; set => m_Height = value; }
+        public int width => m_Width;
+        public int height => m_Height;
         // Colour a Blit takes from this texture.
         internal virtual Color BlitColor => Color.white;
     }
@@ -73,8 +73,6 @@ namespace UnityEngine
             m_Pixels = new Color[m_Width * m_Height];
         }
         internal override Object CloneAsset() { var t = (Texture2D)base.CloneAsset(); t.m_Pixels = (Color[])m_Pixels.Clone(); return t; }
-        public override int width { get => m_Width; set => throw new UnityException("Texture2D width is read-only"); }
-        public override int height { get => m_Height; set => throw new UnityException("Texture2D height is read-only"); }
         internal override Color BlitColor => m_Pixels.Length > 0 ? m_Pixels[0] : Color.white;
         // Coordinates wrap around (Repeat).
         static int Coord(int v, int size) { v %= size; return v < 0 ? v + size : v; }
@@ -223,20 +221,17 @@ namespace UnityEngine
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
-            => texture == null ? null : new Sprite { texture = texture, rect = rect };
+            => texture == null ? null : new Sprite();
     }
 }
 
 namespace UnityEngine.U2D
 {
-    // Built by the host: new SpriteAtlas(sprites...) or atlas.Add(sprites...).
+    // Built by the host: atlas.Add(sprites...).
     public class SpriteAtlas : Object
     {
         readonly List<Sprite> m_Sprites = new List<Sprite>();
-        public SpriteAtlas(params Sprite[] sprites) { Add(sprites); }
         public void Add(params Sprite[] sprites) { foreach (var s in sprites) if (s != null) m_Sprites.Add(s); }
         // A clone of the packed sprite with that name (Unity names it "<name>(Clone)"), or null.
         public Sprite GetSprite(string name)

@@ -29,7 +29,7 @@ namespace UnityEngine
                 Vector3 ps = p != null ? p.lossyScale : Vector3.one;
                 m_LocalScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
             }
-            if (Scene.suspend == 0) Scene.Refresh(m_GameObject);
+            Scene.Refresh(m_GameObject);
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
 

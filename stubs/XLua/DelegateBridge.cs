@@ -40,9 +40,5 @@ namespace XLua
             }
             return d;
         }
-
-        public override void Dispose()
-        {
-        }
     }
 }

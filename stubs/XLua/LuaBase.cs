@@ -6,7 +6,7 @@ using LuaAPI = XLua.LuaDLL.Lua;
 
 namespace XLua
 {
-    public abstract class LuaBase : IDisposable
+    public abstract class LuaBase
     {
         protected internal int luaReference;
         protected internal LuaEnv luaEnv;
@@ -15,12 +15,6 @@ namespace XLua
         {
             luaReference = reference;
             luaEnv = luaenv;
-        }
-
-        public virtual void Dispose()
-        {
-            if (luaEnv != null && luaEnv.rawL != IntPtr.Zero) LuaAPI.luaL_unref(luaEnv.rawL, luaReference);
-            luaEnv = null;
         }
     }
 
@@ -31,7 +25,7 @@ namespace XLua
         // t[key] as T (metamethods run inside a protected call).
         public T Get<T>(string key)
         {
-            IntPtr L = luaEnv == null ? IntPtr.Zero : luaEnv.rawL;
+            IntPtr L = luaEnv.rawL;
             KLua s = LuaAPI.S(L);
             ObjectTranslator tr = luaEnv.translator;
             int oldTop = s.GetTop();

@@ -65,7 +65,6 @@ namespace XLua.LuaDLL
         }
 
         public static void lua_rawset(IntPtr L, int idx) { S(L).RawSet(idx); }
-        public static void luaL_unref(IntPtr L, int reference) { S(L).Unref(KeraLua.LuaRegistry.Index, reference); }
 
         // Pushes the error function and the function of reference; returns the error function's stack position.
         public static int pcall_prepare(IntPtr L, int error_func_ref, int func_ref)

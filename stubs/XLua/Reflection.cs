@@ -308,9 +308,10 @@ namespace XLua
         // The getter or setter of member m, kept in the getters or setters table; self is Lua's first argument unless static.
         static LuaCallable Accessor(Type t, MemberInfo m, bool isStatic, bool set)
         {
+            string what = TypeName(t) + "." + m.Name;
             return (L, tr) =>
             {
-                object self = isStatic ? null : Self(L, tr, t, TypeName(t) + "." + m.Name);
+                object self = isStatic ? null : Self(L, tr, t, what);
                 if (set) SetValue(L, tr, t, m, self, isStatic ? 1 : 2);
                 else tr.PushAny(L, Value(m, self));
                 return set ? 0 : 1;
@@ -320,9 +321,9 @@ namespace XLua
         // obj:Event('+', f) / obj:Event('-', f), CS.T.Event('+', f) for static events.
         static LuaCallable Event(Type t, EventInfo ev, bool isStatic)
         {
+            string what = TypeName(t) + "." + ev.Name;
             return (L, tr) =>
             {
-                string what = TypeName(t) + "." + ev.Name;
                 object self = isStatic ? null : Self(L, tr, t, what);
                 int op = isStatic ? 1 : 2;
                 string sop = LuaAPI.lua_type(L, op) == LuaTypes.LUA_TSTRING ? LuaAPI.lua_tostring(L, op) : null;
@@ -413,26 +414,19 @@ namespace XLua
             if (kt == LuaTypes.LUA_TNUMBER)
             {
                 int i = LuaAPI.xlua_tointeger(L, 2);
-                Array arr = obj as Array;
-                if (arr != null)
+                IList list = obj as IList;
+                if (list != null)
                 {
-                    CheckIndex(arr, i);
-                    if (InternalGlobals.genTryArraySetPtr != null && InternalGlobals.genTryArraySetPtr(t, L, tr, obj, i, 3)) return 0;
-                    arr.SetValue(tr.GetObject(L, 3, t.GetElementType()), i);
+                    CheckIndex(list, i);
+                    if (obj is Array && InternalGlobals.genTryArraySetPtr != null && InternalGlobals.genTryArraySetPtr(t, L, tr, obj, i, 3)) return 0;
+                    Type et = t.IsArray ? t.GetElementType() : t.IsGenericType ? t.GetGenericArguments()[0] : typeof(object);
+                    list[i] = tr.GetObject(L, 3, et);
                     return 0;
                 }
                 PropertyInfo item = t.IsValueType ? t.GetProperty("Item", new[] { typeof(int) }) : null;
                 if (item != null && item.CanWrite)
                 {
                     item.SetValue(obj, tr.GetObject(L, 3, item.PropertyType), new object[] { i });
-                    return 0;
-                }
-                IList list = obj as IList;
-                if (list != null)
-                {
-                    CheckIndex(list, i);
-                    Type et = t.IsGenericType ? t.GetGenericArguments()[0] : typeof(object);
-                    list[i] = tr.GetObject(L, 3, et);
                     return 0;
                 }
             }

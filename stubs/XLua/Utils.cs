@@ -15,7 +15,6 @@ namespace XLua
         public const int SETTER_IDX = -1;
 
         public const int CLS_IDX = -4;
-        public const int CLS_META_IDX = -3;
         public const int CLS_GETTER_IDX = -2;
         public const int CLS_SETTER_IDX = -1;
 

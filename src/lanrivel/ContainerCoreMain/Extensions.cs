@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Spine.Unity;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -9,10 +8,9 @@ namespace ContainerCoreMain
 {
     public static class Extensions
     {
-        // The Texture2Ds of the list, in order; other objects and destroyed ones are left out.
         public static Texture2D[] ToTextureArray(this List<Object> objects)
         {
-            return objects == null ? new Texture2D[0] : objects.OfType<Texture2D>().Where(texture => texture != null).ToArray();
+            return LBLibraryUnityContainerCore.ContainerCoreXLua.LuaBehaviour.LuaExtensions.ToTextureArray(objects);
         }
 
         // "Root/Child/Grandchild": the active object named Root, then each child by name (inactive ones too); null when any part is missing.

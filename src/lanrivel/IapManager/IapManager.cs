@@ -25,7 +25,6 @@ public class IapManager : MonoBehaviour
     {
         public string skuId;
         public string title;
-        public string price;
         public bool available;
     }
 

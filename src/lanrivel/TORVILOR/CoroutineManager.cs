@@ -18,10 +18,7 @@ namespace TORVILOR
         // Each action runs on its own frame, in order.
         public void DoAction(List<Action> queue)
         {
-            if (queue == null)
-                return;
-            EnsureRunner();
-            Run(RunActions(new List<Action>(queue), 0f));
+            DoActionWithDelay(queue, 0f);
         }
 
         public void DoAction(IEnumerator action)

@@ -216,7 +216,7 @@ public partial class WJUtils : MonoBehaviour
         if (s_removeAdsByPurchaseAnything) SetAdsRemoved(true);
     }
 
-    internal static string Json(params object[] keyValues)
+    static string Json(params object[] keyValues)
     {
         Dictionary<string, object> d = new Dictionary<string, object>();
         for (int i = 0; i + 1 < keyValues.Length; i += 2) d[(string)keyValues[i]] = keyValues[i + 1];

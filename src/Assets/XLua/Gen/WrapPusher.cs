@@ -29,30 +29,18 @@ namespace XLua
             }
         }
 
-        void Update(RealStatePtr L, int index, object val, string[] names, float[] values)
-        {
-            LuaTypes type = LuaAPI.lua_type(L, index);
-            if (type == LuaTypes.LUA_TUSERDATA) ReplaceValue(L, index, val);
-            else if (type == LuaTypes.LUA_TTABLE) UpdateTable(L, index, names, values);
-        }
-
         static readonly string[] xyz = { "x", "y", "z" };
-        static readonly string[] xy = { "x", "y" };
-        static readonly string[] rgba = { "r", "g", "b", "a" };
 
         public void PushUnityEngineVector3(RealStatePtr L, UnityEngine.Vector3 val)
         {
             Push(L, val);
         }
 
-        public void Get(RealStatePtr L, int index, out UnityEngine.Vector3 val)
-        {
-            val = (UnityEngine.Vector3)GetObject(L, index, typeof(UnityEngine.Vector3));
-        }
-
         public void UpdateUnityEngineVector3(RealStatePtr L, int index, UnityEngine.Vector3 val)
         {
-            Update(L, index, val, xyz, new[] { val.x, val.y, val.z });
+            LuaTypes type = LuaAPI.lua_type(L, index);
+            if (type == LuaTypes.LUA_TUSERDATA) ReplaceValue(L, index, val);
+            else if (type == LuaTypes.LUA_TTABLE) UpdateTable(L, index, xyz, new[] { val.x, val.y, val.z });
         }
 
         public void PushUnityEngineVector2(RealStatePtr L, UnityEngine.Vector2 val)
@@ -60,29 +48,9 @@ namespace XLua
             Push(L, val);
         }
 
-        public void Get(RealStatePtr L, int index, out UnityEngine.Vector2 val)
-        {
-            val = (UnityEngine.Vector2)GetObject(L, index, typeof(UnityEngine.Vector2));
-        }
-
-        public void UpdateUnityEngineVector2(RealStatePtr L, int index, UnityEngine.Vector2 val)
-        {
-            Update(L, index, val, xy, new[] { val.x, val.y });
-        }
-
         public void PushUnityEngineColor(RealStatePtr L, UnityEngine.Color val)
         {
             Push(L, val);
-        }
-
-        public void Get(RealStatePtr L, int index, out UnityEngine.Color val)
-        {
-            val = (UnityEngine.Color)GetObject(L, index, typeof(UnityEngine.Color));
-        }
-
-        public void UpdateUnityEngineColor(RealStatePtr L, int index, UnityEngine.Color val)
-        {
-            Update(L, index, val, rgba, new[] { val.r, val.g, val.b, val.a });
         }
     }
 
