@@ -35,6 +35,14 @@ public class NailSkinTests : GameTest
         throw new Exception("no finish callback");
     }
 
+    // Checks each frame that the progress starts at 0 and never falls or passes 1; last[0] holds the latest reading.
+    static Action ProgressRises(ShapeMaskController c, float[] last) => () =>
+    {
+        float p = c.GetProgressPercentage();
+        Assert.InRange(p, Math.Max(last[0], 0f), last[0] < 0f ? 0f : 1f);
+        last[0] = p;
+    };
+
     [Fact]
     public void NailInitsThenSweepsLeftToRightToTargetAndFinishesOnceASecondLater()
     {
@@ -49,8 +57,10 @@ public class NailSkinTests : GameTest
 
         Runner.RunLine("lua c:StartMove(true)");
         var arrived = new float[5];
-        float finished = RunMove(c, i => t.pos[i], null, arrived);
+        float[] last = { -1f };
+        float finished = RunMove(c, i => t.pos[i], ProgressRises(c, last), arrived);
         for (int i = 1; i < 5; i++) Assert.True(arrived[i] > arrived[i - 1], "left to right");
+        Assert.Equal(1f, last[0]);
         Assert.InRange(finished - arrived[4], 0.99f, 1.05f);
         Assert.False(c.isActive);
         Near(o.transform.InverseTransformPoint(t.pos[4]), o.meshFilter.mesh.vertices[4]);
@@ -72,16 +82,11 @@ public class NailSkinTests : GameTest
         Near(new Vector3(1f, 0.5f, 0f), o.meshFilter.mesh.vertices[14]);
 
         Runner.RunLine("lua c:SetToTargetPos(); c:StartMove(false)");
-        float last = -1f;
+        float[] last = { -1f };
         var arrived = new float[5];
-        RunMove(c, i => o.oriPos[i], () =>
-        {
-            float p = c.GetProgressPercentage();
-            Assert.InRange(p, Math.Max(last, 0f), last < 0f ? 0f : 1f);
-            last = p;
-        }, arrived);
+        RunMove(c, i => o.oriPos[i], ProgressRises(c, last), arrived);
         for (int i = 1; i < 5; i++) Assert.True(arrived[i] < arrived[i - 1], "right to left");
-        Assert.Equal(1f, last);
+        Assert.Equal(1f, last[0]);
         for (int i = 0; i < 15; i++) Near(o.oriPos[i], o.pos[i]);
         Assert.False(c.isActive);
     }

@@ -114,7 +114,7 @@ public class ShapeMaskController : MonoBehaviour
             force = 13f;
             lastmg = _oriChanger.minPos.x - 0.5f;
 
-            totalDiscence = Vector2.Distance(_oriChanger.pos[(int)_oriChanger.maxPosIndex.x], _oriChanger.oriPos[(int)_oriChanger.maxPosIndex.x]);
+            totalDiscence = Vector2.Distance(_oriChanger.pos[(int)_oriChanger.maxPosIndex.x], _tarChanger.pos[(int)_oriChanger.maxPosIndex.x]);
         }
         else
         {
