@@ -61,13 +61,13 @@ C(O, V2(2,0), V2(2,0), V2(2,5)), (C(O, V2(2,0), V2(1,0), V2(3,0))), E(W.Optimize
     {
         string dir = Application.persistentDataPath + "/wjt", sa = Directory.CreateDirectory(Application.streamingAssetsPath).FullName;
         if (Directory.Exists(dir)) Directory.Delete(dir, true);
-        File.WriteAllText(sa + "/t.plist", "<plist><dict><key>n</key><string>2.5</string><key>on</key><true/><key>a</key><array><dict><key>id</key><string>hat</string></dict><integer>3</integer></array></dict></plist>");
-        Assert.Equal("0 a.TXT,b.txt 3 b.txt true false 3 2.5 2.5 true hat 3 nil 0.0 nil t.plist: root is not an array", L($@"local dir = '{dir}'
+        File.WriteAllText(sa + "/t.plist", "<plist><dict><key>n</key><string>2.5</string><key>on</key><true/><key>d</key><date>2026-12-11T00:00:00Z</date><key>a</key><array><dict><key>id</key><string>hat</string></dict><integer>3</integer></array></dict></plist>");
+        Assert.Equal("0 a.TXT,b.txt 3 b.txt true false 4 2.5 2.5 true hat 3 nil 0.0 0 nil t.plist: root is not an array", L($@"local dir = '{dir}'
 local n = W.CreateFileList(dir, 'txt').Count
 for _, f in ipairs({{'b.txt', 'a.TXT', 's/c.png'}}) do IO.Directory.CreateDirectory(dir .. '/s') IO.File.WriteAllText(dir .. '/' .. f, f) end
 local l, d, S, F, O = W.CreateFileList(dir, '.txt'), W.ReadStreamingAssetsPlist('t.plist'), W.ReadDictStringByKeys, W.ReadDictFloatByKeys, W.ReadDictObjectByKeys
 return J(n, l[0] .. ',' .. l[1], W.QueryAllFilePaths(dir).Length, W.ReadFileAllText(dir .. '/b.txt'), W.CheckAvailableSpace(1), W.CheckAvailableSpace(1e12),
-d.Count, S(d, 'n'), F(d, 'n'), O(d, 'on'), S(d, 'a', '0', 'id'), W.ReadDictIntByKeys(d, 'a', '1'), O(d, 'a', '2'), F(d, 'x'), W.ReadStreamingAssetsPlist('none.plist'), E(W.ReadStreamingAssetsPlistArray, 't.plist'))"));
+d.Count, S(d, 'n'), F(d, 'n'), O(d, 'on'), S(d, 'a', '0', 'id'), W.ReadDictIntByKeys(d, 'a', '1'), O(d, 'a', '2'), F(d, 'x'), W.ReadDictIntByKeys(d, 'd'), W.ReadStreamingAssetsPlist('none.plist'), E(W.ReadStreamingAssetsPlistArray, 't.plist'))"));
     }
 
     [Fact]
@@ -129,13 +129,14 @@ return J(W.IsInterstitialReady(), W.ShowAdsFullScreen(), E(W.AddLocalNotificatio
     [Fact]
     public void CallbackParsing()
     {
-        // malformed answers dropped, '|' kept in the param, a callback answered once, zero startup credits dropped, all on the next frame
+        // malformed answers dropped, '|' kept in the param, callbacks of one action answered once each in the order asked, zero startup credits dropped, all on the next frame
         Assert.Equal("", L(@"W.OnShareResultCallback('+', A) W.OnOfferwallCallback('+', A) W.CallAction_Void_Callback(W.ACTION_VOID_SHOWINFO, 'x', A)
+W.CallAction_Void_Callback(W.ACTION_VOID_SHOWINFO, 'y', function(a, r) A('then', r) end)
 W.OnGetFreeRewardVideoCallback('+', function(k, r) A(k, r, W.IsGetFreeUnlocked(k)) end)
-for _, m in ipairs({'garbage', '|Y|', ' 999 |Y|', '8031|Y|a|b', '8042|N|0', '8041|N|7', '4|Y|', '4|N|'}) do W.Native_Callback(m) end
+for _, m in ipairs({'garbage', '|Y|', ' 999 |Y|', '8031|Y|a|b', '8042|N|0', '8041|N|7', '4|Y|', '4|N|', '4|O|'}) do W.Native_Callback(m) end
 return table.concat(got, '|')"));
         Host.Step(0.1f);
-        Assert.Equal("true|a|b 1 true|7|4 Y", L("return table.concat(got, '|')"));
+        Assert.Equal("true|a|b 1 true|7|4 Y|then N", L("return table.concat(got, '|')"));
         Assert.Contains("malformed native answer '|Y|'", Output);
     }
 }

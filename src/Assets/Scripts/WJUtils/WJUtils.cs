@@ -81,7 +81,8 @@ public partial class WJUtils : MonoBehaviour
 
     static WJUtils s_instance;
     static readonly List<string> s_answers = new List<string>();
-    static readonly Dictionary<int, OnActionCallbackDelegate> s_actionCallbacks = new Dictionary<int, OnActionCallbackDelegate>();
+    // Each action's callbacks in the order asked; an answer goes to the oldest waiting one.
+    static readonly Dictionary<int, Queue<OnActionCallbackDelegate>> s_actionCallbacks = new Dictionary<int, Queue<OnActionCallbackDelegate>>();
     static bool s_adsVisible, s_adsReallyVisible, s_iapDisabled, s_moreGameDialogClickEnabled, s_rateClickEnabled;
     static Vector2 s_adsRealSize;
     static string s_moreGameData = "";
@@ -207,7 +208,15 @@ public partial class WJUtils : MonoBehaviour
             case ACTION_VOID_CHARTBOOST: OnChartboostParentControlCallback?.Invoke(yes); break;
             case _ACTION_VOID_CALLBACK_HUAWEI_GIFT_CODE: if (yes) OnHuaWeiGiftCodeSuccessed?.Invoke(param); break;
         }
-        if (s_actionCallbacks.Remove(action, out OnActionCallbackDelegate callback)) callback?.Invoke(action, result);
+        Queue<OnActionCallbackDelegate> waiting;
+        if (s_actionCallbacks.TryGetValue(action, out waiting) && waiting.Count > 0)
+        {
+            OnActionCallbackDelegate callback = waiting.Dequeue();
+            if (callback != null)
+            {
+                callback(action, result);
+            }
+        }
     }
 
     static void MarkPurchased(string iapId)
@@ -231,8 +240,19 @@ public partial class WJUtils : MonoBehaviour
 
     public static void CallAction_Void_Callback(int action, string param, OnActionCallbackDelegate callback)
     {
-        s_actionCallbacks[action] = callback;
+        WaitForAnswer(action, callback);
         CallAction_Void(action, param);
+    }
+
+    static void WaitForAnswer(int action, OnActionCallbackDelegate callback)
+    {
+        Queue<OnActionCallbackDelegate> waiting;
+        if (!s_actionCallbacks.TryGetValue(action, out waiting))
+        {
+            waiting = new Queue<OnActionCallbackDelegate>();
+            s_actionCallbacks[action] = waiting;
+        }
+        waiting.Enqueue(callback);
     }
 
     public static string CallAction_Retstr(int action, string param) => NativeBridge.CallAction_Retstr(action, param ?? "") ?? "";
@@ -277,7 +297,7 @@ public partial class WJUtils : MonoBehaviour
         if (string.IsNullOrEmpty(iapId)) throw new ArgumentException("iapId is empty");
         if (s_iapDisabled)
         {
-            s_actionCallbacks[_ACTION_VOID_CALLBACK_INAPP_PURCHASE] = callback;
+            WaitForAnswer(_ACTION_VOID_CALLBACK_INAPP_PURCHASE, callback);
             EnsureInstance();
             Native_Callback(_ACTION_VOID_CALLBACK_INAPP_PURCHASE + "|N|" + iapId);
             return;

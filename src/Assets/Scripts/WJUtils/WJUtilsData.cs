@@ -87,7 +87,7 @@ public partial class WJUtils
     {
         object value = ReadDictObjectByKeys(dict, keys);
         if (value is string s) return double.TryParse(s, style, Invariant, out double d) ? d : 0;
-        return value is IConvertible ? Convert.ToDouble(value, Invariant) : 0;
+        return value is IConvertible && !(value is DateTime) ? Convert.ToDouble(value, Invariant) : 0;
     }
 
     public static IntPtr CreateAnsi(string text) => Marshal.StringToHGlobalAnsi(text ?? "");
