@@ -56,7 +56,15 @@ Find('Spine'):GetComponent(typeof(CS.Spine.Unity.SkeletonGraphic)):ChangeSkin('b
 Find('Audio'):GetComponent(typeof(UE.AudioSource)):DOFade(0, 1)
 Find('Light'):GetComponent(typeof(UE.Light)):DOColor(UE.Color.white, 1)
 mixer = UE.Audio.AudioMixer(); mixer:DOSetFloat('a', 10, 1); mixer:DOSetFloat('b', 10, 1)
-counts = {mixer:DOPause(), mixer:DOPause(), mixer:DOPlay(), 0}");
+counts = {mixer:DOPause(), mixer:DOPause(), mixer:DOPlay(), 0}
+local mesh, skel = CS.Spine.MeshAttachment('m'), Find('Spine'):GetComponent(typeof(CS.Spine.Unity.SkeletonGraphic)).Skeleton
+local function hat() local a = skel.Slots[0].Attachment; return a and a.Name or 'none' end
+weighted = tostring(mesh:IsWeighted()); mesh.Bones = {0, 1}; weighted = weighted .. ' ' .. tostring(mesh:IsWeighted())
+local timeline = CS.Spine.AttachmentTimeline(2, 0); timeline:SetFrame(0, 0.5, nil); timeline:SetFrame(1, 1, 'hat')
+local hide = CS.Spine.Animation('hide', {timeline}, 2)
+hide:PoseSkeleton(skel, 0.25, false); poses = hat(); hide:PoseSkeleton(skel, 0.75, false); poses = poses .. ', ' .. hat()
+hide:PoseSkeleton(skel, 1.5, false); poses = poses .. ', ' .. hat(); hide:PoseSkeleton(skel, 2.6, true); poses = poses .. ', ' .. hat()
+hide:SetKeyedItemsToSetupPose(skel); poses = poses .. ', ' .. hat()");
         Assert.Same(child, Lua("return found"));
         Texture2D[] arr = (Texture2D[])Lua("return arr");
         Assert.Same(Lua("return tex"), Assert.Single(arr));
@@ -64,6 +72,7 @@ counts = {mixer:DOPause(), mixer:DOPause(), mixer:DOPlay(), 0}");
         Assert.Equal((4, 4, Color.blue, Color.blue), (part.width, part.height, part.GetPixel(0, 0), part.GetPixel(3, 3)));
         Assert.Equal(new Rect(10, 30, 80, 40), (Rect)Lua("return fit"));
         Assert.Equal(("blue", "blue hat"), (sg.Skeleton.Skin.Name, sg.Skeleton.Slots[0].Attachment.Name));
+        Assert.Equal(("false true", "blue hat, none, blue hat, none, blue hat"), (Lua("return weighted"), Lua("return poses")));
         Runner.RunFor(0.5f);
         Assert.InRange(audio.volume, 0.45f, 0.55f);
         Assert.InRange(light.color.g, 0.45f, 0.55f);

@@ -35,6 +35,11 @@ namespace Spine
     {
     }
 
+    public class MeshAttachment : VertexAttachment, IHasRendererObject
+    {
+        public MeshAttachment(string name) : base(name) { }
+    }
+
     public class RegionAttachment : Attachment, IHasRendererObject
     {
         public RegionAttachment(string name) : base(name) { }
@@ -175,6 +180,41 @@ namespace Spine
     {
         // Poses the skeleton at that time; toSetupPose puts the keyed items back to their setup pose instead.
         public abstract void Apply(Skeleton skeleton, float time, bool toSetupPose);
+    }
+
+    // Keys one slot's attachment: from each frame's time on, the slot shows that frame's attachment (none for a null name).
+    public class AttachmentTimeline : Timeline
+    {
+        readonly int slotIndex;
+        readonly float[] frames;
+        readonly string[] attachmentNames;
+
+        public AttachmentTimeline(int frameCount, int slotIndex)
+        {
+            this.slotIndex = slotIndex;
+            frames = new float[frameCount];
+            attachmentNames = new string[frameCount];
+        }
+
+        // Frames are set in time order.
+        public void SetFrame(int frame, float time, string attachmentName)
+        {
+            frames[frame] = time;
+            attachmentNames[frame] = attachmentName;
+        }
+
+        public override void Apply(Skeleton skeleton, float time, bool toSetupPose)
+        {
+            Slot slot = skeleton.Slots[slotIndex];
+            if (toSetupPose)
+            {
+                slot.SetToSetupPose();
+                return;
+            }
+            int frame = Array.FindLastIndex(frames, t => t <= time);
+            if (frame < 0) return;
+            slot.Attachment = attachmentNames[frame] == null ? null : skeleton.GetAttachment(slotIndex, attachmentNames[frame]);
+        }
     }
 
     public class Animation
