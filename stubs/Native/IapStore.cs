@@ -7,7 +7,7 @@ using com.adjust.sdk.purchase;
 
 [assembly: InternalsVisibleTo("Tests")]
 
-// Every purchase and restore is answered unpaid unless a test's own call sets AnswerPaidForTests (internal: Lua cannot reach it).
+// Every purchase and restore is answered unpaid unless AnswerPaidForTests is set: it is internal and set by the tests alone.
 // Answers come back on a later frame, as the phone's would: store answers through IapManager.instance.Iap_Native_Callback,
 // receipt checks through IapManager.OnAppsFlyerReceiptValidataionResult / OnAdjustReceiptVerificationResult.
 public static class IapStore

@@ -8,14 +8,12 @@ using System.Text.Json;
 using UnityEngine;
 using static WJUtils;
 
-// Ads never ready; store unpaid unless a test's own call sets StorePaysForTests; sign-ins refused; dialogs answer no; answers come a frame later.
+// Ads never ready; every purchase and restore unpaid; sign-ins refused; dialogs answer no; answers come a frame later.
 public static class NativeBridge
 {
-    internal static bool StorePaysForTests;
     static readonly List<string> s_notifications = new List<string>();
 
     static readonly List<KeyValuePair<int, string>> s_answers = new List<KeyValuePair<int, string>>();
-    static readonly List<string> s_owned = new List<string>();
     static string s_gdprConsent = "";
     static Pump s_pump;
 
@@ -29,12 +27,10 @@ public static class NativeBridge
         }
     }
 
-    // Test-facing: forgets answers, purchases, notifications, consent and the paid switch.
+    // Test-facing: forgets answers, notifications and consent.
     internal static void Reset()
     {
-        StorePaysForTests = false;
         s_answers.Clear();
-        s_owned.Clear();
         s_notifications.Clear();
         s_gdprConsent = "";
     }
@@ -108,13 +104,10 @@ public static class NativeBridge
                 Answer(action, saved != null ? "Y" : "N", saved ?? param);
                 break;
             case _ACTION_VOID_CALLBACK_INAPP_PURCHASE:
-                if (StorePaysForTests && !s_owned.Contains(param)) s_owned.Add(param);
-                Print("purchase " + param + (StorePaysForTests ? ": paid" : ": not paid"));
-                Answer(action, StorePaysForTests ? "Y" : "N", param);
+                Print("purchase " + param + ": not paid");
+                Answer(action, "N", param);
                 break;
-            case _ACTION_VOID_CALLBACK_INAPP_RESTORE:
-                Answer(action, StorePaysForTests && s_owned.Count > 0 ? "R" : "N", StorePaysForTests ? string.Join(",", s_owned) : "");
-                break;
+            case _ACTION_VOID_CALLBACK_INAPP_RESTORE: Answer(action, "N"); break;
             case _ACTION_VOID_CHECK_IAP_PURCHASE_FINISH: break;
             case _ACTION_VOID_SHOW_INTERSTITIAL:
             case _ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL:
@@ -198,8 +191,7 @@ public static class NativeBridge
             case _ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION: return "0";
             case _ACTION_RETSTR_GDPR_CONSENT: return s_gdprConsent;
             case _ACTION_RETSTR_HAS_PERMISSION: return HasPermission(param) ? "Y" : "N";
-            case _ACTION_RETSTR_GP_OWNED_ENTITLEMENT: return StorePaysForTests ? string.Join(",", s_owned) : "";
-            case ACTION_RETSTR_GET_IDFA_ORIGINAL: case _ACTION_RETSTR_PRODUCT_INFO: return "";
+            case _ACTION_RETSTR_GP_OWNED_ENTITLEMENT: case ACTION_RETSTR_GET_IDFA_ORIGINAL: case _ACTION_RETSTR_PRODUCT_INFO: return "";
             case ACTION_RETSTR_INTERSTITIAL_READY: case ACTION_RETSTR_ADCOLONY_IS_READY: case _ACTION_RETSTR_REWARD_VIDEO_READY:
             case _ACTION_RETSTR_OFFERWALL_READY: case _ACTION_RETSTR_AUDIT_PACKAGE: case _ACTION_RETSTR_REVIEW_STATUS: return "N";
         }
