@@ -2,7 +2,7 @@ using AssetBundleBrowser.AssetBundlePacker;
 using UnityEngine;
 using UnityEngine.U2D;
 
-// The `atlas` scene (job 10): the GDPR atlas's placeholder with sprites "agree", "refuse" and "close", for UGUIAtlas.GetSprite from Lua.
+// The `atlas` scene, atlas sprites by name: the GDPR atlas's placeholder with sprites "agree", "refuse" and "close", for UGUIAtlas.GetSprite from Lua.
 public static class AtlasScene
 {
     public static void Build(string[] args)

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.U2D;
 using UnityEngine.UI;
 
-// The `customize` scene (jobs 1-5): "Main Camera" at z -10 looking at "Role"/"Hanger"/dress, a 4x4 quad (uv 0..1) facing it on layer Player;
+// The `customize` scene, painting and customizing a dress: "Main Camera" at z -10 looking at "Role"/"Hanger"/dress, a 4x4 quad (uv 0..1) facing it on layer Player;
 // "Painter", "TexChanger" (icons under "Textures", "clear"), "SizeChanger" (its sliders and buttons), "ChangeDress", "ItemTemplate".
 public static class CustomizeScene
 {

@@ -1,16 +1,16 @@
 using UnityEngine;
 
-// The `nail` scene (job 8): model "Nail(Clone)" whose child "Nail" skins a grid, origin and target objects, ShapeMaskController "ShapeMask".
+// The `nail` scene, a nail shape to morph: model "Nail(Clone)" whose child "Nail" skins a grid, origin and target objects, ShapeMaskController "ShapeMask".
 public static class NailScene
 {
     public static void Build(string[] args)
     {
-        var model = new GameObject("Nail(Clone)");
+        GameObject model = new GameObject("Nail(Clone)");
         model.transform.position = new Vector3(2f, 1f, 0f);
-        var nail = new GameObject("Nail", typeof(SkinnedMeshRenderer));
+        GameObject nail = new GameObject("Nail", typeof(SkinnedMeshRenderer));
         nail.transform.SetParent(model.transform, false);
         nail.GetComponent<SkinnedMeshRenderer>().sharedMesh = Grid(5, 3, 0.5f);
-        var c = new GameObject("ShapeMask").AddComponent<ShapeMaskController>();
+        ShapeMaskController c = new GameObject("ShapeMask").AddComponent<ShapeMaskController>();
         c.modelGO = model;
         c.originGO = Part("Origin", Vector3.zero);
         // Init gives the target the origin's mesh: its place makes its vertices differ (0.3 higher).
@@ -20,7 +20,7 @@ public static class NailScene
 
     static GameObject Part(string name, Vector3 position)
     {
-        var go = new GameObject(name, typeof(MeshFilter), typeof(MeshRenderer), typeof(MeshCollider), typeof(ShapeMaskData));
+        GameObject go = new GameObject(name, typeof(MeshFilter), typeof(MeshRenderer), typeof(MeshCollider), typeof(ShapeMaskData));
         go.transform.position = position;
         return go;
     }
@@ -28,8 +28,8 @@ public static class NailScene
     // cols x rows vertices, step apart, centred on the origin, numbered left to right then bottom to top.
     public static Mesh Grid(int cols, int rows, float step)
     {
-        var v = new Vector3[cols * rows];
-        var tri = new int[(cols - 1) * (rows - 1) * 6];
+        Vector3[] v = new Vector3[cols * rows];
+        int[] tri = new int[(cols - 1) * (rows - 1) * 6];
         for (int y = 0, k = 0; y < rows; y++)
             for (int x = 0; x < cols; x++)
             {

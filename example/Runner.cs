@@ -86,7 +86,8 @@ public static class Runner
                     RunFrames(1);
                     break;
                 case "slider":
-                    Find<Slider>(string.Join(" ", parts.Take(parts.Length - 1))).value = Number(parts, parts.Length - 1);
+                    float value = Number(parts, Math.Max(1, parts.Length - 1));
+                    Find<Slider>(string.Join(" ", parts.Take(parts.Length - 1))).value = value;
                     RunFrames(1);
                     break;
                 case "drag":
