@@ -22,7 +22,8 @@ public partial class WJUtils
     static readonly Dictionary<string, float> s_lastClickTimes = new Dictionary<string, float>();
     static readonly System.Random s_random = new System.Random();
     static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
-    static int s_firstRun = -1, s_fileNameCounter;
+    static int s_firstRun = -1;
+    static int s_fileNameCounter;
 
     public static bool IsFirstRunAfterInstall()
     {
@@ -34,15 +35,27 @@ public partial class WJUtils
         return s_firstRun == 1;
     }
 
-    public static string GetSystemYMDHMS() => DateTime.Now.ToString("yyyyMMddHHmmss", Invariant);
-    public static string GetSystemYMD() => DateTime.Now.ToString("yyyyMMdd", Invariant);
-    public static int RandomInt(int min, int max) => max <= min ? min : s_random.Next(min, max);
+    public static string GetSystemYMDHMS()
+    {
+        return DateTime.Now.ToString("yyyyMMddHHmmss", Invariant);
+    }
+
+    public static string GetSystemYMD()
+    {
+        return DateTime.Now.ToString("yyyyMMdd", Invariant);
+    }
+
+    public static int RandomInt(int min, int max)
+    {
+        return max <= min ? min : s_random.Next(min, max);
+    }
 
     // True at most once per interval seconds for each key.
     public static bool CanClick(string key, float interval)
     {
         float now = Time.time;
-        if (s_lastClickTimes.TryGetValue(key ?? "", out float last) && now - last < interval && now >= last) return false;
+        float last;
+        if (s_lastClickTimes.TryGetValue(key ?? "", out last) && now - last < interval && now >= last) return false;
         s_lastClickTimes[key ?? ""] = now;
         return true;
     }
@@ -61,10 +74,25 @@ public partial class WJUtils
         return new Vector3(v[0], v[1], v[2]);
     }
 
-    public static Vector3 ParsePositionString(string text) => ParseVector(text, 2, 3);
-    public static Vector3 ParseVector3String(string text) => ParseVector(text, 3, 3);
-    public static Vector2 ParseVector2String(string text) => ParseVector(text, 2, 2);
-    public static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text ?? ""))).ToLowerInvariant();
+    public static Vector3 ParsePositionString(string text)
+    {
+        return ParseVector(text, 2, 3);
+    }
+
+    public static Vector3 ParseVector3String(string text)
+    {
+        return ParseVector(text, 3, 3);
+    }
+
+    public static Vector2 ParseVector2String(string text)
+    {
+        return ParseVector(text, 2, 2);
+    }
+
+    public static string Md5(string text)
+    {
+        return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text ?? ""))).ToLowerInvariant();
+    }
 
     // Nested dictionaries (and lists, by index) along the keys; null when a key is missing.
     public static object ReadDictObjectByKeys(object dict, params string[] keys)
@@ -72,27 +100,54 @@ public partial class WJUtils
         object node = dict;
         foreach (string key in keys ?? new string[0])
         {
-            if (node is IDictionary d && key != null && d.Contains(key)) node = d[key];
-            else if (node is IList list && int.TryParse(key, out int index) && index >= 0 && index < list.Count) node = list[index];
+            IDictionary d = node as IDictionary;
+            IList list = node as IList;
+            int index;
+            if (d != null && key != null && d.Contains(key)) node = d[key];
+            else if (list != null && int.TryParse(key, out index) && index >= 0 && index < list.Count) node = list[index];
             else return null;
         }
         return node;
     }
 
-    public static string ReadDictStringByKeys(object dict, params string[] keys) => Convert.ToString(ReadDictObjectByKeys(dict, keys), Invariant);
-    public static float ReadDictFloatByKeys(object dict, params string[] keys) => (float)ReadDictNumber(dict, keys, NumberStyles.Float);
-    public static int ReadDictIntByKeys(object dict, params string[] keys) => (int)ReadDictNumber(dict, keys, NumberStyles.Integer);
+    public static string ReadDictStringByKeys(object dict, params string[] keys)
+    {
+        return Convert.ToString(ReadDictObjectByKeys(dict, keys), Invariant);
+    }
+
+    public static float ReadDictFloatByKeys(object dict, params string[] keys)
+    {
+        return (float)ReadDictNumber(dict, keys, NumberStyles.Float);
+    }
+
+    public static int ReadDictIntByKeys(object dict, params string[] keys)
+    {
+        return (int)ReadDictNumber(dict, keys, NumberStyles.Integer);
+    }
 
     static double ReadDictNumber(object dict, string[] keys, NumberStyles style)
     {
         object value = ReadDictObjectByKeys(dict, keys);
-        if (value is string s) return double.TryParse(s, style, Invariant, out double d) ? d : 0;
+        string s = value as string;
+        double d;
+        if (s != null) return double.TryParse(s, style, Invariant, out d) ? d : 0;
         return value is IConvertible && !(value is DateTime) ? Convert.ToDouble(value, Invariant) : 0;
     }
 
-    public static IntPtr CreateAnsi(string text) => Marshal.StringToHGlobalAnsi(text ?? "");
-    public static void ReleaseAnsi(IntPtr ptr) { if (ptr != IntPtr.Zero) Marshal.FreeHGlobal(ptr); }
-    public static string AnsiToStr(IntPtr ptr) => ptr == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(ptr);
+    public static IntPtr CreateAnsi(string text)
+    {
+        return Marshal.StringToHGlobalAnsi(text ?? "");
+    }
+
+    public static void ReleaseAnsi(IntPtr ptr)
+    {
+        if (ptr != IntPtr.Zero) Marshal.FreeHGlobal(ptr);
+    }
+
+    public static string AnsiToStr(IntPtr ptr)
+    {
+        return ptr == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(ptr);
+    }
 
     // File names with the extension, sorted; the folder is created when missing.
     public static List<string> CreateFileList(string folder, string extension)
@@ -110,12 +165,36 @@ public partial class WJUtils
         return string.IsNullOrEmpty(extension) ? name : name + "." + extension.TrimStart('.');
     }
 
-    public static string GetWritableFolderPath() => Application.persistentDataPath;
-    static string NativeFolder(int action) => Directory.CreateDirectory(Ret(action) is string p && p.Length > 0 ? p : Application.temporaryCachePath).FullName;
-    public static string GetTemporaryFolderPath() => NativeFolder(ACTION_RETSTR_TEMPORARY_PATH);
-    public static string GetCachesFolderPath() => NativeFolder(ACTION_RETSTR_IOS_CACHE_PATH);
-    public static string ReadFileAllText(string path) => File.Exists(path) ? File.ReadAllText(path) : null;
-    public static string ReadStreamingAssetsFileAllText(string relativePath) => ReadFileAllText(Path.Combine(Application.streamingAssetsPath, relativePath));
+    public static string GetWritableFolderPath()
+    {
+        return Application.persistentDataPath;
+    }
+
+    static string NativeFolder(int action)
+    {
+        string path = Ret(action);
+        return Directory.CreateDirectory(!string.IsNullOrEmpty(path) ? path : Application.temporaryCachePath).FullName;
+    }
+
+    public static string GetTemporaryFolderPath()
+    {
+        return NativeFolder(ACTION_RETSTR_TEMPORARY_PATH);
+    }
+
+    public static string GetCachesFolderPath()
+    {
+        return NativeFolder(ACTION_RETSTR_IOS_CACHE_PATH);
+    }
+
+    public static string ReadFileAllText(string path)
+    {
+        return File.Exists(path) ? File.ReadAllText(path) : null;
+    }
+
+    public static string ReadStreamingAssetsFileAllText(string relativePath)
+    {
+        return ReadFileAllText(Path.Combine(Application.streamingAssetsPath, relativePath));
+    }
 
     // An Apple XML plist under StreamingAssets; null when the file is missing.
     static T ReadPlist<T>(string relativePath, string kind) where T : class
@@ -125,7 +204,10 @@ public partial class WJUtils
         XElement plist = XDocument.Parse(text).Root;
         if (plist.Name.LocalName != "plist") throw new FormatException(relativePath + " is not a property list");
         XElement root = plist.Elements().FirstOrDefault();
-        return root == null ? null : PlistValue(root) as T ?? throw new FormatException(relativePath + ": root is not " + kind);
+        if (root == null) return null;
+        T value = PlistValue(root) as T;
+        if (value == null) throw new FormatException(relativePath + ": root is not " + kind);
+        return value;
     }
 
     static object PlistValue(XElement e)
@@ -155,13 +237,26 @@ public partial class WJUtils
         throw new FormatException("unknown plist element <" + e.Name.LocalName + ">");
     }
 
-    public static Dictionary<string, object> ReadStreamingAssetsPlist(string relativePath) => ReadPlist<Dictionary<string, object>>(relativePath, "a dict");
-    public static List<object> ReadStreamingAssetsPlistArray(string relativePath) => ReadPlist<List<object>>(relativePath, "an array");
+    public static Dictionary<string, object> ReadStreamingAssetsPlist(string relativePath)
+    {
+        return ReadPlist<Dictionary<string, object>>(relativePath, "a dict");
+    }
 
-    public static string[] QueryAllFilePaths(string folder) =>
-        Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal).ToArray() : new string[0];
+    public static List<object> ReadStreamingAssetsPlistArray(string relativePath)
+    {
+        return ReadPlist<List<object>>(relativePath, "an array");
+    }
 
-    public static bool CheckAvailableSpace(float megabytes) => new DriveInfo(Path.GetFullPath(Application.persistentDataPath)).AvailableFreeSpace >= (double)megabytes * 1024 * 1024;
+    public static string[] QueryAllFilePaths(string folder)
+    {
+        if (!Directory.Exists(folder)) return new string[0];
+        return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal).ToArray();
+    }
+
+    public static bool CheckAvailableSpace(float megabytes)
+    {
+        return new DriveInfo(Path.GetFullPath(Application.persistentDataPath)).AvailableFreeSpace >= (double)megabytes * 1024 * 1024;
+    }
 
     static Texture2D NewTexture(int width, int height, Color[] pixels)
     {
@@ -175,18 +270,28 @@ public partial class WJUtils
     public static Texture2D AppendWatermarkTemplate(Texture2D source, Texture2D watermark, EventAppendWatermarkOver onOver)
     {
         if (source == null || watermark == null) throw new ArgumentNullException(source == null ? "source" : "watermark");
-        int w = source.width, h = source.height, ww = watermark.width, wh = watermark.height;
-        Color[] pixels = source.GetPixels(), mark = watermark.GetPixels();
-        int x0 = Mathf.RoundToInt(s_watermarkInfo.x * w), y0 = Mathf.RoundToInt(s_watermarkInfo.y * h);
-        int rw = Mathf.Max(1, Mathf.RoundToInt(s_watermarkInfo.width * w)), rh = Mathf.Max(1, Mathf.RoundToInt(s_watermarkInfo.height * h));
+        int w = source.width;
+        int h = source.height;
+        int ww = watermark.width;
+        int wh = watermark.height;
+        Color[] pixels = source.GetPixels();
+        Color[] mark = watermark.GetPixels();
+        int x0 = Mathf.RoundToInt(s_watermarkInfo.x * w);
+        int y0 = Mathf.RoundToInt(s_watermarkInfo.y * h);
+        int rw = Mathf.Max(1, Mathf.RoundToInt(s_watermarkInfo.width * w));
+        int rh = Mathf.Max(1, Mathf.RoundToInt(s_watermarkInfo.height * h));
         for (int y = Mathf.Max(0, y0); y < Mathf.Min(h, y0 + rh); y++)
+        {
             for (int x = Mathf.Max(0, x0); x < Mathf.Min(w, x0 + rw); x++)
             {
-                Color m = mark[Mathf.Min(wh - 1, (y - y0) * wh / rh) * ww + Mathf.Min(ww - 1, (x - x0) * ww / rw)], p = pixels[y * w + x];
+                Color m = mark[Mathf.Min(wh - 1, (y - y0) * wh / rh) * ww + Mathf.Min(ww - 1, (x - x0) * ww / rw)];
+                Color p = pixels[y * w + x];
                 pixels[y * w + x] = new Color(p.r + (m.r - p.r) * m.a, p.g + (m.g - p.g) * m.a, p.b + (m.b - p.b) * m.a, Mathf.Max(p.a, m.a));
             }
+        }
         Texture2D result = NewTexture(w, h, pixels);
-        onOver?.Invoke(result);
+        if (onOver != null)
+            onOver(result);
         return result;
     }
 
@@ -194,7 +299,8 @@ public partial class WJUtils
     {
         Camera cam = CameraOrMain(camera, "no camera to capture the screen with");
         ReleaseLastScreenshot();
-        RenderTexture rt = new RenderTexture(Mathf.Max(1, Screen.width), Mathf.Max(1, Screen.height), 24), old = cam.targetTexture;
+        RenderTexture rt = new RenderTexture(Mathf.Max(1, Screen.width), Mathf.Max(1, Screen.height), 24);
+        RenderTexture old = cam.targetTexture;
         cam.targetTexture = rt;
         cam.Render();
         cam.targetTexture = old;
@@ -218,7 +324,8 @@ public partial class WJUtils
         if (tex == null) throw new InvalidOperationException("no screenshot to clip");
         if (x < 0 || y < 0 || width <= 0 || height <= 0 || x + width > tex.width || y + height > tex.height)
             throw new ArgumentOutOfRangeException("rect", "clip " + x + "," + y + " " + width + "x" + height + " is outside the " + tex.width + "x" + tex.height + " screenshot");
-        Color[] src = tex.GetPixels(), dst = new Color[width * height];
+        Color[] src = tex.GetPixels();
+        Color[] dst = new Color[width * height];
         for (int row = 0; row < height; row++)
             Array.Copy(src, (y + row) * tex.width + x, dst, row * width, width);
         UnityEngine.Object.Destroy(tex);
@@ -227,7 +334,8 @@ public partial class WJUtils
 
     public static Texture2D GetLastScreenshotTexture2D()
     {
-        RenderTexture rt = s_lastCSRender, prev = RenderTexture.active;
+        RenderTexture rt = s_lastCSRender;
+        RenderTexture prev = RenderTexture.active;
         if (s_lastCSTexture != null || rt == null) return s_lastCSTexture;
         RenderTexture.active = rt;
         s_lastCSTexture = new Texture2D(rt.width, rt.height);
@@ -250,18 +358,53 @@ public partial class WJUtils
         return path;
     }
 
-    static string TempFile(string fileName, string extension) => Path.Combine(GetTemporaryFolderPath(), string.IsNullOrEmpty(fileName) ? CreateFileName(extension) : fileName);
-    static byte[] Png(Texture2D texture) => texture != null ? texture.EncodeToPNG() : throw new ArgumentNullException("texture");
+    static string TempFile(string fileName, string extension)
+    {
+        return Path.Combine(GetTemporaryFolderPath(), string.IsNullOrEmpty(fileName) ? CreateFileName(extension) : fileName);
+    }
 
-    static byte[] Gif(byte[] gif) => gif != null && gif.Length >= 6 && Encoding.ASCII.GetString(gif, 0, 6) is "GIF89a" or "GIF87a"
-        ? gif : throw new ArgumentException("not GIF data (no GIF87a/GIF89a header)");
+    static byte[] Png(Texture2D texture)
+    {
+        if (texture == null) throw new ArgumentNullException("texture");
+        return texture.EncodeToPNG();
+    }
 
-    public static string SaveTextureToTemporaryFolderPath(Texture2D texture, string fileName) => WriteFile(TempFile(fileName, "png"), Png(texture));
-    public static string SaveGifToTemporaryFolderPath(byte[] gif, string fileName) => WriteFile(TempFile(fileName, "gif"), Gif(gif));
-    public static bool SaveTextureToDisk(Texture2D texture, string path) => WriteFile(path, Png(texture)) != null;
-    public static bool SaveGifToDisk(byte[] gif, string path) => WriteFile(path, Gif(gif)) != null;
-    public static void SaveTextureToSystemAlbum(Texture2D texture, OnActionCallbackDelegate callback) => Ask(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveTextureToTemporaryFolderPath(texture, null), callback);
-    public static void SaveGifToSystemAlbum(byte[] gif, OnActionCallbackDelegate callback) => Ask(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveGifToTemporaryFolderPath(gif, null), callback);
+    static byte[] Gif(byte[] gif)
+    {
+        string header = gif != null && gif.Length >= 6 ? Encoding.ASCII.GetString(gif, 0, 6) : "";
+        if (header != "GIF89a" && header != "GIF87a") throw new ArgumentException("not GIF data (no GIF87a/GIF89a header)");
+        return gif;
+    }
+
+    public static string SaveTextureToTemporaryFolderPath(Texture2D texture, string fileName)
+    {
+        return WriteFile(TempFile(fileName, "png"), Png(texture));
+    }
+
+    public static string SaveGifToTemporaryFolderPath(byte[] gif, string fileName)
+    {
+        return WriteFile(TempFile(fileName, "gif"), Gif(gif));
+    }
+
+    public static bool SaveTextureToDisk(Texture2D texture, string path)
+    {
+        return WriteFile(path, Png(texture)) != null;
+    }
+
+    public static bool SaveGifToDisk(byte[] gif, string path)
+    {
+        return WriteFile(path, Gif(gif)) != null;
+    }
+
+    public static void SaveTextureToSystemAlbum(Texture2D texture, OnActionCallbackDelegate callback)
+    {
+        Ask(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveTextureToTemporaryFolderPath(texture, null), callback);
+    }
+
+    public static void SaveGifToSystemAlbum(byte[] gif, OnActionCallbackDelegate callback)
+    {
+        Ask(ACTION_IOS_SAVEPHOTO_TO_ALBUM, SaveGifToTemporaryFolderPath(gif, null), callback);
+    }
 
     public static void SaveLastScreenshotToSystemAlbum(OnActionCallbackDelegate callback)
     {

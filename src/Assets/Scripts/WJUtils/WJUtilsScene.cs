@@ -6,40 +6,69 @@ using UnityEngine;
 // Screen and dp units, geometry, maths, and scene helpers.
 public partial class WJUtils
 {
-    static float Dpi() => Screen.dpi > 0f ? Screen.dpi : 160f;
-    public static float Dp2Pixel(float dp) => dp * Dpi() / 160f;
-    public static float Pixel2Dp(float pixel) => pixel * 160f / Dpi();
+    static float Dpi()
+    {
+        return Screen.dpi > 0f ? Screen.dpi : 160f;
+    }
+
+    public static float Dp2Pixel(float dp)
+    {
+        return dp * Dpi() / 160f;
+    }
+
+    public static float Pixel2Dp(float pixel)
+    {
+        return pixel * 160f / Dpi();
+    }
 
     static Camera CameraOrMain(Camera camera, string error = "no camera")
     {
         Camera cam = camera != null ? camera : Camera.main;
-        return cam != null ? cam : throw new InvalidOperationException(error);
+        if (cam == null) throw new InvalidOperationException(error);
+        return cam;
     }
 
-    public static Vector2 QueryPositionInScreen(Vector3 worldPosition, Camera camera) => CameraOrMain(camera).WorldToScreenPoint(worldPosition);
-    public static float QueryDistanceInScreen(Vector3 worldA, Vector3 worldB, Camera camera) => Vector2.Distance(QueryPositionInScreen(worldA, camera), QueryPositionInScreen(worldB, camera));
-    static Ray ScreenRay(Vector2 screenPoint, Camera camera) => CameraOrMain(camera).ScreenPointToRay(screenPoint);
+    public static Vector2 QueryPositionInScreen(Vector3 worldPosition, Camera camera)
+    {
+        return CameraOrMain(camera).WorldToScreenPoint(worldPosition);
+    }
+
+    public static float QueryDistanceInScreen(Vector3 worldA, Vector3 worldB, Camera camera)
+    {
+        return Vector2.Distance(QueryPositionInScreen(worldA, camera), QueryPositionInScreen(worldB, camera));
+    }
+
+    static Ray ScreenRay(Vector2 screenPoint, Camera camera)
+    {
+        return CameraOrMain(camera).ScreenPointToRay(screenPoint);
+    }
 
     public static bool ScreenPointRaycastClosestPoint(Vector2 screenPoint, Camera camera, int layerMask, out Vector3 point)
     {
-        bool found = Physics.Raycast(ScreenRay(screenPoint, camera), out RaycastHit hit, Mathf.Infinity, layerMask);
+        RaycastHit hit;
+        bool found = Physics.Raycast(ScreenRay(screenPoint, camera), out hit, Mathf.Infinity, layerMask);
         point = found ? hit.point : Vector3.zero;
         return found;
     }
 
     static bool HitBelongsTo(Ray ray, float distance, GameObject target)
     {
-        if (target == null || !Physics.Raycast(ray, out RaycastHit hit, distance)) return false;
+        RaycastHit hit;
+        if (target == null || !Physics.Raycast(ray, out hit, distance)) return false;
         Transform t = hit.collider.transform;
         return t == target.transform || t.IsChildOf(target.transform);
     }
 
-    public static bool IsScreenPointHitGameObject(Vector2 screenPoint, GameObject target, Camera camera) => HitBelongsTo(ScreenRay(screenPoint, camera), Mathf.Infinity, target);
+    public static bool IsScreenPointHitGameObject(Vector2 screenPoint, GameObject target, Camera camera)
+    {
+        return HitBelongsTo(ScreenRay(screenPoint, camera), Mathf.Infinity, target);
+    }
 
     // Whether the camera's first hit towards the point is target or under it.
     public static bool IsWorldPointHitGameObject(Vector3 worldPoint, GameObject target, Camera camera)
     {
-        Vector3 from = CameraOrMain(camera).transform.position, dir = worldPoint - from;
+        Vector3 from = CameraOrMain(camera).transform.position;
+        Vector3 dir = worldPoint - from;
         return dir.sqrMagnitude > 0f && HitBelongsTo(new Ray(from, dir.normalized), dir.magnitude + 0.001f, target);
     }
 
@@ -97,9 +126,11 @@ public partial class WJUtils
     {
         CheckPolygon(polygon);
         bool inside = false;
-        for (int i = 0, j = polygon.Length - 1; i < polygon.Length; j = i++)
+        int j = polygon.Length - 1;
+        for (int i = 0; i < polygon.Length; j = i++)
         {
-            Vector2 a = polygon[i], b = polygon[j];
+            Vector2 a = polygon[i];
+            Vector2 b = polygon[j];
             if (IsPointOnLine(point, a, b, 1e-4f)) return true;
             if ((a.y > point.y) != (b.y > point.y) && point.x < (b.x - a.x) * (point.y - a.y) / (b.y - a.y) + a.x)
                 inside = !inside;
@@ -107,17 +138,22 @@ public partial class WJUtils
         return inside;
     }
 
-    public static bool IsPointOnLine(Vector2 point, Vector2 a, Vector2 b, float tolerance) => Vector2.Distance(ClosestPointOnLine(a, b, point), point) <= Mathf.Abs(tolerance);
+    public static bool IsPointOnLine(Vector2 point, Vector2 a, Vector2 b, float tolerance)
+    {
+        return Vector2.Distance(ClosestPointOnLine(a, b, point), point) <= Mathf.Abs(tolerance);
+    }
 
     // Segments a1-a2 and b1-b2; false when they miss or are parallel.
     public static bool CalcLineIntersection(Vector2 a1, Vector2 a2, Vector2 b1, Vector2 b2, out Vector2 intersection)
     {
         intersection = Vector2.zero;
-        Vector2 r = a2 - a1, s = b2 - b1;
+        Vector2 r = a2 - a1;
+        Vector2 s = b2 - b1;
         float denom = r.x * s.y - r.y * s.x;
         if (Mathf.Abs(denom) < 1e-8f) return false;
         Vector2 q = b1 - a1;
-        float t = (q.x * s.y - q.y * s.x) / denom, u = (q.x * r.y - q.y * r.x) / denom;
+        float t = (q.x * s.y - q.y * s.x) / denom;
+        float u = (q.x * r.y - q.y * r.x) / denom;
         if (t < 0f || t > 1f || u < 0f || u > 1f) return false;
         intersection = a1 + r * t;
         return true;
@@ -137,9 +173,15 @@ public partial class WJUtils
             removed = false;
             for (int i = 0; i < pts.Count && pts.Count > 3; i++)
             {
-                Vector2 prev = pts[(i + pts.Count - 1) % pts.Count], next = pts[(i + 1) % pts.Count], d = next - prev;
+                Vector2 prev = pts[(i + pts.Count - 1) % pts.Count];
+                Vector2 next = pts[(i + 1) % pts.Count];
+                Vector2 d = next - prev;
                 float dist = d.magnitude > 0f ? Mathf.Abs(d.x * (pts[i].y - prev.y) - d.y * (pts[i].x - prev.x)) / d.magnitude : Vector2.Distance(pts[i], prev);
-                if (dist <= tolerance) { pts.RemoveAt(i--); removed = true; }
+                if (dist <= tolerance)
+                {
+                    pts.RemoveAt(i--);
+                    removed = true;
+                }
             }
         }
         if (pts.Count < 3) throw new ArgumentException("the polygon collapses to fewer than 3 points");
@@ -164,7 +206,12 @@ public partial class WJUtils
 
     public static float Clamp(float value, float min, float max)
     {
-        if (min > max) (min, max) = (max, min);
+        if (min > max)
+        {
+            float swap = min;
+            min = max;
+            max = swap;
+        }
         return value < min ? min : value > max ? max : value;
     }
 
@@ -177,12 +224,20 @@ public partial class WJUtils
         return s_sinTable[index < 0 ? index + 3600 : index];
     }
 
-    public static float HighPerformanceCos(float degrees) => HighPerformanceSin(degrees + 90f);
-    public static float Sqrt(float value) => value <= 0f ? 0f : (float)Math.Sqrt(value);
+    public static float HighPerformanceCos(float degrees)
+    {
+        return HighPerformanceSin(degrees + 90f);
+    }
+
+    public static float Sqrt(float value)
+    {
+        return value <= 0f ? 0f : (float)Math.Sqrt(value);
+    }
 
     public static Color Hue2RGB(float hue)
     {
-        float h = ((hue % 360f) + 360f) % 360f / 60f, x = 1f - Mathf.Abs(h % 2f - 1f);
+        float h = ((hue % 360f) + 360f) % 360f / 60f;
+        float x = 1f - Mathf.Abs(h % 2f - 1f);
         switch ((int)h)
         {
             case 0: return new Color(1f, x, 0f);
@@ -197,7 +252,9 @@ public partial class WJUtils
     // Hue in degrees (0..360) of a colour; 0 for greys.
     public static float RGB2Hue(Color c)
     {
-        float max = Mathf.Max(c.r, Mathf.Max(c.g, c.b)), min = Mathf.Min(c.r, Mathf.Min(c.g, c.b)), d = max - min;
+        float max = Mathf.Max(c.r, Mathf.Max(c.g, c.b));
+        float min = Mathf.Min(c.r, Mathf.Min(c.g, c.b));
+        float d = max - min;
         if (d <= 0f) return 0f;
         float h = max == c.r ? (c.g - c.b) / d % 6f : max == c.g ? (c.b - c.r) / d + 2f : (c.r - c.g) / d + 4f;
         h *= 60f;
@@ -207,7 +264,8 @@ public partial class WJUtils
     static int Layer(string name)
     {
         int layer = LayerMask.NameToLayer(name);
-        return layer >= 0 ? layer : throw new ArgumentException("no layer named '" + name + "'");
+        if (layer < 0) throw new ArgumentException("no layer named '" + name + "'");
+        return layer;
     }
 
     public static int CalcLayer(params string[] layerNames)
