@@ -384,9 +384,7 @@ public partial class WJUtils : MonoBehaviour
         {
             OnActionCallbackDelegate callback = waiting.Dequeue();
             if (callback != null)
-            {
                 callback(action, result);
-            }
         }
     }
 
