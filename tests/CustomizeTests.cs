@@ -93,6 +93,8 @@ public class CustomizeTests : GameTest
         Assert.Equal("Model_04(Clone)", d.name);
         Assert.Same(GameObject.Find("Hanger").transform, d.transform.parent);
         Assert.Equal(1, d.transform.parent.childCount);
+        Run("slider Gloss 0.7");
+        Assert.Equal(0.7f, d.GetComponentInChildren<SkinnedMeshRenderer>().material.GetFloat("_Glossiness"));
         Assert.Equal(8, d.transform.GetChild(0).gameObject.layer);
         Assert.Null(d.GetComponentInChildren<MeshCollider>());
         Run("key UpArrow", "wait 0.4");
@@ -190,6 +192,7 @@ public class CustomizeTests : GameTest
         Assert.Equal(Color.red, P.compTex.color);
         Assert.Equal(Color.red, P.drawTex[1].color);
         Assert.Same(Lua("return T"), P.complMat.GetTexture("_Layer4"));
+        Assert.Same(P.brushTex_alpah, P.complMat.GetTexture("_Layer3"));
         Run("lua R = CS.UnityEngine.RenderTexture(8, 8, 0); P:MergeRender(R); P:MergeMaskLayer(T)");
         Assert.Same(Lua("return R"), P.complMat.GetTexture("_Layer4"));
         Assert.Same(P.brushTex_alpah, P.complMat.GetTexture("_Layer3"));

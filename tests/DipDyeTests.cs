@@ -110,6 +110,8 @@ public class DipDyeTests : GameTest
         Mesh baked = go.GetComponent<MeshCollider>().sharedMesh;
         Assert.NotSame(go.GetComponent<SkinnedMeshRenderer>().sharedMesh, baked);
         Assert.Equal(4, baked.vertexCount);
+        Runner.RunLine("wait 0.1");
+        Assert.True(baked == null);
         Assert.Null(spread.mat.mainTexture);
         spread.rc.color = Color.red;
         Runner.RunLine("key A");

@@ -100,6 +100,9 @@ local H = W.IsWorldPointHitGameObject
 return J(a.layer, W.FindGameObjectByName(root, 'Q') == a, W.FindGameObjectByNameInAllChildren(root, 'D') == d, b.center,
 a:GetComponent(typeof(UE.Renderer)).material.shader.name, hit, pt, (W.ScreenPointRaycastClosestPoint(sp, nil, 16)),
 H(V3(2, 0, 0), root, nil), H(V3(2, 0, -5), root, nil), E(W.CalcLayer, 'Nope'))"));
+        GameObject big = new GameObject("Big", typeof(MeshFilter));
+        big.GetComponent<MeshFilter>().sharedMesh = new Mesh { indexFormat = UnityEngine.Rendering.IndexFormat.UInt32, vertices = new Vector3[70000], triangles = new[] { 0, 69998, 69999 } };
+        Assert.Equal(new[] { 0, 69998, 69999 }, WJUtils.CombineMeshCollidersToTarget(big, big).sharedMesh.triangles);
     }
 
     // Interstitial fail event, unpaid purchase, dialog answered no, share saved, notifications added and cleared.

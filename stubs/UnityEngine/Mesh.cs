@@ -1,4 +1,4 @@
-// Stand-in for Unity's Mesh, MeshFilter, renderers, Light and audio components (Unity is not here): data kept as set, no drawing or sound.
+// Stand-in for Unity's Mesh (with Rendering.IndexFormat), MeshFilter, renderers, Light and audio components (Unity is not here): data kept as set, no drawing or sound.
 using System;
 using System.Collections.Generic;
 
@@ -18,8 +18,21 @@ namespace UnityEngine
         public int vertexCount => m_Vertices.Length;
         public Vector3[] vertices { get => (Vector3[])m_Vertices.Clone(); set => m_Vertices = (Vector3[])(value ?? new Vector3[0]).Clone(); }
         public Vector2[] uv { get => (Vector2[])m_UV.Clone(); set => m_UV = (Vector2[])(value ?? new Vector2[0]).Clone(); }
-        // Assigning triangles recalculates the bounds, as in Unity.
-        public int[] triangles { get => (int[])m_Triangles.Clone(); set { m_Triangles = (int[])(value ?? new int[0]).Clone(); RecalculateBounds(); } }
+        public Rendering.IndexFormat indexFormat { get; set; }
+        // Assigning triangles recalculates the bounds, as in Unity; a 16-bit index format refuses indices above 65535 with an error.
+        public int[] triangles
+        {
+            get => (int[])m_Triangles.Clone();
+            set
+            {
+                if (indexFormat == Rendering.IndexFormat.UInt16 && value != null && Array.Exists(value, i => i > 65535))
+                {
+                    Debug.LogError("Mesh.triangles: indices above 65535 need IndexFormat.UInt32");
+                    return;
+                }
+                m_Triangles = (int[])(value ?? new int[0]).Clone(); RecalculateBounds();
+            }
+        }
         public Bounds bounds { get; set; }
         public void SetVertices(List<Vector3> inVertices) => m_Vertices = inVertices.ToArray();
         public void RecalculateBounds()
@@ -126,6 +139,11 @@ namespace UnityEngine
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
         public float pitch { get; set; } = 1f;
     }
+}
+
+namespace UnityEngine.Rendering
+{
+    public enum IndexFormat { UInt16, UInt32 }
 }
 
 namespace UnityEngine.Audio

@@ -311,7 +311,11 @@ public partial class WJUtils
     {
         if (!File.Exists(fileName)) throw new FileNotFoundException("no picture file", fileName);
         Texture2D tex = new Texture2D(2, 2);
-        if (!tex.LoadImage(File.ReadAllBytes(fileName))) throw new FormatException(fileName + " is not a PNG or JPG picture");
+        if (!tex.LoadImage(File.ReadAllBytes(fileName)))
+        {
+            UnityEngine.Object.Destroy(tex);
+            throw new FormatException(fileName + " is not a PNG or JPG picture");
+        }
         ReleaseLastScreenshot();
         s_lastCSFromFileName = fileName;
         return s_lastCSTexture = tex;
@@ -416,6 +420,7 @@ public partial class WJUtils
     public static void ReleaseLastScreenshot()
     {
         if (s_lastCSRender != null) s_lastCSRender.Release();
+        if (s_lastCSRender != null) UnityEngine.Object.Destroy(s_lastCSRender);
         if (s_lastCSTexture != null) UnityEngine.Object.Destroy(s_lastCSTexture);
         s_lastCSRender = null;
         s_lastCSTexture = null;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Rendering;
 
 // Screen and dp units, geometry, maths, and scene helpers.
 public partial class WJUtils
@@ -306,6 +307,7 @@ public partial class WJUtils
             foreach (int i in mesh.triangles) triangles.Add(start + i);
         }
         Mesh combined = new Mesh { name = source.name + "_combined" };
+        combined.indexFormat = vertices.Count > 65535 ? IndexFormat.UInt32 : IndexFormat.UInt16;
         combined.SetVertices(vertices);
         combined.triangles = triangles.ToArray();
         combined.RecalculateBounds();

@@ -288,7 +288,7 @@ public class ShapeMaskController : MonoBehaviour
 
     public float GetProgressPercentage()
     {
-        if (totalDiscence != 0)
+        if (totalDiscence != 0 && currentDiscence != -1)
         {
             return 1- (currentDiscence / totalDiscence);
         }

@@ -86,6 +86,7 @@ public class ShapeMaskData : MonoBehaviour
         //mesh/collider刷新
         Collider col = this.GetComponent<Collider>();
         if (col is MeshCollider) {
+            ((MeshCollider)col).sharedMesh = null;
             ((MeshCollider)col).sharedMesh = meshFilter.mesh;
         }
     }

@@ -13,7 +13,7 @@ public class SizeChanger : MonoBehaviour, IDragHandler
 
     public Transform role;
     public Renderer roleRender;
-    private Material roleRenderMat;
+    private Material roleRenderMat { get { return roleRender.material; } }
 
     public Button btn,btn_c_all;
     public Texture2D gloss;
@@ -33,8 +33,6 @@ public class SizeChanger : MonoBehaviour, IDragHandler
         btn.onClick.AddListener(() => {
             SetGloss();    
         });
-
-        roleRenderMat = roleRender.material;
 
         //笔刷大小
         slider.onValueChanged.AddListener((float size) => {

@@ -11,6 +11,7 @@ public class TestChangeDress : MonoBehaviour
 
     private bool canClick = true;
     private ScrollItemTemplate Tem;
+    private Mesh colliderMesh;
 
     void Start () {
         
@@ -26,6 +27,8 @@ public class TestChangeDress : MonoBehaviour
     private void LoadModel(string key)
     {
         Destroy(defaultDress);
+        if (colliderMesh)
+            Destroy(colliderMesh);
         defaultDress = InstantiatePrefab("Arts/" + Tem.ScrollTem(key).ResName, hanger);
 
         ChangeLayer(defaultDress, "Player");
@@ -66,6 +69,7 @@ public class TestChangeDress : MonoBehaviour
         Mesh cMh = new Mesh();
         mesh.BakeMesh(cMh);
         mc.sharedMesh = cMh;
+        colliderMesh = cMh;
     }
 
     void LateUpdate()

@@ -11,6 +11,7 @@ public class TestDisseminated : MonoBehaviour
     private RenderTexture renderTex;
     private Texture2D tex2D;
     private Material pixelMat;
+    private Mesh bakedMesh;
     void Start () {
         tex2D = new Texture2D(1024, 1024, TextureFormat.ARGB32, false);
         renderTex = new RenderTexture(1024, 1024, 24, RenderTextureFormat.ARGB32);
@@ -24,6 +25,9 @@ public class TestDisseminated : MonoBehaviour
         Mesh tMh = new Mesh();
         meshRenderer.BakeMesh(tMh);
         MeshCollider mc = this.GetComponent<MeshCollider>();
+        if (bakedMesh != null)
+            Destroy(bakedMesh);
+        bakedMesh = tMh;
         mc.sharedMesh = tMh;
         RenderTexture.active = renderTex;
         mat.SetPass(0);

@@ -267,7 +267,7 @@ public class Painter3D : MonoBehaviour
     public void MergeTexture(Texture2D texture)
     {
         complMat.SetTexture("_Layer2", drawTex[1]);
-        complMat.SetTexture("_Layer3", brushTex);
+        complMat.SetTexture("_Layer3", brushTex_alpah);
         complMat.SetTexture("_Layer4", texture);
         Graphics.Blit(drawTex[0], compTex, complMat, 1);
 
