@@ -419,8 +419,11 @@ public partial class WJUtils
 
     public static void ReleaseLastScreenshot()
     {
-        if (s_lastCSRender != null) s_lastCSRender.Release();
-        if (s_lastCSRender != null) UnityEngine.Object.Destroy(s_lastCSRender);
+        if (s_lastCSRender != null)
+        {
+            s_lastCSRender.Release();
+            UnityEngine.Object.Destroy(s_lastCSRender);
+        }
         if (s_lastCSTexture != null) UnityEngine.Object.Destroy(s_lastCSTexture);
         s_lastCSRender = null;
         s_lastCSTexture = null;
