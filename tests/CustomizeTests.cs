@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1-5 and 10: the customize scene's Painter3D, TexChanger, SizeChanger, TestChangeDress, ScrollItemTemplate, and UGUIAtlas.
+// The customize scene's Painter3D, TexChanger, SizeChanger, TestChangeDress, ScrollItemTemplate, and UGUIAtlas.
 public class CustomizeTests : GameTest
 {
     static Painter3D P => GameObject.Find("Painter").GetComponent<Painter3D>();

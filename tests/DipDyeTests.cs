@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 and 7: TestDipDye with PaintVat, and TestDisseminated, in the example's scenes driven as a user would.
+// TestDipDye with PaintVat, and TestDisseminated, in the example's scenes driven as a user would.
 public class DipDyeTests : GameTest
 {
     static TestDipDye Dip => GameObject.Find("DipDye").GetComponent<TestDipDye>();

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 using XLua;
 
-// Jobs 15 and 16 from Lua: the extension methods InternalGlobals.cs maps, and Lua functions as C# delegates through the bridge.
+// From Lua: the extension methods InternalGlobals.cs maps, and Lua functions as C# delegates through the bridge.
 public class ExtensionDelegateTests : GameTest
 {
     // The Lua function of code as a T, as C# asks the LuaEnv for it.

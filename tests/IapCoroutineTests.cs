@@ -4,7 +4,7 @@ using TORVILOR;
 using Xunit;
 using XLua;
 
-// Jobs 13 and 14 from Lua: IapManager against the store stand-in, and TORVILOR.CoroutineManager on the engine's frames.
+// From Lua: IapManager against the store stand-in, and TORVILOR.CoroutineManager on the engine's frames.
 public class IapCoroutineTests : GameTest
 {
     readonly List<string> log = new List<string>();

@@ -3,7 +3,7 @@ using TORVILOR;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11-15 from Lua, run in XLuaManager's LuaEnv: Vector3's wrapper, WaitForSeconds, WebCamDevice, reflection.
+// From Lua, run in XLuaManager's LuaEnv: Vector3's wrapper, WaitForSeconds, WebCamDevice, reflection.
 public class LuaGlueTests : GameTest
 {
     [Fact]

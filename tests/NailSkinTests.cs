@@ -4,7 +4,7 @@ using TORVILOR;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 9: the nail shape morph (ShapeMaskController) and re-skinning onto a skeleton (Skin2SkeletonUtil), through their scenes.
+// The nail shape morph (ShapeMaskController) and re-skinning onto a skeleton (Skin2SkeletonUtil), through their scenes.
 public class NailSkinTests : GameTest
 {
     const string Find = "lua G = CS.UnityEngine.GameObject.Find; c = G('ShapeMask'):GetComponent(typeof(CS.ShapeMaskController)); ";

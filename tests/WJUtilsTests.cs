@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using UnityEngine;
 using Xunit;
 
-// Job 16: WJUtils from Lua through WJUtilsWrap; native answers come on a later frame.
+// WJUtils from Lua through WJUtilsWrap; native answers come on a later frame.
 public class WJUtilsTests : GameTest
 {
     static string L(string code) => (string)Lua(@"local W, UE, IO = CS.WJUtils, CS.UnityEngine, CS.System.IO local V2, V3 = UE.Vector2, UE.Vector3
