@@ -176,7 +176,7 @@ namespace XLua.CSObjectWrap
 
                     // 标识操作成功
                     LuaDLL.Lua.lua_pushboolean(L, true);
-                    LuaDLL.Lua.lua_pushnumber(L, (double)obj[index]);
+                    LuaDLL.Lua.lua_pushnumber(L, obj[index]);
 
                     return 2;
                 }
@@ -247,10 +247,7 @@ namespace XLua.CSObjectWrap
                     translator.Get(L, 1, out a);
                     UnityEngine.Vector3 b;
                     translator.Get(L, 2, out b);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, a + b);
-                    }
+                    translator.PushUnityEngineVector3(L, a + b);
                     return 1;
                 }
             }
@@ -276,10 +273,7 @@ namespace XLua.CSObjectWrap
                     translator.Get(L, 1, out a);
                     UnityEngine.Vector3 b;
                     translator.Get(L, 2, out b);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, a - b);
-                    }
+                    translator.PushUnityEngineVector3(L, a - b);
                     return 1;
                 }
             }
@@ -301,10 +295,7 @@ namespace XLua.CSObjectWrap
             {
                 UnityEngine.Vector3 a;
                 translator.Get(L, 1, out a);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, -a);
-                }
+                translator.PushUnityEngineVector3(L, -a);
             }
             catch (System.Exception e)
             {
@@ -328,10 +319,7 @@ namespace XLua.CSObjectWrap
                     UnityEngine.Vector3 a;
                     translator.Get(L, 1, out a);
                     float b = (float)LuaDLL.Lua.lua_tonumber(L, 2);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, a * b);
-                    }
+                    translator.PushUnityEngineVector3(L, a * b);
                     return 1;
                 }
                 if (LuaTypes.LUA_TNUMBER == LuaDLL.Lua.lua_type(L, 1) && translator.Assignable<UnityEngine.Vector3>(L, 2))
@@ -339,10 +327,7 @@ namespace XLua.CSObjectWrap
                     float a = (float)LuaDLL.Lua.lua_tonumber(L, 1);
                     UnityEngine.Vector3 b;
                     translator.Get(L, 2, out b);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, a * b);
-                    }
+                    translator.PushUnityEngineVector3(L, a * b);
                     return 1;
                 }
             }
@@ -367,10 +352,7 @@ namespace XLua.CSObjectWrap
                     UnityEngine.Vector3 a;
                     translator.Get(L, 1, out a);
                     float b = (float)LuaDLL.Lua.lua_tonumber(L, 2);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, a / b);
-                    }
+                    translator.PushUnityEngineVector3(L, a / b);
                     return 1;
                 }
             }
@@ -426,10 +408,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out b);
                 float t = (float)LuaDLL.Lua.lua_tonumber(L, 3);
                 UnityEngine.Vector3 result = UnityEngine.Vector3.Slerp(a, b, t);
-                if ((object)translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, result);
-                }
+                translator.PushUnityEngineVector3(L, result);
                 return 1;
             }
             catch (System.Exception e)
@@ -453,10 +432,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out b);
                 float t = (float)LuaDLL.Lua.lua_tonumber(L, 3);
                 UnityEngine.Vector3 result = UnityEngine.Vector3.SlerpUnclamped(a, b, t);
-                if ((object)translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, result);
-                }
+                translator.PushUnityEngineVector3(L, result);
                 return 1;
             }
             catch (System.Exception e)
@@ -486,15 +462,9 @@ namespace XLua.CSObjectWrap
 
                     UnityEngine.Vector3.OrthoNormalize(ref _normal, ref _tangent);
 
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, _normal);
-                    }
+                    translator.PushUnityEngineVector3(L, _normal);
                     translator.UpdateUnityEngineVector3(L, 1, _normal);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, _tangent);
-                    }
+                    translator.PushUnityEngineVector3(L, _tangent);
                     translator.UpdateUnityEngineVector3(L, 2, _tangent);
 
                     return 2;
@@ -511,20 +481,11 @@ namespace XLua.CSObjectWrap
 
                     UnityEngine.Vector3.OrthoNormalize(ref _normal, ref _tangent, ref _binormal);
 
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, _normal);
-                    }
+                    translator.PushUnityEngineVector3(L, _normal);
                     translator.UpdateUnityEngineVector3(L, 1, _normal);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, _tangent);
-                    }
+                    translator.PushUnityEngineVector3(L, _tangent);
                     translator.UpdateUnityEngineVector3(L, 2, _tangent);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, _binormal);
-                    }
+                    translator.PushUnityEngineVector3(L, _binormal);
                     translator.UpdateUnityEngineVector3(L, 3, _binormal);
 
                     return 3;
@@ -558,10 +519,7 @@ namespace XLua.CSObjectWrap
                 maxMagnitudeDelta = (float)LuaDLL.Lua.lua_tonumber(L, 4);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.RotateTowards(current, target, maxRadiansDelta, maxMagnitudeDelta);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -587,10 +545,7 @@ namespace XLua.CSObjectWrap
                 float t = (float)LuaDLL.Lua.lua_tonumber(L, 3);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Lerp(a, b, t);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -616,10 +571,7 @@ namespace XLua.CSObjectWrap
                 float t = (float)LuaDLL.Lua.lua_tonumber(L, 3);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.LerpUnclamped(a, b, t);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -646,10 +598,7 @@ namespace XLua.CSObjectWrap
                 maxDistanceDelta = (float)LuaDLL.Lua.lua_tonumber(L, 3);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.MoveTowards(current, target, maxDistanceDelta);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -682,14 +631,8 @@ namespace XLua.CSObjectWrap
                     smoothTime = (float)LuaDLL.Lua.lua_tonumber(L, 4);
 
                     UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.SmoothDamp(current, target, ref currentVelocity, smoothTime);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, gen_ret);
-                    }
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, currentVelocity);
-                    }
+                    translator.PushUnityEngineVector3(L, gen_ret);
+                    translator.PushUnityEngineVector3(L, currentVelocity);
                     translator.UpdateUnityEngineVector3(L, 3, currentVelocity);
 
                     return 2;
@@ -709,14 +652,8 @@ namespace XLua.CSObjectWrap
                     maxSpeed = (float)LuaDLL.Lua.lua_tonumber(L, 5);
 
                     UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, gen_ret);
-                    }
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, currentVelocity);
-                    }
+                    translator.PushUnityEngineVector3(L, gen_ret);
+                    translator.PushUnityEngineVector3(L, currentVelocity);
                     translator.UpdateUnityEngineVector3(L, 3, currentVelocity);
 
                     return 2;
@@ -738,14 +675,8 @@ namespace XLua.CSObjectWrap
                     deltaTime = (float)LuaDLL.Lua.lua_tonumber(L, 6);
 
                     UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, deltaTime);
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, gen_ret);
-                    }
-                    if (translator != null)
-                    {
-                        translator.PushUnityEngineVector3(L, currentVelocity);
-                    }
+                    translator.PushUnityEngineVector3(L, gen_ret);
+                    translator.PushUnityEngineVector3(L, currentVelocity);
                     translator.UpdateUnityEngineVector3(L, 3, currentVelocity);
 
                     return 2;
@@ -809,10 +740,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out b);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Scale(a, b);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -862,10 +790,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out rhs);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Cross(lhs, rhs);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -961,10 +886,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out inNormal);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Reflect(inDirection, inNormal);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -986,10 +908,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 1, out value);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Normalize(value);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -1062,10 +981,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out onNormal);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Project(a, onNormal);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -1089,10 +1005,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out planeNormal);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.ProjectOnPlane(a, planeNormal);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -1190,10 +1103,7 @@ namespace XLua.CSObjectWrap
                 maxLength = (float)LuaDLL.Lua.lua_tonumber(L, 2);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.ClampMagnitude(vector, maxLength);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -1261,10 +1171,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out rhs);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Min(lhs, rhs);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -1288,10 +1195,7 @@ namespace XLua.CSObjectWrap
                 translator.Get(L, 2, out rhs);
 
                 UnityEngine.Vector3 gen_ret = UnityEngine.Vector3.Max(lhs, rhs);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_ret);
-                }
+                translator.PushUnityEngineVector3(L, gen_ret);
                 return 1;
             }
             catch (System.Exception gen_e)
@@ -1359,10 +1263,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslatorExtensions translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
                 Vector3 gen_to_be_invoked;
                 translator.Get(L, 1, out gen_to_be_invoked);
-                if (translator != null)
-                {
-                    translator.PushUnityEngineVector3(L, gen_to_be_invoked.normalized);
-                }
+                translator.PushUnityEngineVector3(L, gen_to_be_invoked.normalized);
             }
             catch (System.Exception gen_e)
             {

@@ -8,7 +8,7 @@ namespace XLua.CSObjectWrap
     {
         public static void __Register(IntPtr L)
         {
-            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Type t = typeof(UnityEngine.WaitForSeconds);
             Utils.BeginObjectRegister(t, L, translator, 0, 0, 0, 0);
             Utils.EndObjectRegister(t, L, translator, null, null, null, null, null);
@@ -22,18 +22,11 @@ namespace XLua.CSObjectWrap
         {
             try
             {
-                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 if (LuaAPI.lua_gettop(L) == 2 && LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 2))
                 {
                     UnityEngine.WaitForSeconds gen_ret = new UnityEngine.WaitForSeconds((float)LuaAPI.lua_tonumber(L, 2));
-                    if (translator != null)
-                    {
-                        translator.Push(L, gen_ret);
-                    }
-                    else
-                    {
-                        translator.Push(L, gen_ret);
-                    }
+                    translator.Push(L, gen_ret);
                     return 1;
                 }
             }

@@ -8,7 +8,7 @@ namespace XLua.CSObjectWrap
     {
         public static void __Register(IntPtr L)
         {
-            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Utils.BeginObjectRegister(typeof(UnityEngine.WebCamDevice), L, translator, 0, 0, 6, 0);
             Utils.RegisterFunc(L, Utils.GETTER_IDX, "name", _g_get_name);
             Utils.RegisterFunc(L, Utils.GETTER_IDX, "isFrontFacing", _g_get_isFrontFacing);
@@ -35,15 +35,8 @@ namespace XLua.CSObjectWrap
                 if (gen_param_count == 1)
                 {
                     UnityEngine.WebCamDevice gen_ret = new UnityEngine.WebCamDevice();
-                    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
-                    if (translator != null)
-                    {
-                        translator.Push(L, gen_ret);
-                    }
-                    else
-                    {
-                        translator.Push(L, gen_ret);
-                    }
+                    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    translator.Push(L, gen_ret);
                     return 1;
                 }
             }

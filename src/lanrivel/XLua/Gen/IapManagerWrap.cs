@@ -75,8 +75,7 @@ namespace XLua.CSObjectWrap
                 {
                     
                     IapManager gen_ret = new IapManager();
-                    if (translator != null) translator.PushAny(L, gen_ret);
-                    else translator.Push(L, gen_ret);
+                    translator.PushAny(L, gen_ret);
                     
                     return 1;
                 }
@@ -244,8 +243,7 @@ namespace XLua.CSObjectWrap
                 string _skuId = LuaAPI.lua_tostring(L, 1);
                 
                     IapManager.SkuInfo gen_ret = IapManager.GetSkuInfo( _skuId );
-                    if (translator != null) translator.PushAny(L, gen_ret);
-                    else translator.Push(L, gen_ret);
+                    translator.PushAny(L, gen_ret);
                 
                 
                 
@@ -438,8 +436,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if (translator != null) translator.PushAny(L, IapManager.purchaseFinishDelegate);
-                else translator.Push(L, IapManager.purchaseFinishDelegate);
+                translator.PushAny(L, IapManager.purchaseFinishDelegate);
             } catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
@@ -456,8 +453,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if (translator != null) translator.PushAny(L, IapManager.restoreFinishDelegate);
-                else translator.Push(L, IapManager.restoreFinishDelegate);
+                translator.PushAny(L, IapManager.restoreFinishDelegate);
             } catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
@@ -474,8 +470,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if (translator != null) translator.PushAny(L, IapManager.instance);
-                else translator.Push(L, IapManager.instance);
+                translator.PushAny(L, IapManager.instance);
             } catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
@@ -492,8 +487,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if (translator != null) translator.PushAny(L, IapManager.employedSdkType);
-                else translator.Push(L, IapManager.employedSdkType);
+                translator.PushAny(L, IapManager.employedSdkType);
             } catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
@@ -510,8 +504,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                if (translator != null) translator.PushAny(L, IapManager.skuInfoDict);
-                else translator.Push(L, IapManager.skuInfoDict);
+                translator.PushAny(L, IapManager.skuInfoDict);
             } catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }

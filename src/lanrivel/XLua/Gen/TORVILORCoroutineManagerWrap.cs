@@ -54,8 +54,7 @@ namespace XLua.CSObjectWrap
                 {
                     
                     TORVILOR.CoroutineManager gen_ret = new TORVILOR.CoroutineManager();
-                    if (translator != null) translator.PushAny(L, gen_ret);
-                    else translator.Push(L, gen_ret);
+                    translator.PushAny(L, gen_ret);
                     
                     return 1;
                 }

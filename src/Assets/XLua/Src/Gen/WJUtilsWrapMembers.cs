@@ -1249,8 +1249,8 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                object _dict = (object)translator.GetObject(L, 1, typeof(object));
-                string[] _keys = (string[])translator.GetParams<string>(L, 2);
+                object _dict = translator.GetObject(L, 1, typeof(object));
+                string[] _keys = translator.GetParams<string>(L, 2);
                 string gen_ret = WJUtils.ReadDictStringByKeys( _dict, _keys );
                 LuaAPI.lua_pushstring(L, gen_ret);
                 return 1;
@@ -1264,8 +1264,8 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                object _dict = (object)translator.GetObject(L, 1, typeof(object));
-                string[] _keys = (string[])translator.GetParams<string>(L, 2);
+                object _dict = translator.GetObject(L, 1, typeof(object));
+                string[] _keys = translator.GetParams<string>(L, 2);
                 float gen_ret = WJUtils.ReadDictFloatByKeys( _dict, _keys );
                 LuaAPI.lua_pushnumber(L, gen_ret);
                 return 1;
@@ -1279,8 +1279,8 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                object _dict = (object)translator.GetObject(L, 1, typeof(object));
-                string[] _keys = (string[])translator.GetParams<string>(L, 2);
+                object _dict = translator.GetObject(L, 1, typeof(object));
+                string[] _keys = translator.GetParams<string>(L, 2);
                 int gen_ret = WJUtils.ReadDictIntByKeys( _dict, _keys );
                 LuaAPI.xlua_pushinteger(L, gen_ret);
                 return 1;
@@ -1651,7 +1651,7 @@ namespace XLua.CSObjectWrap
         {
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                string[] _layerNames = (string[])translator.GetParams<string>(L, 1);
+                string[] _layerNames = translator.GetParams<string>(L, 1);
                 int gen_ret = WJUtils.CalcLayer( _layerNames );
                 LuaAPI.xlua_pushinteger(L, gen_ret);
                 return 1;

@@ -868,7 +868,7 @@ namespace XLua.CSObjectWrap
             
             
                     object dict = translator.GetObject(L, 1, typeof(object));
-                    String[] keys = (String[])translator.GetParams<String>(L, 2);
+                    String[] keys = translator.GetParams<String>(L, 2);
                     
                     object gen_ret = WJUtils.ReadDictObjectByKeys( dict, keys );
                     translator.PushAny(L, gen_ret);
