@@ -9,8 +9,7 @@ namespace XLua
     {
         static InternalGlobalsExtensions()
         {
-            var oneElementEnumMethod = new Dictionary<Type, IEnumerable<MethodInfo>>();
-            var methods = oneElementEnumMethod;
+            var methods = new Dictionary<Type, IEnumerable<MethodInfo>>();
             methods.Add(typeof(System.Collections.Generic.List<UnityEngine.Object>), new List<MethodInfo>{ ((Func<System.Collections.Generic.List<UnityEngine.Object>, UnityEngine.Texture2D[]>) LBLibraryUnityContainerCore.ContainerCoreXLua.LuaBehaviour.LuaExtensions.ToTextureArray).Method, ((Func<System.Collections.Generic.List<UnityEngine.Object>, UnityEngine.Texture2D[]>) LBLibraryUnityContainerCore.ContainerCoreXLua.LuaBehaviour.LuaExtensions.ToTextureArray).Method, ((Func<System.Collections.Generic.List<UnityEngine.Object>, UnityEngine.Texture2D[]>) ContainerCoreMain.Extensions.ToTextureArray).Method });
             methods.Add(typeof(System.String), new List<MethodInfo>{ ((Func<string, UnityEngine.Transform>) ContainerCoreMain.Extensions.FindByHierarchyPath).Method });
             methods.Add(typeof(UnityEngine.Texture2D), new List<MethodInfo>{ ((Func<UnityEngine.Texture2D, UnityEngine.Rect, int, int, UnityEngine.Texture2D>) ContainerCoreMain.Extensions.CreateTextureFromAtlas).Method });
@@ -36,7 +35,7 @@ namespace XLua
             methods.Add(typeof(Spine.Animation), new List<MethodInfo>{ ((Action<Spine.Animation, Spine.Skeleton, float, bool>) Spine.SkeletonExtensions.PoseSkeleton).Method, ((Action<Spine.Animation, Spine.Skeleton>) Spine.SkeletonExtensions.SetKeyedItemsToSetupPose).Method });
             methods.Add(typeof(Spine.TrackEntry), new List<MethodInfo>{ ((Action<Spine.TrackEntry>) Spine.SkeletonExtensions.AllowImmediateQueue).Method });
             methods.Add(typeof(Spine.Skin), new List<MethodInfo>{ ((Action<Spine.Skin, string, Spine.SkeletonData, List<string>>) Spine.SkeletonExtensions.FindNamesForSlot).Method, ((Action<Spine.Skin, string, Spine.SkeletonData, List<Spine.Attachment>>) Spine.SkeletonExtensions.FindAttachmentsForSlot).Method });
-            extensionMethodMap = oneElementEnumMethod;
+            extensionMethodMap = methods;
             genTryArrayGetPtr = StaticLuaCallbacks.__tryArrayGet;
             genTryArraySetPtr = StaticLuaCallbacks.__tryArraySet;
         }

@@ -36,7 +36,7 @@ namespace XLua.LuaDLL
         public static void lua_settop(IntPtr L, int newTop) { S(L).SetTop(newTop); }
         public static int lua_absindex(IntPtr L, int idx) { return S(L).AbsIndex(idx); }
 
-        public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)(int)S(L).Type(idx); }
+        public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)S(L).Type(idx); }
         public static bool lua_isnil(IntPtr L, int idx) { return S(L).Type(idx) == KeraLua.LuaType.Nil; }
         public static double lua_tonumber(IntPtr L, int idx) { return S(L).ToNumber(idx); }
         public static bool lua_toboolean(IntPtr L, int idx) { return S(L).ToBoolean(idx); }

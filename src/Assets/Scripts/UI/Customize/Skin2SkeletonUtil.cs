@@ -9,7 +9,7 @@ public class Skin2SkeletonUtil
         if (bonesRoot != null)
             newBones = bonesRoot.GetComponentsInChildren<Transform>();
         TORVILOR.SpringSkeleton spring;
-        SkinnedMeshRenderer renderer = newSkinObject.GetComponentInChildren<SkinnedMeshRenderer>(); ;
+        SkinnedMeshRenderer renderer = newSkinObject.GetComponentInChildren<SkinnedMeshRenderer>();
         spring = renderer.GetComponent<TORVILOR.SpringSkeleton>();
         renderer.transform.parent = newSkinObject.transform.parent;
         List<Transform> bones = new List<Transform>(renderer.bones.Length);
@@ -63,10 +63,9 @@ public class Skin2SkeletonUtil
         GameObject targetObj = new GameObject();
         targetObj.transform.parent = newSkinObject.transform.parent;
         SkinnedMeshRenderer[] smrArr = newSkinObject.GetComponentsInChildren<SkinnedMeshRenderer>();
-        foreach (var item in smrArr)
+        foreach (SkinnedMeshRenderer renderer in smrArr)
         {
             TORVILOR.SpringSkeleton spring;
-            SkinnedMeshRenderer renderer = item; 
             spring = renderer.GetComponent<TORVILOR.SpringSkeleton>();
             renderer.transform.parent = targetObj.transform;
             List<Transform> bones = new List<Transform>(renderer.bones.Length);

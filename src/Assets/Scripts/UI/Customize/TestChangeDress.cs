@@ -64,10 +64,10 @@ public class TestChangeDress : MonoBehaviour
     /// </summary>
     private void AddMeshCollider(GameObject obj)
     {
-        SkinnedMeshRenderer mesh = obj.GetComponentInChildren<SkinnedMeshRenderer>();
-        MeshCollider mc = mesh.gameObject.AddComponent<MeshCollider>();
+        SkinnedMeshRenderer meshRenderer = obj.GetComponentInChildren<SkinnedMeshRenderer>();
+        MeshCollider mc = meshRenderer.gameObject.AddComponent<MeshCollider>();
         Mesh cMh = new Mesh();
-        mesh.BakeMesh(cMh);
+        meshRenderer.BakeMesh(cMh);
         mc.sharedMesh = cMh;
         colliderMesh = cMh;
     }

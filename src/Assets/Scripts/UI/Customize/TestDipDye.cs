@@ -82,10 +82,9 @@ public class TestDipDye : MonoBehaviour
     //更新颜色和进度条
     void ChangeColor(Color _color)
     {
-        Color target = _color;
         progress = -2;
         mLastProgress = -2;
-        mat.SetColor("_Color", target);
+        mat.SetColor("_Color", _color);
         mat.SetFloat("_Progress", progress);
         PaintRenderCanvas();
         SaveMainTexture();

@@ -137,9 +137,7 @@ public class Painter3D : MonoBehaviour
         if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("Player")))
         {
 
-            Vector2 uv = Vector2.zero;
-
-            uv = hit.textureCoord;
+            Vector2 uv = hit.textureCoord;
             if (canDraw)
             {
                 DrawUV(uv);
@@ -151,7 +149,7 @@ public class Painter3D : MonoBehaviour
     public void DrawUV(Vector2 uv)
     {
         //正常画笔模式
-        if ((int)painterMode == (int)PainterModel.Normal)
+        if (painterMode == PainterModel.Normal)
         {
             switch (painterLayer)
             {
